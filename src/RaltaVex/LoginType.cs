@@ -1,0 +1,16 @@
+namespace RaltaVex
+{
+    /// <summary>
+    /// Values follow declaration order from zero; appending keeps existing values.
+    /// </summary>
+    public enum LoginType
+    {
+        RaltaVex,
+
+        RaltaVexGuest,
+
+        Facebook,
+
+        Twitter,
+    }
+}
