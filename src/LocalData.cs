@@ -102,7 +102,7 @@ public sealed class LocalData
                     bool needSave = false;
                     bool needDel = false;
                     List<string> list = new List<string>();
-                    foreach (KeyValuePair<string, JsonData> pair in jsonData.Inst_Object)
+                    foreach (KeyValuePair<string, JsonData> pair in jsonData)
                     {
                         if (!saveFile.ContainsKey(pair.Key))
                         {
@@ -118,7 +118,7 @@ public sealed class LocalData
                             needSave = true;
                         }
 
-                        if (jsonData.Inst_Object.ContainsKey(pair.Key))
+                        if (jsonData.ContainsKey(pair.Key))
                         {
                             list.Add(pair.Key);
                             needDel = true;

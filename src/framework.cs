@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
@@ -70,9 +71,9 @@ public class JsonDataSerializer:MsgPack.Serialization.MessagePackSerializer<Json
 	}
 	private void PackMap( MsgPack.Packer packer, JsonData objectTree )
 	{
-		packer.PackMapHeader( objectTree.Inst_Object.Count );
+		packer.PackMapHeader( objectTree.Count );
 		
-		foreach( KeyValuePair<string, JsonData> kv in objectTree.Inst_Object )
+		foreach( KeyValuePair<string, JsonData> kv in objectTree )
 		{
 			packer.Pack(kv.Key);
 			JsonData v = kv.Value;
