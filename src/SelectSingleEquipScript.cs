@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Random = UnityEngine.Random;
-using Player;
 
 public class SelectSingleEquipScript : UiSingleEuip
 {

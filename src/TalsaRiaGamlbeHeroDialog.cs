@@ -1,7 +1,6 @@
 using LitJson;
 using System.Collections.Generic;
 using UnityEngine;
-using UiFormation;
 
 /// <summary>
 /// Draw screen for the altar. Free-draw timers count down locally once per second, and the draw ids

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Player;
 using LitJson;
 [SLua.CustomLuaClass]
 public class Tip : MonoBehaviour

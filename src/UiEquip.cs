@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Player;
 
 /// <summary>
 /// Inventory window. The live instance registers itself in inst so that static refresh calls can
