@@ -12,12 +12,12 @@ public class Http
 	// The fields every request carries besides its own (Message.PackSendParam adds the same).
 	public static LuaTable CreateSendVar()
 	{
-		LuaTable var = new LuaTable(LuaMgr.luaState);
-		var["version"] = Message.ver;
-		var["token"] = Message.Token;
+		LuaTable table = new LuaTable(LuaMgr.luaState);
+		table["version"] = Message.ver;
+		table["token"] = Message.Token;
 		if (GameMgr.GamePlayer != null)
-			var["uid"] = GameMgr.GamePlayer.UID;
-		return var;
+			table["uid"] = GameMgr.GamePlayer.UID;
+		return table;
 	}
 
 	public static void Send(byte[] buf, OnRecv callback)
