@@ -66,8 +66,10 @@ public class EventDelegate
 	MethodInfo Resolve()
 	{
 		if (mMethod != null || mTarget == null || string.IsNullOrEmpty(mMethodName)) return mMethod;
+		// The script's method of that name with the fewest parameters.
 		for (Type t = mTarget.GetType(); t != null && mMethod == null; t = t.BaseType)
-			mMethod = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (m.Name == mMethodName && (mMethod == null || m.GetParameters().Length < mMethod.GetParameters().Length)) mMethod = m;
 		return mMethod;
 	}
 

@@ -143,16 +143,24 @@ namespace UnityEngine
 		static object Remap(object v, Dictionary<Object, Object> map)
 		{
 			if (v is Object o) return (object)o != null && map.TryGetValue(o, out Object n) ? n : v;
-			if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+			// Serialized arrays, lists and [Serializable] classes are copied, as Unity does.
+			if (v is Array a)
 			{
 				Array copy = (Array)a.Clone();
 				for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
 				return copy;
 			}
-			if (v is IList l && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
+			if (v is IList l && v.GetType().IsGenericType)
 			{
 				IList copy = (IList)Activator.CreateInstance(v.GetType());
 				foreach (object e in l) copy.Add(Remap(e, map));
+				return copy;
+			}
+			Type t = v?.GetType();
+			if (t != null && t.IsClass && t.IsSerializable && !(v is Delegate) && t.Assembly != typeof(object).Assembly && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				object copy = Activator.CreateInstance(t, true);
+				foreach (FieldInfo f in SerializedFields(t)) f.SetValue(copy, Remap(f.GetValue(v), map));
 				return copy;
 			}
 			return v;
