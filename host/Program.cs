@@ -1,2 +1,194 @@
-// The start: plays the Unity player's part (see README).
-class Program { static void Main(string[] args) { } }
+// The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
+// runs frames, creates each scene the game loads from the table below, and reads commands on
+// standard input between frames: show, click PATH, type PATH TEXT, wait SECONDS, scene, quit.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+static class Program
+{
+	// Scene name -> root objects: "path: Script Script field=path field=\"text\"".
+	static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
+	{
+		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
+		["update"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/update: UpdateDownload" },
+		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Login: Login" },
+		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
+		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
+		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
+		["zhenxing4"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
+		["zhenxing9"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
+		["zhenxing14"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
+		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
+		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
+		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
+		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
+	};
+	static readonly List<Assembly> assemblies = new List<Assembly>();
+
+	static void Main(string[] args)
+	{
+		string root = Directory.GetCurrentDirectory();
+		while (root != null && !File.Exists(Path.Combine(root, "Game.slnx"))) root = Path.GetDirectoryName(root);
+		root = root ?? Directory.GetCurrentDirectory();
+		Application.workFolder = Path.Combine(root, ".work");
+		Application.dataFolder = Path.Combine(root, "data");
+		Application.streamingAssetsFolder = root;
+		Application.levels = scenes.Keys.ToList();
+		Assembly game = Assembly.Load("Game");
+		assemblies.Add(game);
+		foreach (AssemblyName name in game.GetReferencedAssemblies()) assemblies.Add(Assembly.Load(name));
+		Application.sceneLoader = CreateScene;
+		PlayerLoop.realTime = true;
+
+		CreateScene("logo");
+		Application.loadedLevelName = "logo";
+		PlayerLoop.Run(1f);
+		string line;
+		while (!Application.quit && (line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0) continue;
+			int space = line.IndexOf(' ');
+			string command = space < 0 ? line : line.Substring(0, space), rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+			switch (command)
+			{
+				case "show": Show(); break;
+				case "click": Click(rest); break;
+				case "type": Type(rest); break;
+				case "wait": PlayerLoop.Run(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f); break;
+				case "scene": Console.WriteLine("scene " + Application.loadedLevelName); break;
+				case "quit": return;
+				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, wait SECONDS, scene, quit)"); break;
+			}
+			PlayerLoop.Step();
+		}
+	}
+
+	static System.Type FindType(string name)
+	{
+		foreach (Assembly a in assemblies)
+		{
+			System.Type t = a.GetType(name, false) ?? a.GetType("UnityEngine." + name, false);
+			if (t != null) return t;
+		}
+		return null;
+	}
+
+	// Creates the scene's objects inactive, adds their scripts and wiring, then wakes them together
+	// as a scene load does.
+	static void CreateScene(string name)
+	{
+		if (!scenes.TryGetValue(name, out string[] entries)) { Console.WriteLine("scene " + name + ": not in the host's scene table"); return; }
+		List<GameObject> made = new List<GameObject>();
+		List<KeyValuePair<Component, string>> wiring = new List<KeyValuePair<Component, string>>();
+		foreach (string entry in entries)
+		{
+			string[] parts = entry.Split(new[] { ':' }, 2);
+			GameObject go = MakePath(parts[0], made);
+			if (parts.Length < 2) continue;
+			Component last = null;
+			foreach (Match m in Regex.Matches(parts[1], "\\S+=\"[^\"]*\"|\\S+"))
+			{
+				if (m.Value.Contains("=")) { wiring.Add(new KeyValuePair<Component, string>(last, m.Value)); continue; }
+				System.Type t = FindType(m.Value);
+				if (t == null) Console.WriteLine("scene " + name + ": script " + m.Value + " not built yet");
+				else last = go.GetComponent(t) ?? go.AddComponent(t);
+			}
+		}
+		foreach (KeyValuePair<Component, string> w in wiring)
+		{
+			if (w.Key == null) continue;
+			string[] kv = w.Value.Split(new[] { '=' }, 2);
+			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (kv[1].StartsWith("\"")) { f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType)); continue; }
+			GameObject target = made.Find(g => PathOf(g) == kv[1]);
+			f.SetValue(w.Key, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
+		}
+		foreach (GameObject go in made) PlayerLoop.MakePlaceholder(go);
+		foreach (GameObject go in made) if (go.transform.parent == null) go.SetActive(true);
+	}
+
+	static GameObject MakePath(string path, List<GameObject> made)
+	{
+		GameObject go = made.Find(g => PathOf(g) == path);
+		if (go != null) return go;
+		int slash = path.LastIndexOf('/');
+		go = new GameObject(path.Substring(slash + 1));
+		if (slash < 0) go.SetActive(false);
+		else go.transform.SetParent(MakePath(path.Substring(0, slash), made).transform, false);
+		made.Add(go);
+		return go;
+	}
+
+	static string PathOf(GameObject go)
+	{
+		return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
+	}
+
+	// Sends OnClick to the object, as NGUI's camera does.
+	static void Click(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go == null) Console.WriteLine("no active object " + path);
+		else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	// Sets the UIInput value of the object (the first part of the words that names an active
+	// object) to the rest, which fires onChange, and submits it (onSubmit).
+	static void Type(string rest)
+	{
+		for (int i = rest.IndexOf(' '); i > 0; i = rest.IndexOf(' ', i + 1))
+		{
+			GameObject go = GameObject.Find(rest.Substring(0, i));
+			if (go == null) continue;
+			Component input = go.GetComponents<Component>().FirstOrDefault(c => Is(c, "UIInput"));
+			if (input == null) { Console.WriteLine("no UIInput on " + rest.Substring(0, i)); return; }
+			input.GetType().GetProperty("value").SetValue(input, rest.Substring(i + 1));
+			input.GetType().GetMethod("Submit", System.Type.EmptyTypes)?.Invoke(input, null);
+			return;
+		}
+		Console.WriteLine("no active object in: " + rest);
+	}
+
+	static bool Is(Component c, string typeName)
+	{
+		for (System.Type t = c.GetType(); t != null; t = t.BaseType) if (t.Name == typeName) return true;
+		return false;
+	}
+
+	static object Member(Component c, string name)
+	{
+		PropertyInfo p = c.GetType().GetProperty(name);
+		if (p != null) return p.GetValue(c);
+		return c.GetType().GetField(name)?.GetValue(c);
+	}
+
+	// Prints the active objects under each "UI Root" with what NGUI's widgets show.
+	static void Show()
+	{
+		foreach (GameObject root in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == "UI Root" && g.transform.parent == null))
+			Print(root.transform, 0);
+	}
+
+	static void Print(Transform t, int depth)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		string line = new string(' ', depth * 2) + t.name;
+		foreach (Component c in t.GetComponents<Component>())
+		{
+			if (Is(c, "UILabel")) line += " [label \"" + Member(c, "text") + "\"]";
+			else if (Is(c, "UISprite")) line += " [sprite " + Member(c, "spriteName") + "]";
+			else if (Is(c, "UIButton")) line += " [button]";
+			else if (Is(c, "UIInput")) line += " [input \"" + Member(c, "value") + "\"]";
+			else if (Is(c, "UIToggle")) line += " [toggle " + ((bool)Member(c, "value") ? "on" : "off") + "]";
+		}
+		Console.WriteLine(line);
+		foreach (Transform child in t) Print(child, depth + 1);
+	}
+}

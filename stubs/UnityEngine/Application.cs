@@ -16,12 +16,14 @@ namespace UnityEngine
 		// data folder that text assets are read from.
 		public static string workFolder = Path.Combine(Path.GetTempPath(), "game-work");
 		public static string dataFolder = "data";
+		// The folder shipped with the player (streamingAssetsPath); a folder under workFolder if unset.
+		public static string streamingAssetsFolder;
 		// Asked at the end of the frame to create the named scene's objects.
 		public static Action<string> sceneLoader;
 		public static List<string> levels = new List<string>();
 
 		public static string persistentDataPath { get { return Folder("persistent"); } }
-		public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }
+		public static string streamingAssetsPath { get { return streamingAssetsFolder ?? Folder("StreamingAssets"); } }
 		public static string temporaryCachePath { get { return Folder("cache"); } }
 		public static string dataPath { get { return Folder("Data"); } }
 		static string Folder(string name)

@@ -11,6 +11,11 @@ namespace UnityEngine
 	{
 		// The length of one frame in seconds (before Time.timeScale).
 		public static float frameTime = 0.02f;
+		// When set, a frame lasts at least frameTime of real time (the host plays in real time;
+		// tests run frames as fast as they go).
+		public static bool realTime;
+		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		static double frameEnd;
 		internal static readonly List<Transform> roots = new List<Transform>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -25,6 +30,12 @@ namespace UnityEngine
 		// (WaitForEndOfFrame, Destroy, a level load).
 		public static void Step()
 		{
+			if (realTime)
+			{
+				double wait = frameEnd - clock.Elapsed.TotalSeconds;
+				if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(wait));
+				frameEnd = clock.Elapsed.TotalSeconds + frameTime;
+			}
 			Time.Advance(frameTime);
 			if (Time.timeScale > 0f)
 			{
@@ -144,6 +155,14 @@ namespace UnityEngine
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition) { found = m; break; }
 			return methods[key] = found;
+		}
+
+		// Makes a scene object stand for what the scene file wires: like a placeholder prefab, it
+		// supplies the components asked of it and fills its scripts' null object fields.
+		public static void MakePlaceholder(GameObject go)
+		{
+			go.placeholder = true;
+			foreach (Component c in go.components.ToArray()) Placeholder.Wire(c);
 		}
 
 		// Finds a script type by its name in the loaded assemblies.
