@@ -8,24 +8,24 @@ using System.IO;
 public class TaskData
 {		
 	public int id;
-	public string taskname;
-	public string taskinfor;
+	public string taskname = "";
+	public string taskinfor = "";
 	public int showlv;
 	public int method;
 	public int tasklv;
 	public int firstid;
 	public int nextid;
-	public int main;
+	public int main = 1;
 	public int type;
 	public int target;
 	public int gamecoin;
 	public int teamexp;
 	public int crystal;
-	public string cardid;
+	public string cardid = "";
 	public int icon;
 	public int addexp;
 	public int pvetimes;
-	public string go;
+	public string go = "";
 	
     /// <summary>
     /// cardid is kept as its ToString text rather than cast, so a JSON number there does not throw
