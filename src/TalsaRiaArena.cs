@@ -2,14 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Arena window. It hosts the opponent list (TalsaRiaArenaPK), whose cards call back here to
-/// challenge an opponent or to edit the own defence lineup, plus the arena shop and the rank
-/// rewards.
+/// challenge an opponent or to edit the own defence lineup, plus the rank rewards.
 /// </summary>
 public class TalsaRiaArena : MonoBehaviour
 {
     public TalsaRiaArenaPK arenaPK;
     public UIButton closeBtn;
-    public UIButton shopBtn;
     public UIButton rewardBtn;
     public UILabel totalWinLbl;
     public UILabel winComboLbl;
@@ -26,7 +24,6 @@ public class TalsaRiaArena : MonoBehaviour
     void Start()
     {
         EventDelegate.Add(closeBtn.onClick, Close);
-        EventDelegate.Add(shopBtn.onClick, OnShopBtn);
         EventDelegate.Add(rewardBtn.onClick, OnRewardBtn);
         // The list must know this window before its entries are filled.
         arenaPK.AwakeInit(this);
@@ -56,12 +53,6 @@ public class TalsaRiaArena : MonoBehaviour
         UiFormation.SetFormation(self);
         UiFormation.s_entryScene = UiFormation.entryScene.ARENA_Defend;
         UiFormation.Create(card);
-    }
-
-    void OnShopBtn()
-    {
-        GameMgr.GameShop = ShopType.ARENASHOP;
-        UiShopScript.CreateNetWork(true);
     }
 
     void OnRewardBtn()
