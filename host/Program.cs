@@ -120,6 +120,7 @@ static class Program
 		if (go != null) return go;
 		int slash = path.LastIndexOf('/');
 		go = new GameObject(path.Substring(slash + 1));
+		if (go.name == "Main Camera") go.tag = "MainCamera";
 		if (slash < 0) go.SetActive(false);
 		else go.transform.SetParent(MakePath(path.Substring(0, slash), made).transform, false);
 		made.Add(go);

@@ -131,13 +131,15 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
+		static string loadedFrom;
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 		static Dictionary<string, string> Values
 		{
 			get
 			{
-				if (values != null) return values;
+				if (values != null && loadedFrom == FilePath) return values;
 				values = new Dictionary<string, string>();
+				loadedFrom = FilePath;
 				if (File.Exists(FilePath))
 					foreach (string line in File.ReadAllLines(FilePath))
 					{

@@ -70,7 +70,7 @@ namespace UnityEngine
 		}
 		Coroutine StartCoroutine(IEnumerator routine, string methodName)
 		{
-			if (!gameObject.live) throw new InvalidOperationException("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+			if (!gameObject.live) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); return null; }
 			Coroutine c = new Coroutine(this, routine, methodName);
 			PlayerLoop.coroutines.Add(c);
 			c.Advance();
