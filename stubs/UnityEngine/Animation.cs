@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
@@ -14,43 +14,34 @@ namespace UnityEngine
 
 	public class AnimationEvent
 	{
-		public float time, floatParameter;
-		public int intParameter;
+		public float time;
 		public string functionName, stringParameter;
-		public Object objectReferenceParameter;
 	}
 
 	public class AnimationClip : Object
 	{
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
-		public float length = 1f, frameRate = 30f;
+		public float length = 1f;
 		public WrapMode wrapMode;
 		public void AddEvent(AnimationEvent e) { events.Add(e); }
 	}
 
 	public class AnimationState
 	{
-		internal float playedTo;
 		public AnimationClip clip;
 		public string name;
-		public float time, speed = 1f, weight = 1f;
+		public float time, speed = 1f;
 		public bool enabled;
-		public int layer;
 		public WrapMode wrapMode;
-		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 
 		public AnimationState this[string name] { get { return State(name); } }
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
-		public int GetClipCount() { return states.Count; }
 		AnimationState State(string name)
 		{
 			if (!states.TryGetValue(name, out AnimationState s))
@@ -58,31 +49,19 @@ namespace UnityEngine
 			return s;
 		}
 		public AnimationClip GetClip(string name) { return State(name).clip; }
-		public void AddClip(AnimationClip c, string name) { State(name).clip = c; }
-		public void RemoveClip(string name) { states.Remove(name); }
 
-		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
-		public bool Play() { return Play(clip != null ? clip.name : "Take 001"); }
-		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
-		public bool Play(string name, PlayMode mode)
+		public bool Play(string name)
 		{
 			foreach (AnimationState other in states.Values) other.enabled = false;
 			AnimationState s = State(name);
 			s.enabled = true;
-			s.time = s.playedTo = 0f;
+			s.time = 0f;
 			if (!PlayerLoop.animations.Contains(this)) PlayerLoop.animations.Add(this);
 			return true;
 		}
-		public bool Play(PlayMode mode) { return Play(); }
-		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name); }
-		public AnimationState PlayQueued(string name) { Play(name); return State(name); }
-		public AnimationState PlayQueued(string name, QueueMode queue) { return PlayQueued(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) s.enabled = false; }
 		public void Stop(string name) { if (states.TryGetValue(name, out AnimationState s)) s.enabled = false; }
-		public void Sample() { }
 
 		// One frame: advances the playing clips and fires the events passed.
 		internal bool Tick()
@@ -113,20 +92,5 @@ namespace UnityEngine
 		}
 	}
 
-	public class Animator : Behaviour
-	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public float speed = 1f;
-		public bool applyRootMotion;
-		public void Play(string stateName) { parameters["state"] = stateName; }
-		public void Play(string stateName, int layer) { Play(stateName); }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters.Remove(name); }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
-	}
+	public class Animator : Behaviour { }
 }

@@ -7,8 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, XBOX360 = 10, PS3 = 9, Android = 11, LinuxPlayer = 13, WP8Player = 20, BB10Player = 21, WP = 20, BB = 21 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, WP8Player = 20, BB10Player = 21 }
 
 	public static class Application
 	{
@@ -24,8 +23,6 @@ namespace UnityEngine
 
 		public static string persistentDataPath { get { return Folder("persistent"); } }
 		public static string streamingAssetsPath { get { return streamingAssetsFolder ?? Folder("StreamingAssets"); } }
-		public static string temporaryCachePath { get { return Folder("cache"); } }
-		public static string dataPath { get { return Folder("Data"); } }
 		static string Folder(string name)
 		{
 			string path = Path.Combine(workFolder, name).Replace('\\', '/');
@@ -34,16 +31,10 @@ namespace UnityEngine
 		}
 
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static bool isEditor;
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string version = "1.0";
-		public static string bundleIdentifier = "com.game.client";
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 		public static string loadedLevelName = "";
 		public static int loadedLevel;
-		public static bool isPlaying = true;
 		public static string openedURL;
 		public static bool quit;
 		public static void OpenURL(string url) { openedURL = url; }
@@ -73,7 +64,6 @@ namespace UnityEngine
 				if (!t.gameObject.keep) Object.DestroyImmediate(t.gameObject);
 			loadedLevelName = name;
 			loadedLevel = levels.IndexOf(name);
-			Time.levelStart = Time.time;
 			if (sceneLoader != null) sceneLoader(name);
 			foreach (GameObject go in PlayerLoop.AllObjects()) go.Send("OnLevelWasLoaded", loadedLevel);
 			if (op != null) { op.progress = 1f; op.isDone = true; }
@@ -84,28 +74,21 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1f;
-		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup, fixedTime;
-		public static float fixedDeltaTime = 0.02f, maximumDeltaTime = 0.333f;
-		public static int frameCount;
-		internal static float levelStart;
+		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup;
 		static double scaled, unscaled;
-		public static float timeSinceLevelLoad { get { return time - levelStart; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		internal static void Advance(float step)
 		{
-			frameCount++;
 			unscaledDeltaTime = step;
 			deltaTime = step * timeScale;
 			scaled += (double)step * timeScale;
 			unscaled += step;
-			time = fixedTime = (float)scaled;
+			time = (float)scaled;
 			unscaledTime = realtimeSinceStartup = (float)unscaled;
 		}
 		internal static void Reset()
 		{
 			timeScale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = fixedTime = levelStart = 0f;
-			frameCount = 0;
+			deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = 0f;
 			scaled = unscaled = 0;
 		}
 	}
@@ -124,7 +107,6 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { output.WriteLine("Exception: " + exception); }
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
 		public static void Break() { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
 	}
 
 	// Kept in one file under Application.persistentDataPath, written on every change.
@@ -171,18 +153,15 @@ namespace UnityEngine
 		static void Set(string key, string value) { Values[key] = value; Save(); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			return Values.TryGetValue(key, out string v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 }

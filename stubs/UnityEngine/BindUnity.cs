@@ -15,6 +15,7 @@ namespace UnityEngine
 	public class AnimationClipPair { public AnimationClip originalClip, overrideClip; }
 	public class AnimationInfo { }
 	public class AnimationCurve { }
+	public class BoxCollider2D : Component { }
 	public class CanvasRenderer : Component { }
 	public class ClothRenderer : Renderer { }
 	public struct DrivenRectTransformTracker { }

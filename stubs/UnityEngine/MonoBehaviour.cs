@@ -28,9 +28,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started, running, registered;
-		public bool useGUILayout = true;
 
-		public static void print(object message) { Debug.Log(message); }
 
 		internal void Activate()
 		{
@@ -62,7 +60,6 @@ namespace UnityEngine
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(routine, null); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
@@ -93,13 +90,6 @@ namespace UnityEngine
 	}
 
 	public class YieldInstruction { }
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
 	public sealed class WaitForSeconds : YieldInstruction
 	{
 		internal float seconds;
@@ -142,7 +132,7 @@ namespace UnityEngine
 					continue;
 				}
 				object current = top.Current;
-				if (current is IEnumerator nested && !(current is CustomYieldInstruction)) { stack.Push(nested); continue; }
+				if (current is IEnumerator nested) { stack.Push(nested); continue; }
 				wait = current;
 				stamp = PlayerLoop.stamp;
 				if (current is WaitForSeconds w) until = Time.time + w.seconds;
@@ -162,7 +152,6 @@ namespace UnityEngine
 				case Coroutine c: return phase == Phase.Update && c.done;
 				case AsyncOperation op: return phase == Phase.Update && op.isDone;
 				case WWW www: return phase == Phase.Update && www.isDone;
-				case CustomYieldInstruction cy: return phase == Phase.Update && !cy.keepWaiting;
 				default: return phase == Phase.Update;
 			}
 		}

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public HideFlags hideFlags;
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 		public override int GetHashCode() { return id; }
 		public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }

@@ -19,13 +19,10 @@ namespace UnityEngine
 	{
 		public bool isDone;
 		public float progress;
-		public int priority;
-		public bool allowSceneActivation = true;
 		internal AsyncOperation Done() { isDone = true; progress = 1f; return this; }
 	}
 	public class ResourceRequest : AsyncOperation { public Object asset; }
 	public class AssetBundleRequest : AsyncOperation { public Object asset; }
-	public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle; }
 
 	public static class Resources
 	{
@@ -42,7 +39,6 @@ namespace UnityEngine
 		// An editor-only call: a player finds nothing.
 		public static T LoadAssetAtPath<T>(string path) where T : Object { return null; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation().Done(); }
-		public static void UnloadAsset(Object asset) { }
 	}
 
 	// A bundle is a folder: its text assets are the files in it.
@@ -51,21 +47,14 @@ namespace UnityEngine
 		readonly string folder;
 		AssetBundle(string folder) { this.folder = folder; name = Path.GetFileName(folder); }
 		public static AssetBundle CreateFromFile(string path) { return Directory.Exists(path) ? new AssetBundle(path) : null; }
-		public static AssetBundle LoadFromFile(string path) { return CreateFromFile(path); }
-		public Object mainAsset { get { return null; } }
-		public bool Contains(string name) { return Placeholder.FindFile(folder, name) != null; }
 		public Object Load(string name) { return Placeholder.Load(folder, name, null); }
 		public Object Load(string name, Type type) { return Placeholder.Load(folder, name, type); }
-		public Object LoadAsset(string name) { return Load(name); }
-		public Object LoadAsset(string name, Type type) { return Load(name, type); }
-		public T LoadAsset<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
 		public AssetBundleRequest LoadAsync(string name, Type type)
 		{
 			AssetBundleRequest r = new AssetBundleRequest { asset = Load(name, type) };
 			r.Done();
 			return r;
 		}
-		public AssetBundleRequest LoadAssetAsync(string name, Type type) { return LoadAsync(name, type); }
 		public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
 	}
 
