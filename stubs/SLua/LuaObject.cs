@@ -294,6 +294,15 @@ namespace SLua
 			return true;
 		}
 
+		// The arguments from slot p on, as a params array.
+		public static bool checkParams<T>(IntPtr l, int p, out T[] pars)
+		{
+			pars = new T[Math.Max(0, Lua.FromIntPtr(l).GetTop() - p + 1)];
+			for (int i = 0; i < pars.Length; i++)
+				pars[i] = (T)changeType(toObject(l, p + i), typeof(T));
+			return true;
+		}
+
 		public static bool checkEnum<T>(IntPtr l, int p, out T o) where T : struct
 		{
 			o = (T)Enum.ToObject(typeof(T), (long)checkNumber(l, p));
