@@ -38,6 +38,7 @@ namespace UnityEngine
 	public class ScriptableObject : Object { }
 	public class SparseTexture : Texture { }
 	public class Texture3D : Texture { }
+	public class Texture2D : Texture { }
 }
 namespace UnityEngine.Rendering
 {
