@@ -18,6 +18,7 @@ public class GameMgr
         {
             public int slot;
             public Hero hero;
+            public bool isMercenary;
         }
 
         public int levelId;
@@ -230,7 +231,7 @@ public class GameMgr
 
     public static bool CheckPower(int levelId, int num, FightHarder hard)
     {
-        if (GamePlayer.POWER >= DataMgr.GetLevelNeedPower(levelId, (int)hard) * num) return true;
+        if (GamePlayer.POWER >= DataMgr.GetLevelNeedPower(levelId, hard) * num) return true;
         TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.RefeshPower);
         return false;
     }

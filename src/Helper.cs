@@ -8,7 +8,7 @@ using LitJson;
 /// 辅助函数. Shared helpers of the windows: finding objects, button looks, icons, time texts,
 /// server-reply checks, reward handling, opening systems and the platform settings.
 /// </summary>
-public class Helper
+public static class Helper
 {
     /// <summary>
     /// Why an equipment piece cannot level up (CheckShengji).
@@ -252,7 +252,6 @@ public class Helper
 
     public static void SetButtonBackGropuImageName(UIButton btn, string spriteName)
     {
-        btn.normalSprite = spriteName;
         UISprite sprite = BackSprite(btn);
         if (sprite != null) sprite.spriteName = spriteName;
     }
@@ -327,13 +326,24 @@ public class Helper
     /// </summary>
     public static void PlayLblAni(GameObject go)
     {
-        go.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
-        TweenScale.Begin(go, 0.3f, Vector3.one);
+        TweenScale tween = go.GetComponent<TweenScale>();
+        if (tween == null) tween = go.AddComponent<TweenScale>();
+        tween.from = new Vector3(1.5f, 1.5f, 1f);
+        tween.to = Vector3.one;
+        tween.duration = 0.3f;
+        tween.ResetToBeginning();
+        tween.PlayForward();
     }
 
+    /// <summary>
+    /// The size the label's text takes: its longest line and its line count at its font size.
+    /// </summary>
     public static Vector2 CalculateTextSize(UILabel label)
     {
-        return label.printedSize;
+        string[] lines = label.text.Split('\n');
+        int longest = 0;
+        foreach (string l in lines) longest = Mathf.Max(longest, l.Length);
+        return new Vector2(longest * label.fontSize, lines.Length * label.fontSize);
     }
 
     /// <summary>
@@ -353,6 +363,21 @@ public class Helper
             }
         }
         return data;
+    }
+
+    /// <summary>
+    /// The icon of an item id.
+    /// </summary>
+    public static IconData GetIconSprite(int id)
+    {
+        return GetIconSprite(DataMgr.GetIcon(id));
+    }
+
+    public static void GetIconSprite(int id, ref UISprite sprite)
+    {
+        IconData data = GetIconSprite(id);
+        sprite.atlas = data.atlas;
+        sprite.spriteName = data.name;
     }
 
     /// <summary>
@@ -395,8 +420,9 @@ public class Helper
     /// <summary>
     /// Whole days and hours: 90000 → "1天1小时".
     /// </summary>
-    public static string FormatSecondTimeToDayString(int second)
+    public static string FormatSecondTimeToDayString(double seconds)
     {
+        int second = (int)seconds;
         return string.Format("{0}天{1}小时", second / 86400, second % 86400 / 3600);
     }
 
@@ -878,9 +904,6 @@ public class Helper
             case OpenUI.task:
                 UiTaskScript.create();
                 break;
-            case OpenUI.EveryDayActivity:
-                TalsaRiaEveryDayActivityScript.Create();
-                break;
             case OpenUI.EquipUpGrade:
             case OpenUI.SkillUpGrade:
             case OpenUI.RoleStrength:
@@ -918,12 +941,9 @@ public class Helper
             case OpenUI.Friend:
                 TalsaRiaGongHuiFriendScript.Create();
                 break;
-            case OpenUI.FuBen:
-            case OpenUI.BomGame:
-                GameMgr.LoadLevel("DaTing", true);
-                break;
+            case OpenUI.EveryDayActivity:
             case OpenUI.Sign:
-                TalsaRiaCheckinPanelScript.Create();
+                TalsaRiaEveryDayActivityScript.Create();
                 break;
             case OpenUI.qianCengTa:
             case OpenUI.guildEveryDayActivity:

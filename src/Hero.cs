@@ -10,8 +10,8 @@ using LitJson;
 /// Stats: HeroData.Attribute is a JSON array [element, elementValue, hp, atk, def, as, cri, wis,
 /// hitr, avd] holding the level-1 values. The grade row (DataMgr.GetJinJie(STRENGTHENID)) gives
 /// "grow", the share of the level-1 value gained per level, and "hp", "atk", "def", "as", "cri"
-/// and "atkshow", percentages added at that grade. Equipment, talents, bonds and rings/medals add
-/// on top.
+/// and "atkshow", percentages added at that grade. Bonds and rings/medals add on top; equipment
+/// and talents are added where the panels and the fight value add them.
 /// </summary>
 [SLua.CustomLuaClass]
 public class Hero
@@ -363,19 +363,19 @@ public class Hero
     }
 
     /// <summary>
-    /// Works out every stat from level, grade, equipment, talents, bonds and rings/medals.
+    /// Works out the stats from level, grade, bonds and rings/medals. MaxHp, ATK, DEF and AS leave
+    /// out equipment and talents, which the panels add (GetSkillShowAddition,
+    /// GetTalentSkillAddition); ATKSHOW, the attack shown, holds them all.
     /// </summary>
     public void CalcAtti()
     {
         JsonData en = DataMgr.GetJinJie(strengthenId);
-        SkillAddition eq = GetSkillAddition();
-        SkillAddition tal = GetTalentSkillAddition();
-        maxHp = CalcMaxHp(en) + eq.hp + tal.hp + ExtraOf(ExtraAttrType.HP);
+        maxHp = CalcMaxHp(en) + ExtraOf(ExtraAttrType.HP);
         hp = maxHp;
-        atk = CalcAtk(en) + eq.atk + tal.atk + ExtraOf(ExtraAttrType.ATK);
-        atkShow = CalcShowAtk(en) + GetAllEquipAttackShowValue() + tal.atk + ExtraOf(ExtraAttrType.ATK);
-        def = CalcDef(en) + eq.def + tal.def + ExtraOf(ExtraAttrType.DEF);
-        attackSpeed = CalcAS(en) + eq.AS + tal.AS + ExtraOf(ExtraAttrType.AS);
+        atk = CalcAtk(en) + ExtraOf(ExtraAttrType.ATK);
+        atkShow = CalcShowAtk(en) + GetAllEquipAttackShowValue() + GetTalentSkillAddition().atk + ExtraOf(ExtraAttrType.ATK);
+        def = CalcDef(en) + ExtraOf(ExtraAttrType.DEF);
+        attackSpeed = CalcAS(en) + ExtraOf(ExtraAttrType.AS);
         cri = CalcCRI(en) + CalcEquitAttrubute(DataMgr.ItemAttributeValue.CRI) + ExtraOf(ExtraAttrType.CRI);
         wis = baseAttr[7];
         hitr = baseAttr[8];
@@ -384,9 +384,10 @@ public class Hero
     }
 
     /// <summary>
-    /// 战斗力. save keeps the result in fightValue and TOTALCOMBAT; without it the stats are worked
-    /// out for the current grade and level only for this answer (the grade preview raises
-    /// STRENGTHENID for one call).
+    /// 战斗力 of the hero at its current level and grade: its stats with equipment and talents,
+    /// its extras and its skills. save keeps it in fightValue and TOTALCOMBAT and the stats worked
+    /// out; without it the stats are left as they were (the grade preview raises STRENGTHENID for
+    /// one call).
     /// </summary>
     public int GetFightCapacity(bool save = true)
     {
@@ -394,14 +395,16 @@ public class Hero
         float keepPen = armorPenetration;
         List<int> keepBuff = extraBuffList;
         CalcAtti();
+        SkillAddition eq = GetSkillAddition();
+        SkillAddition tal = GetTalentSkillAddition();
         int skillValue = 0;
         foreach (SkillInfo s in skills.Values)
         {
             SkillData sd = DataMgr.GetSkill(s.id, (int)s.lv);
             skillValue += sd != null ? sd.BattleValue : (int)s.lv;
         }
-        int value = (int)(maxHp * 0.2f + atk + def * 1.5f + attackSpeed * 0.5f + cri * 2f
-            + extraAnger + extraDamage * 2 + decreaseDamage * 2 + skillValue);
+        int value = (int)((maxHp + eq.hp + tal.hp) * 0.2f + atkShow + (def + eq.def + tal.def) * 1.5f
+            + (attackSpeed + eq.AS + tal.AS) * 0.5f + cri * 2f + extraAnger + extraDamage * 2 + decreaseDamage * 2 + skillValue);
         if (save)
         {
             fightValue = value;

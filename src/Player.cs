@@ -12,6 +12,16 @@ using LitJson;
 public class Player
 {
     /// <summary>
+    /// An item or soul count as the bags hold it.
+    /// </summary>
+    public class Props : global::Props
+    {
+        public Props(int id, int num) : base(id, num)
+        {
+        }
+    }
+
+    /// <summary>
     /// 蛋: an egg kind held, with its count.
     /// </summary>
     public class Egg
@@ -272,8 +282,8 @@ public class Player
 
     public Dictionary<int, Hero> Bag_heroes = new Dictionary<int, Hero>();
     public Dictionary<int, Pet> Bag_pets = new Dictionary<int, Pet>();
-    public Dictionary<int, Props> Bag_props = new Dictionary<int, Props>();
-    public Dictionary<int, Props> Bag_souls = new Dictionary<int, Props>();
+    public Dictionary<int, global::Props> Bag_props = new Dictionary<int, global::Props>();
+    public Dictionary<int, global::Props> Bag_souls = new Dictionary<int, global::Props>();
     public Dictionary<int, medals> Bag_Ornament = new Dictionary<int, medals>();
     public Dictionary<int, medals> Bag_Medals = new Dictionary<int, medals>();
     public Dictionary<int, Egg> EggDic = new Dictionary<int, Egg>();
@@ -546,9 +556,9 @@ public class Player
         foreach (JsonData it in Helper.ListOf(jsd)) SetItemNum((int)it["id"], (int)it["num"]);
     }
 
-    static void AddToBag(Dictionary<int, Props> bag, int id, int num)
+    static void AddToBag(Dictionary<int, global::Props> bag, int id, int num)
     {
-        Props p;
+        global::Props p;
         if (bag.TryGetValue(id, out p)) p.NUM += num;
         else bag.Add(id, new Props(id, num));
         if (bag[id].NUM <= 0) bag.Remove(id);
@@ -749,7 +759,7 @@ public class Player
 
     public int GetItemNum(int id)
     {
-        Props p;
+        global::Props p;
         return Bag_props.TryGetValue(id, out p) ? p.NUM : 0;
     }
 
