@@ -452,16 +452,21 @@ public class Player
     /// </summary>
     public Hero initSingleHero(JsonData jsd)
     {
+        return InitUnit(Bag_heroes, jsd);
+    }
+
+    T InitUnit<T>(Dictionary<int, T> bag, JsonData jsd) where T : Hero, new()
+    {
         int id = (int)jsd["id"];
-        Hero hero;
-        if (!Bag_heroes.TryGetValue(id, out hero))
+        T unit;
+        if (!bag.TryGetValue(id, out unit))
         {
-            hero = new Hero();
-            Bag_heroes.Add(id, hero);
+            unit = new T();
+            bag.Add(id, unit);
         }
-        hero.isSelfHero = this == GameMgr.GamePlayer;
-        hero.InitFromJson(jsd);
-        return hero;
+        unit.isSelfHero = this == GameMgr.GamePlayer;
+        unit.InitFromJson(jsd);
+        return unit;
     }
 
     public void initPet(JsonData jsd)
@@ -486,22 +491,11 @@ public class Player
     }
 
     /// <summary>
-    /// Adds (or refreshes) one pet, keyed by its GUID, and answers it.
+    /// Adds (or refreshes) one pet, keyed by its GUID (the pet's id), and answers it.
     /// </summary>
     public Pet initSinglePet(JsonData jsd)
     {
-        Pet pet = new Pet();
-        pet.isSelfHero = this == GameMgr.GamePlayer;
-        pet.InitFromJson(jsd);
-        Pet old;
-        if (Bag_pets.TryGetValue(pet.GUID, out old))
-        {
-            old.isSelfHero = pet.isSelfHero;
-            old.InitFromJson(jsd);
-            return old;
-        }
-        Bag_pets.Add(pet.GUID, pet);
-        return pet;
+        return InitUnit(Bag_pets, jsd);
     }
 
     /// <summary>
@@ -660,8 +654,9 @@ public class Player
     }
 
     /// <summary>
-    /// Applies a reward reply to the bags: hero, pet (or addpet), item, chip, petegg, ornament,
-    /// medal. Each is a list of what was gained; currencies go through AddRewards.
+    /// Applies a reward reply to the bags: hero, pet, item, chip, petegg, ornament, medal, each a
+    /// list of what was gained, and "reward" (AddRewards). The totals of the currencies come with
+    /// the reply's main-icon fields (TalsaRiaMainIconscripts).
     /// </summary>
     public void UpdatePlayerBags(JsonData jsd)
     {
@@ -681,14 +676,16 @@ public class Player
     }
 
     /// <summary>
-    /// Adds a reward list [{id, num}, ...] (or [[id, num], ...]) of any kind, currencies included.
+    /// Adds rewards of any kind, currencies included: a list of [id, num] or {id, num}; an entry
+    /// without an id is a reward object with its own lists (as "reward" of a chest reply).
     /// </summary>
     public void AddRewards(JsonData jsd)
     {
         foreach (JsonData r in Helper.ListOf(jsd))
         {
             if (r.IsArray) AddBagNum((int)r[0], (int)r[1]);
-            else AddBagNum((int)r["id"], (int)r["num"]);
+            else if (r.ContainsKey("id")) AddBagNum((int)r["id"], (int)r["num"]);
+            else UpdatePlayerBags(r);
         }
     }
     #endregion
