@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using Random = UnityEngine.Random;
+using static Player;
 
 public class SelectSingleEquipScript : UiSingleEuip
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
+using static Player;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 
+using static Player;
 using LitJson;
 [SLua.CustomLuaClass]
 public class Tip : MonoBehaviour

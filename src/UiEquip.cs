@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using static Player;
 
 /// <summary>
 /// Inventory window. The live instance registers itself in inst so that static refresh calls can
