@@ -15,13 +15,14 @@ public class TalsaRiaDailyRecordCell : MonoBehaviour {
 	/// Type 0 loads the name cell and shows the whole JSON as text. Any other type loads the info
 	/// cell and reads time and infor. Drawing waits for Start.
 	/// </summary>
-	public static void Create(GameObject parent, JsonData json, int type){
+	public static TalsaRiaDailyRecordCell Create(GameObject parent, JsonData json, int type){
 
 		string path;
 		path = type == 0 ?  "UIs/gonghui/DailyRecordNameCell" : "UIs/gonghui/DailyRecordInfoCell";
 		TalsaRiaDailyRecordCell sc = TalsaRiaMgr.LoadControl<TalsaRiaDailyRecordCell> (parent, path);
 		sc.dailyJson = json;
 		sc._type = type;
+		return sc;
 	}
 
 	void Start () {

@@ -291,7 +291,7 @@ public class TalsaRiaEquipStrenghPanel : MonoBehaviour
         RefreshAllItem();
         OnSelectItem(itemIndex);
         RefreshBtnColor();
-        if (GameMgr.EveryDayOpenUi != EveryDayOpenUi.None)
+        if (GameMgr.EveryDayOpenUi != OpenUI.None)
         {
             GameMgr.IsHaveEveryDayActivity = true;
         }
@@ -331,7 +331,7 @@ public class TalsaRiaEquipStrenghPanel : MonoBehaviour
         }
         TalsaRiaMainIconscripts.UpdateMainIconsDatas(jsd);
         OnSelectItem(parentScript.selectId);
-        if (GameMgr.EveryDayOpenUi != EveryDayOpenUi.None)
+        if (GameMgr.EveryDayOpenUi != OpenUI.None)
         {
             GameMgr.IsHaveEveryDayActivity = true;
         }
@@ -412,7 +412,7 @@ public class TalsaRiaEquipStrenghPanel : MonoBehaviour
                                 GameMgr.GamePlayer.SetItemNum(id, num);
                             }
                         }
-                        if (GameMgr.EveryDayOpenUi != EveryDayOpenUi.None)
+                        if (GameMgr.EveryDayOpenUi != OpenUI.None)
                         {
                             GameMgr.IsHaveEveryDayActivity = true;
                         }

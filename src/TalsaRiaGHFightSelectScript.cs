@@ -19,10 +19,11 @@ public class TalsaRiaGHFightSelectScript : MonoBehaviour
 	
 	 
 	int totalCount;
-	public static void Create(JsonData json)
+	public static TalsaRiaGHFightSelectScript Create(JsonData json)
 	{
 		TalsaRiaGHFightSelectScript comWindow = TalsaRiaMgr.CreateWindow<TalsaRiaGHFightSelectScript>("UIs/gonghui/gongHuiBattle/GHFightSelect");
 		comWindow._json = json;
+		return comWindow;
     } 
     void Start()
     {

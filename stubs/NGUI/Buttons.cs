@@ -131,3 +131,9 @@ public class UIButtonScale : MonoBehaviour
 		transform.localScale = isPressed ? Vector3.Scale(mScale, pressed) : mScale;
 	}
 }
+
+// NGUI's event camera: the object under the pointer (none while nothing points, as in the host).
+public class UICamera : MonoBehaviour
+{
+	public static GameObject hoveredObject;
+}

@@ -216,6 +216,8 @@ namespace UnityEngine
 		public static int sleepTimeout;
 		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
+		public static bool fullScreen = true;
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 	public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 

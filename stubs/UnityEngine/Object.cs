@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void DestroyObject(Object obj) { Destroy(obj); }
 		public static void Destroy(Object obj, float t)
 		{
 			if (IsNull(obj)) return;
