@@ -1,0 +1,7 @@
+/// <summary>
+/// A limited-time hero as the Lua scripts read it.
+/// </summary>
+public class LimitheroData
+{
+	public int id;
+}
