@@ -1,0 +1,7 @@
+/// <summary>
+/// Marks a buff that makes its owner invincible while enabled (Character.IsWuDi): no skill can
+/// target it.
+/// </summary>
+public interface IWuDiBuff
+{
+}
