@@ -1166,8 +1166,8 @@ public class Character:MonoBehaviour
         int damageType = (int)readValues[0];
         NfSkill.SkillDamageType type = (NfSkill.SkillDamageType)damageType;
 
-        float damage = (float)readValues[1];
-        float base_per = (float)readValues[2];//基础伤害率
+        float damage = (float)(double)readValues[1];
+        float base_per = (float)(double)readValues[2];//基础伤害率
 
         // Damage grows with skill level. Example: base 100 with GrowDamage 5 at level 10 gives
         // 150.
@@ -1189,12 +1189,12 @@ public class Character:MonoBehaviour
                     {
                         NfSkill.TDamage damChk = new NfSkill.TDamage();
                         damChk.tdamType = (NfSkill.TDamageType)(int)tData[0];
-                        float dmb = (float)tData[1];
-                        damChk.tdamBaseValue = dmb + lv * (float)tData[2];
+                        float dmb = (float)(double)tData[1];
+                        damChk.tdamBaseValue = dmb + lv * (float)(double)tData[2];
                         damChk.tdamPerValue = 0;
                         if (tData.Count > 3)
                         {
-                            damChk.tdamPerValue = (float)tData[3];
+                            damChk.tdamPerValue = (float)(double)tData[3];
                         }
                         tdamList.Add(damChk);
                     }
@@ -1207,12 +1207,12 @@ public class Character:MonoBehaviour
                 JsonData[] data = JsonMapper.ToObject<JsonData[]>(tsDam);
                 NfSkill.TDamage damChk = new NfSkill.TDamage();
                 damChk.tdamType = (NfSkill.TDamageType)(int)data[0];
-                float dmb = (float)data[1];
+                float dmb = (float)(double)data[1];
                 damChk.tdamBaseValue = dmb + lv * skill.Tgdam;
                 damChk.tdamPerValue = 0;
                 if (data.Length > 2)
                 {
-                    damChk.tdamPerValue = (float)data[2];
+                    damChk.tdamPerValue = (float)(double)data[2];
                 }
                 tdamList.Add(damChk);
             }
@@ -1253,7 +1253,7 @@ public class Character:MonoBehaviour
             {
                 for (int i = 0; i < trans.Count; i++)
                 {
-                    float tran = (float)trans[i][1];
+                    float tran = (float)(double)trans[i][1];
                     if (maxTran > tran)
                         maxTran = tran;
                 }
@@ -1262,7 +1262,7 @@ public class Character:MonoBehaviour
             {
                 for (int i = 0; i < trans.Count; i++)
                 {
-                    float t = (float)trans[i];
+                    float t = (float)(double)trans[i];
                     if (maxTran > t)
                         maxTran = t;
                 }
