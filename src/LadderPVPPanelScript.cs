@@ -519,7 +519,7 @@ public class LadderPVPPanelScript : MonoBehaviour
 
                                                 // The formation screen opens at this panel's depth.
                                                 int depth = gameObject.GetComponent<UIPanel>().depth;
-                                                UiFormation uif = UiFormation.Create(depth);
+                                                UiFormation uif = UiFormation.Create(depth).GetComponent<UiFormation>();
                                             }
                                             else 
                                             {

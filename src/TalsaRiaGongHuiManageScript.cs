@@ -151,7 +151,7 @@ public class TalsaRiaGongHuiManageScript : MonoBehaviour {
 	
 	void GongHuiOverEvent()
 	{
-		TalsaRiaShopRefeshScript scirpt = TalsaRiaShopRefeshScript.Create (this.gameObject, TalsaRiaShopRefeshScript.ShowType.NotifyDisGuild);
+		TalsaRiaShopRefeshScript scirpt = TalsaRiaShopRefeshScript.Create (this.gameObject, TalsaRiaShopRefeshScript.ShowType.NotifyDisGuild, (string)null);
         scirpt.OnClickSureDelegateEvent += HandleOnClickSureDelegateEvent;
 
 	}

@@ -68,7 +68,7 @@ public class TalsaRiaMoveSingleEquipScript : MonoBehaviour {
     /// <summary>
     /// 创建单个装备物体滑动效果
     /// </summary>
-    public static void CreateSingle(GameObject from, GameObject to, System.Action callback)
+    public static void CreateSingle(GameObject from, GameObject to, System.Action callback = null)
     {
         
 

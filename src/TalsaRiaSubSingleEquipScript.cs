@@ -67,7 +67,7 @@ public class TalsaRiaSubSingleEquipScript : UiSingleEuip
         sv.InitDropData(ItemId, num,true);
         return sv;
     }
-    public static TalsaRiaSubSingleEquipScript Create(GameObject tag, int ItemId, int num, ItemsData info)
+    public static TalsaRiaSubSingleEquipScript Create(GameObject tag, int ItemId, int num, ItemsData info = null)
     {
         TalsaRiaSubSingleEquipScript sv = null;
         if (loadInfoObj == null)

@@ -33,7 +33,7 @@ public class UiCreatePlace : MonoBehaviour
         // The entry scene picks which saved lineup to load. The listed scenes share lineup 0. Any
         // other scene leaves s_formation null, so a rebuilt list starts with every slot empty.
         string s_formation = null;
-        if (UiFormation.s_entryScene == UiFormation.entryScene.Trial
+        if (UiFormation.s_entryScene == UiFormation.entryScene.TUITU
             || UiFormation.s_entryScene == UiFormation.entryScene.FuBen
             || UiFormation.s_entryScene == UiFormation.entryScene.EGG_ENEMY_FIGHT
             || UiFormation.s_entryScene == UiFormation.entryScene.SmallGongZhan
@@ -83,7 +83,7 @@ public class UiCreatePlace : MonoBehaviour
         anim2.gameObject.SetActive(false);
 
         //放下星对应的两个新手等级前不要读条
-        if (UiFormation.s_entryScene == UiFormation.entryScene.Trial)
+        if (UiFormation.s_entryScene == UiFormation.entryScene.TUITU)
         {
             // In Trial, open slots follow EasyNewLevelId. With levels 5 and 10, level 7 gives 9
             // slots, levels 10 and 11 give 14 with the unlock animation, and level 12 or above

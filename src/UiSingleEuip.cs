@@ -68,7 +68,7 @@ public class UiSingleEuip : MonoBehaviour {
 	/// <param name="num">Number.</param>
 	/// <param name="showNum">If set to <c>true</c> show number.</param>
 	[DoNotToLua]
-	public static UiSingleEuip Create(GameObject tag,int id,int num,bool showNum)
+	public static UiSingleEuip Create(GameObject tag,int id,int num,bool showNum = true)
 	{
 		UiSingleEuip script = TalsaRiaMgr.LoadControl<UiSingleEuip > (tag,"UIs/EquipList/Prefabs/singleEquip");
 		script.InitDropData(id, num, showNum);
