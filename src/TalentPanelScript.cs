@@ -4,7 +4,7 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// A hero's talents: the six talent skills of the talent table, each with its learned level. A
+/// A hero's talents: the talent skills of the talent table (up to six), each with its learned level. A
 /// talent is learned or raised one level at a time ("herotalentup"), and only after the one before
 /// it is learned; a reset ("herotalentreset") forgets them all.
 /// </summary>
@@ -30,10 +30,15 @@ public class TalentPanelScript : MonoBehaviour
 		EventDelegate.Add(closeBtn.onClick, () => Destroy(gameObject));
 		EventDelegate.Add(resetBtn.onClick, OnReset);
 		TalentheroData row = DataMgr.GetTalentheroData(hero.ID);
-		foreach (string id in new string[] { row.talent1, row.talent2, row.talent3, row.talent4, row.talent5, row.talent6 })
+		foreach (string talent in new string[] { row.talent1, row.talent2, row.talent3, row.talent4, row.talent5, row.talent6 })
 		{
+			// A slot is a JSON array holding its skill id, or "null" when the hero has no such talent.
+			if (talent == "null")
+			{
+				continue;
+			}
 			int slot = skillIds.Count;
-			skillIds.Add(int.Parse(id));
+			skillIds.Add((int)JsonMapper.ToObject(talent)[0]);
 			GameObject cell = TalsaRiaMgr.LoadControl(grid.gameObject, "UIs/Talent/TalentCell");
 			EventDelegate.Add(cell.GetComponent<UIButton>().onClick, () => OnTouchTalent(slot));
 			labels.Add(cell.GetComponentInChildren<UILabel>());

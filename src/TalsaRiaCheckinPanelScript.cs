@@ -24,11 +24,11 @@ public class TalsaRiaCheckinPanelScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Made inside the daily activity window.
+	/// Made inside the daily activity window, or as a window without a parent.
 	/// </summary>
-	public static TalsaRiaCheckinPanelScript Create(GameObject parent)
+	public static TalsaRiaCheckinPanelScript Create(GameObject parent = null)
 	{
-		return TalsaRiaMgr.LoadControl<TalsaRiaCheckinPanelScript>(parent, path);
+		return parent == null ? CreateWindows() : TalsaRiaMgr.LoadControl<TalsaRiaCheckinPanelScript>(parent, path);
 	}
 
 	void Start()

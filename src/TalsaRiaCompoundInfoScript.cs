@@ -2,8 +2,8 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// How an item is made: its materials with held/needed counts, and the button that makes it
-/// ("items_Synthesis"). Tapping a material reports its id to the registered handler.
+/// How an item is made: its materials with held/needed counts, and the button that makes it from
+/// them ("items_Synthesis"). Tapping a material reports its id to the registered handler.
 /// </summary>
 public class TalsaRiaCompoundInfoScript : MonoBehaviour
 {
@@ -66,6 +66,7 @@ public class TalsaRiaCompoundInfoScript : MonoBehaviour
 			{
 				return;
 			}
+			GameMgr.GamePlayer.UseUpdateEquipDengjieMatrial(itemId);
 			GameMgr.GamePlayer.UpdatePlayerBags(jsd);
 			TalsaRiaMainIconscripts.UpdateMainIconsDatas(jsd);
 			selectPanel.SelScript.PlayCompoudFinishAnim(0f);
