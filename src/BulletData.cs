@@ -41,10 +41,10 @@ public class BulletData
 		Type = (int)inputData["Type"];
 		Range = inputData["Range"].ToString();
 		Model = inputData["Model"].ToString();
-		Speed = (float)inputData["Speed"];
-		G = (float)inputData["G"];
-		Radius = (float)inputData["Radius"];
-		Dist = (float)inputData["Dist"];
+		Speed = (float)(double)inputData["Speed"];
+		G = (float)(double)inputData["G"];
+		Radius = (float)(double)inputData["Radius"];
+		Dist = (float)(double)inputData["Dist"];
 		Bone = inputData["Bone"].ToString();
 		Eff = inputData["Eff"].ToString();
 	}

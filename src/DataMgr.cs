@@ -1263,10 +1263,10 @@ public class DataMgr : MonoBehaviour
 	/// <summary>
 	/// The stamina a fight of the level costs; hard fights cost double.
 	/// </summary>
-	public static int GetLevelNeedPower(int levelId, FightHarder hard)
+	public static int GetLevelNeedPower(int levelId, int hard)
 	{
 		int powers = GetLevel(levelId).powers;
-		return hard == FightHarder.Difficult ? powers * 2 : powers;
+		return (FightHarder)hard == FightHarder.Difficult ? powers * 2 : powers;
 	}
 
 	public static LevelshowData GetLevelshowData(int levelId)

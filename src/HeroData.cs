@@ -11,6 +11,7 @@ public class HeroData : IDataRow
 	public int ID;
 	public string Name;
 	public string info;
+	public int infoh;
 	public int quality;
 	public int race;
 	public int ProType;
@@ -37,6 +38,7 @@ public class HeroData : IDataRow
 		ID = (int)inputData["ID"];
 		Name = inputData["Name"].ToString();
 		info = inputData["info"].ToString();
+		infoh = (int)inputData["infoh"];
 		quality = (int)inputData["quality"];
 		race = (int)inputData["race"];
 		ProType = (int)inputData["ProType"];
@@ -67,6 +69,7 @@ public class HeroData : IDataRow
 		stream.Write(ID);
 		stream.Write(Name);
 		stream.Write(info);
+		stream.Write(infoh);
 		stream.Write(quality);
 		stream.Write(race);
 		stream.Write(ProType);
@@ -94,6 +97,7 @@ public class HeroData : IDataRow
 		ID = stream.ReadInt32();
 		Name = stream.ReadString();
 		info = stream.ReadString();
+		infoh = stream.ReadInt32();
 		quality = stream.ReadInt32();
 		race = stream.ReadInt32();
 		ProType = stream.ReadInt32();

@@ -10,7 +10,7 @@ public class PayData : IDataRow
 	public int id;
 	public int type;
 	public string name;
-	public int payRmb;
+	public float payRmb;
 	public int giveCrystal;
 	public int dayCrystal;
 
@@ -20,7 +20,7 @@ public class PayData : IDataRow
 		id = (int)inputData["id"];
 		type = (int)inputData["type"];
 		name = inputData["name"].ToString();
-		payRmb = (int)inputData["payRmb"];
+		payRmb = (float)(double)inputData["payRmb"];
 		giveCrystal = (int)inputData["giveCrystal"];
 		dayCrystal = (int)inputData["dayCrystal"];
 	}
@@ -45,7 +45,7 @@ public class PayData : IDataRow
 		id = stream.ReadInt32();
 		type = stream.ReadInt32();
 		name = stream.ReadString();
-		payRmb = stream.ReadInt32();
+		payRmb = stream.ReadSingle();
 		giveCrystal = stream.ReadInt32();
 		dayCrystal = stream.ReadInt32();
 	}

@@ -33,10 +33,10 @@ using SLua;
 			consume = (int)inputData["consume"];
 			// interval and DEFpierce keep the JSON value's text and are not parsed here.
 			interval = inputData["interval"].ToString();
-			threshold = (float)inputData["threshold"];
-			trigger = (float)inputData["trigger"];
-			ratio = (float)inputData["ratio"];
-			ATKpercent = (float)inputData["ATKpercent"];
+			threshold = (float)(double)inputData["threshold"];
+			trigger = (float)(double)inputData["trigger"];
+			ratio = (float)(double)inputData["ratio"];
+			ATKpercent = (float)(double)inputData["ATKpercent"];
 			DEFpierce = inputData["DEFpierce"].ToString();
 			HP = (int)inputData["HP"];
 			AS = (int)inputData["AS"];

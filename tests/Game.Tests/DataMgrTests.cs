@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Reflection;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+public class DataMgrTests
+{
+	static DataMgrTests()
+	{
+		string root = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(root, "Game.slnx"))) root = Path.GetDirectoryName(root);
+		Application.workFolder = Path.Combine(Path.GetTempPath(), "datamgr-tests");
+		Application.dataFolder = Path.Combine(root, "data");
+		Application.streamingAssetsFolder = root;
+		DataMgr.Init();
+		DataMgr.LoadPlatform();
+		DataMgr._LoadTestFile();
+	}
+
+	[Fact]
+	public void TablesFromDataAnswerTheirGetters()
+	{
+		Assert.True(DataMgr.isDone);
+		Assert.Equal("Knight", DataMgr.GetHero(1001).Name);
+		Assert.Equal("Knight Fragment", DataMgr.GetItemName(31001));
+		Assert.Equal(ItemType.SuiPian, DataMgr.GetItemType(31001));
+		Assert.Equal(ItemType.Equip, DataMgr.GetItemType(40100));
+		Assert.Equal("Opens at level 5.", DataMgr.GetString(-2024, 5));
+		Assert.StartsWith("http://127.0.0.1:", DataMgr.UpdateURL);
+	}
+
+	[Fact]
+	public void RowsComeBackFromTheBinaryFormSaveWrites()
+	{
+		DataRowList<HeroData> json = new DataRowList<HeroData>();
+		JsonData table = JsonMapper.ToObject(File.ReadAllText(Path.Combine(Application.dataFolder, "data.bytes/hero.json")));
+		JsonData[] rows = new JsonData[table.Count];
+		for (int i = 0; i < rows.Length; i++) rows[i] = table[i];
+		json.Load(rows);
+		MemoryStream ms = new MemoryStream();
+		json.Save(new BinaryWriter(ms));
+		DataRowList<HeroData> buff = new DataRowList<HeroData>();
+		buff.LoadByBuff(ms.ToArray());
+
+		Assert.Equal(json.datas.Length, buff.datas.Length);
+		for (int i = 0; i < json.datas.Length; i++)
+			foreach (FieldInfo f in typeof(HeroData).GetFields())
+				Assert.Equal(f.GetValue(json.datas[i]), f.GetValue(buff.datas[i]));
+	}
+
+	[Fact]
+	public void MissingIdsGiveWhatTheCallersCheckFor()
+	{
+		Assert.Null(DataMgr.GetHero(99999));
+		Assert.Null(DataMgr.GetLevel(99999));
+		Assert.Null(DataMgr.GetSkill(99999, 1));
+		Assert.Equal(0, DataMgr.GetChapterIdOfLevel(99999));
+		Assert.Equal(ItemType.Null, DataMgr.GetItemType(99999));
+		Assert.Equal(string.Empty, DataMgr.GetString(99999));
+		Assert.Null(DataMgr.getQualityUpgradeJDByTQ(1, 99));
+		Assert.Null(DataMgr.GetNextBuZhenPetMaxNum(99));
+	}
+
+	[Fact]
+	public void SkillRowIsTheHighestLevelNotAboveTheAskedOne()
+	{
+		Assert.Equal(1, DataMgr.GetSkill(10011, 19).LV);
+		Assert.Equal(20, DataMgr.GetSkill(10011, 25).LV);
+		Assert.Null(DataMgr.GetSkill(10011, 0));
+	}
+
+	[Fact]
+	public void EquipmentCostsAddUpWithinTheRank()
+	{
+		Assert.Equal(40101, DataMgr.GetEquip(1001, EquipType.WEAPON, 1));
+		Assert.Equal(DataMgr.GetEquipLvUpNeedNum(40100, 3) + DataMgr.GetEquipLvUpNeedNum(40100, 4), DataMgr.GetEquipLvToSpLvUpNeedNum(40100, 3, 5));
+		Assert.Equal(0, DataMgr.GetEquipLvToSpLvUpNeedNum(40100, 5, 5));
+		Assert.Equal(DataMgr.GetEquipMaxLv(), DataMgr.GetEquipCurrentDengjieMaxLv(40101));
+	}
+
+	[Fact]
+	public void RewardsOfAReplyLeaveExpOutUnlessAsked()
+	{
+		JsonData reply = JsonMapper.ToObject("{\"getgamecoin\":100,\"getaddexp\":50,\"getitems\":[[50001,2]]}");
+		Assert.Equal(new[] { 69998, 50001 }, DataMgr.GetRewardDataFromJsonGetVersion(reply, false).ConvertAll(r => r.itemid));
+		Assert.Equal(3, DataMgr.GetRewardDataFromJsonGetVersion(reply).Count);
+	}
+}
