@@ -24,8 +24,10 @@ public class CheckinTests
 		TalsaRiaMgr.wins.Clear();
 		Application.workFolder = Path.Combine(Path.GetTempPath(), "windows2-tests-" + Guid.NewGuid().ToString("N"));
 		Application.dataFolder = Path.Combine(Root(), "data");
-		DataMgr.LoadBaseFile();
-		DataMgr.LoadAllFile();
+		Application.streamingAssetsFolder = Root();
+		DataMgr.Init();
+		DataMgr.LoadPlatform();
+		DataMgr._LoadTestFile();
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
