@@ -2,8 +2,8 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// Where an item drops: a cell for every campaign level whose drops (normal, or hard for
-/// dropshow2) show it, in chapter order.
+/// Where an item drops: a cell for every level whose drops (normal, or hard for dropshow2) show
+/// it, in chapter order.
 /// </summary>
 public class TalsaRiaCompoudmapListScript : MonoBehaviour
 {
@@ -23,13 +23,14 @@ public class TalsaRiaCompoudmapListScript : MonoBehaviour
 				{
 					continue;
 				}
+				// The cell takes FubenAndHard as hard below level 1000 and as a dungeon from there.
 				if (Drops(level.dropshow, itemId))
 				{
-					AddCell(id, itemId, GameMgr.GoType.Easy, type);
+					AddCell(id, itemId, id < 1000 ? GameMgr.GoType.Easy : GameMgr.GoType.FubenAndHard, type);
 				}
 				if (Drops(level.dropshow2, itemId))
 				{
-					AddCell(id, itemId, GameMgr.GoType.Hard, type);
+					AddCell(id, itemId, GameMgr.GoType.FubenAndHard, type);
 				}
 			}
 		}

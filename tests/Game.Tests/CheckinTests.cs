@@ -17,7 +17,8 @@ public class CheckinTests
 	}
 
 	// The tables from data/, the game-server stand-in in-process with its replies file, a UI root,
-	// the Global object that runs requests, and a signed-in level 10 player with 20000 coin.
+	// the Global object that runs requests, and a signed-in level 10 player with 20000 coin and
+	// local data, as after the login.
 	internal static HttpListener StartGame()
 	{
 		PlayerLoop.Reset();
@@ -40,6 +41,8 @@ public class CheckinTests
 		GameMgr.GamePlayer.UID = 1;
 		GameMgr.GamePlayer.LV = 10;
 		GameMgr.GamePlayer.COIN = 20000;
+		GameMgr.isInGame = true;
+		LocalData.LoadLocalInfoFromFile();
 		return server;
 	}
 
