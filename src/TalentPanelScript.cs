@@ -4,9 +4,10 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// A hero's talents: the talent skills of the talent table (up to six), each with its learned level. A
-/// talent is learned or raised one level at a time ("herotalentup"), and only after the one before
-/// it is learned; a reset ("herotalentreset") forgets them all.
+/// A hero's talents: the talent skills of the talent table (up to six), each with its learned
+/// level. A talent is learned or raised one level at a time ("herotalentup"), and only after the
+/// one before it is learned (until then it is drawn black); a reset ("herotalentreset") forgets
+/// them all.
 /// </summary>
 public class TalentPanelScript : MonoBehaviour
 {
@@ -17,6 +18,7 @@ public class TalentPanelScript : MonoBehaviour
 	Hero hero;
 	List<int> skillIds = new List<int>();
 	List<UILabel> labels = new List<UILabel>();
+	List<UIButton> buttons = new List<UIButton>();
 
 	public static TalentPanelScript Create(Hero hero)
 	{
@@ -40,7 +42,8 @@ public class TalentPanelScript : MonoBehaviour
 			int slot = skillIds.Count;
 			skillIds.Add((int)JsonMapper.ToObject(talent)[0]);
 			GameObject cell = TalsaRiaMgr.LoadControl(grid.gameObject, "UIs/Talent/TalentCell");
-			EventDelegate.Add(cell.GetComponent<UIButton>().onClick, () => OnTouchTalent(slot));
+			buttons.Add(cell.GetComponent<UIButton>());
+			EventDelegate.Add(buttons[slot].onClick, () => OnTouchTalent(slot));
 			labels.Add(cell.GetComponentInChildren<UILabel>());
 		}
 		grid.repositionNow = true;
@@ -54,14 +57,19 @@ public class TalentPanelScript : MonoBehaviour
 			int lv = hero.GetTalentLvBySkillId(skillIds[i]);
 			SkillData skill = DataMgr.GetSkill(skillIds[i], Math.Max(lv, 1));
 			labels[i].text = (skill == null ? string.Empty : skill.Name) + " " + lv;
+			Helper.SetButtonBackGropuImageColor(buttons[i], Locked(i) ? Color.black : Color.white);
 		}
+	}
+
+	bool Locked(int slot)
+	{
+		return slot > 0 && hero.GetTalentLvBySkillId(skillIds[slot - 1]) == 0;
 	}
 
 	void OnTouchTalent(int slot)
 	{
-		if (slot > 0 && hero.GetTalentLvBySkillId(skillIds[slot - 1]) == 0)
+		if (Locked(slot))
 		{
-			Dialog.ShowBox(DataMgr.GetString(-2213));
 			return;
 		}
 		JsonData jd = Helper.GetNewJsonWithPlayerId();

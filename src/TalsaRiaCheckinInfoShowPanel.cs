@@ -31,8 +31,8 @@ public class TalsaRiaCheckinInfoShowPanel : MonoBehaviour
 		switch (type)
 		{
 			case ShowType.qiangDan:
-				title.text = DataMgr.GetString(-2209);
-				infoLbl.text = DataMgr.GetString(-2210);
+				title.text = DataMgr.GetString(-2207);
+				infoLbl.text = DataMgr.GetString(-2208);
 				break;
 		}
 	}
