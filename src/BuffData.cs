@@ -69,8 +69,8 @@ public class BuffData
 		Grow = inputData["Grow"].ToString();
 		// JSON numbers are narrowed to float here, so any precision beyond single is lost before
 		// saving.
-		Percent = (float)inputData["Percent"];
-		PerGrow = (float)inputData["PerGrow"];
+		Percent = (float)(double)inputData["Percent"];
+		PerGrow = (float)(double)inputData["PerGrow"];
 		AttriType = (int)inputData["AttriType"];
 		Range = (int)inputData["Range"];
 		Eff = inputData["Eff"].ToString();
@@ -80,7 +80,7 @@ public class BuffData
 		Tbuff = inputData["Tbuff"].ToString();
 		Anim = inputData["Anim"].ToString();
 		Sound = inputData["Sound"].ToString();
-		Scale = (float)inputData["Scale"];
+		Scale = (float)(double)inputData["Scale"];
 		
 	}
     /// <summary>

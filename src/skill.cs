@@ -85,25 +85,25 @@ public class SkillData
         MaxNum = (int) inputData["MaxNum"];
         AtkC = (int) inputData["AtkC"];
         Shake = (int) inputData["Shake"];
-        CRI = (float) inputData["CRI"];
+        CRI = (float)(double) inputData["CRI"];
         AttriType = (int) inputData["AttriType"];
         DamageType = (int) inputData["DamageType"];
         Damage = inputData["Damage"].ToString();
-        GrowDamage = (float) inputData["GrowDamage"];
+        GrowDamage = (float)(double) inputData["GrowDamage"];
         Tdam = inputData["Tdam"].ToString();
-        Tgdam = (float) inputData["Tgdam"];
+        Tgdam = (float)(double) inputData["Tgdam"];
         DamageTran = inputData["DamageTran"].ToString();
         SingEffect = inputData["SingEffect"].ToString();
         SingAnim = inputData["SingAnim"].ToString();
-        SingTime = (float) inputData["SingTime"];
+        SingTime = (float)(double) inputData["SingTime"];
         SingSound = inputData["SingSound"].ToString();
         FireSound = inputData["FireSound"].ToString();
         FireEffect = inputData["FireEffect"].ToString();
         FireAnim = inputData["FireAnim"].ToString();
         KeepEffect = inputData["KeepEffect"].ToString();
         KeepAnim = inputData["KeepAnim"].ToString();
-        KeepTime = (float) inputData["KeepTime"];
-        Time = (float) inputData["Time"];
+        KeepTime = (float)(double) inputData["KeepTime"];
+        Time = (float)(double) inputData["Time"];
         Camera = inputData["Camera"].ToString();
         Buff = inputData["Buff"].ToString();
         Tbuff = inputData["Tbuff"].ToString();
@@ -111,7 +111,7 @@ public class SkillData
         FireBone = inputData["FireBone"].ToString();
         BulletModel = inputData["BulletModel"].ToString();
         BulletSpeed = inputData["BulletSpeed"].ToString();
-        BulletRadius = (float) inputData["BulletRadius"];
+        BulletRadius = (float)(double) inputData["BulletRadius"];
         HitEffect = inputData["HitEffect"].ToString();
         HitSelfEffect = inputData["HitSelfEffect"].ToString();
         HitAnim = inputData["HitAnim"].ToString();
@@ -120,7 +120,7 @@ public class SkillData
         SelfAnger = (int) inputData["SelfAnger"];
         HitAnger = (int) inputData["HitAnger"];
         Guide = (int) inputData["Guide"];
-        FightParameter = (float) inputData["FightParameter"];
+        FightParameter = (float)(double) inputData["FightParameter"];
         BattleValue = (int) inputData["BattleValue"];
     }
 
