@@ -43,7 +43,7 @@ public class ZhanChangBuff : MonoBehaviour
                     // Desc is a JSON array [[[base, perLevel], ...], format]. Each placeholder
                     // gets base + perLevel * buffLv, so [10, 2] at level 3 gives 16.
                     JsonData[] datas = JsonMapper.ToObject<JsonData[]>(desc);
-                    JsonData temp = JsonMapper.ToObject(datas[0].ToString());
+                    JsonData temp = JsonMapper.ToObject(datas[0].ToJson());
                     string str = (string)datas[1];
                     object[] objs = new object[temp.Count];
                     for (int i = 0; i < temp.Count; i++)
