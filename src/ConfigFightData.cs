@@ -103,7 +103,7 @@ public class ConfigFightData
     /// </summary>
     public static string[] GetLevelMonsterList(LevelData level)
     {
-        if ((int)UiFormation.s_entryScene == (int) UiFormation.EntryScene.MAIN && GameMgr.hardType == FightHarder.Difficult)
+        if ((int)UiFormation.s_entryScene == (int) UiFormation.entryScene.TUITU && GameMgr.hardType == FightHarder.Difficult)
             return new string[] {level.hard_1, level.hard_2, level.hard_3, level.hard_4, level.hard_5, level.hard_6};
 
         return new string[] {level.norm_1, level.norm_2, level.norm_3, level.norm_4, level.norm_5, level.norm_6};
@@ -128,7 +128,7 @@ public class ConfigFightData
 		if (level != null)
 		{
 		    string[] strs = GetLevelMonsterList(level);
-		    string monsters = strs[m_currRound + 1];
+		    string monsters = strs[m_currRound];
 			if (!monsters.Equals("null"))
 			{
 				// Each row starts with the monster id, and one Boss-typed monster is enough to
@@ -338,7 +338,7 @@ public class ConfigFightData
 		string keyDiff = "norm_{0}";
 		// Returns a format key, e.g. string.Format("norm_{0}", 2) gives "norm_2". Only main-line
 		// Difficult yields "hard_{0}".
-		if ((int)UiFormation.s_entryScene == (int)UiFormation.EntryScene.MAIN)//本关卡为主线
+		if ((int)UiFormation.s_entryScene == (int)UiFormation.entryScene.TUITU)//本关卡为主线
 		{
 			if (GameMgr.hardType == FightHarder.Difficult)///难度模式，关卡数据
 			{
