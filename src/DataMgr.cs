@@ -1475,11 +1475,20 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
+	/// A value of an equipment's row, or none for an id without equipment (a pet's empty slot).
+	/// </summary>
+	static T EquipValue<T>(int itemId, string key, Func<JsonData, T> value, T none)
+	{
+		JsonData e = Find(equips, itemId);
+		return e == null ? none : value(e[key]);
+	}
+
+	/// <summary>
 	/// The rank of an equipment.
 	/// </summary>
 	public static int GetItemDengjie(int itemId)
 	{
-		return (int)equips[itemId]["qua"];
+		return EquipValue(itemId, "qua", q => (int)q, 0);
 	}
 
 	/// <summary>
@@ -1511,8 +1520,7 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetEquipLvUpNeedNum(int itemId, int lv)
 	{
-		JsonData nums = equips[itemId]["lvnum"];
-		return lv >= 0 && lv < nums.Count ? (int)nums[lv] : 0;
+		return EquipValue(itemId, "lvnum", nums => lv >= 0 && lv < nums.Count ? (int)nums[lv] : 0, 0);
 	}
 
 	/// <summary>
@@ -1533,13 +1541,8 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetItemBaseValue(int lv, int itemId, ItemAttributeValue type)
 	{
-		JsonData attr = equips[itemId]["attr"];
 		string key = type.ToString();
-		if (!attr.ContainsKey(key))
-		{
-			return 0;
-		}
-		return (int)((double)attr[key][0] + (double)attr[key][1] * (lv - 1));
+		return EquipValue(itemId, "attr", attr => attr.ContainsKey(key) ? (int)((double)attr[key][0] + (double)attr[key][1] * (lv - 1)) : 0, 0);
 	}
 
 	/// <summary>
@@ -1555,9 +1558,8 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static float GetItemAttrubuteUpValue(int itemId, ItemAttributeUpValue type)
 	{
-		JsonData attr = equips[itemId]["attr"];
 		string key = type.ToString();
-		return attr.ContainsKey(key) ? (float)(double)attr[key][1] : 0f;
+		return EquipValue(itemId, "attr", attr => attr.ContainsKey(key) ? (float)(double)attr[key][1] : 0f, 0f);
 	}
 
 	/// <summary>
@@ -1566,8 +1568,8 @@ public class DataMgr : MonoBehaviour
 	public static List<EquipLvup> GetFormatEquipLvupShowArray(int itemId)
 	{
 		List<EquipLvup> list = new List<EquipLvup>();
-		JsonData show = equips[itemId]["show"];
-		for (int i = 0; i < show.Count; i++)
+		JsonData show = EquipValue<JsonData>(itemId, "show", v => v, null);
+		for (int i = 0; show != null && i < show.Count; i++)
 		{
 			EquipLvup e = new EquipLvup();
 			e.type = (int)show[i];
@@ -1581,8 +1583,8 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetMixNextDengJieMoney(int itemId)
 	{
-		JsonData e = equips[itemId];
-		int next = GetEquip((int)e["hero"], (EquipType)(int)e["part"], (int)e["qua"] + 1);
+		JsonData e = Find(equips, itemId);
+		int next = e == null ? 0 : GetEquip((int)e["hero"], (EquipType)(int)e["part"], (int)e["qua"] + 1);
 		return next == 0 ? 0 : (int)mixes[next]["money"];
 	}
 
