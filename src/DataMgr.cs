@@ -1263,10 +1263,15 @@ public class DataMgr : MonoBehaviour
 	/// <summary>
 	/// The stamina a fight of the level costs; hard fights cost double.
 	/// </summary>
-	public static int GetLevelNeedPower(int levelId, int hard)
+	public static int GetLevelNeedPower(int levelId, FightHarder hard)
 	{
 		int powers = GetLevel(levelId).powers;
-		return (FightHarder)hard == FightHarder.Difficult ? powers * 2 : powers;
+		return hard == FightHarder.Difficult ? powers * 2 : powers;
+	}
+
+	public static int GetLevelNeedPower(int levelId, int hard)
+	{
+		return GetLevelNeedPower(levelId, (FightHarder)hard);
 	}
 
 	public static LevelshowData GetLevelshowData(int levelId)

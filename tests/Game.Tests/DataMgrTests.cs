@@ -66,9 +66,9 @@ public class DataMgrTests
 	[Fact]
 	public void SkillRowIsTheHighestLevelNotAboveTheAskedOne()
 	{
-		Assert.Equal(1, DataMgr.GetSkill(10011, 19).LV);
-		Assert.Equal(20, DataMgr.GetSkill(10011, 25).LV);
-		Assert.Null(DataMgr.GetSkill(10011, 0));
+		Assert.Equal(1, DataMgr.GetSkill(100101, 19).LV);
+		Assert.Equal(20, DataMgr.GetSkill(100101, 25).LV);
+		Assert.Null(DataMgr.GetSkill(100101, 0));
 	}
 
 	[Fact]
