@@ -101,6 +101,8 @@ public class DataMgr : MonoBehaviour
 	public static List<FeedbackData> feedbackList = new List<FeedbackData>();
 	public static List<GalleryData> galleryDatas = new List<GalleryData>();
 	public static int MaxGhlevelDataId;
+	public static List<BuZhenCondition> heroBuZhenCondition = new List<BuZhenCondition>();
+	public static List<BuZhenCondition> petBuZhenCondition = new List<BuZhenCondition>();
 
 	static AssetBundle dataBundle;
 	static Dictionary<int, string> strings = new Dictionary<int, string>();
@@ -128,8 +130,6 @@ public class DataMgr : MonoBehaviour
 	static Dictionary<int, SelectbosslevelData> selectBossLevels = new Dictionary<int, SelectbosslevelData>();
 	static Dictionary<int, DuihuaData> duihuas = new Dictionary<int, DuihuaData>();
 	static List<TalentheroData> talentHeros = new List<TalentheroData>();
-	static List<BuZhenCondition> heroBuZhenCondition = new List<BuZhenCondition>();
-	static List<BuZhenCondition> petBuZhenCondition = new List<BuZhenCondition>();
 	static Dictionary<string, UnityEngine.Object> resCache = new Dictionary<string, UnityEngine.Object>();
 	static Dictionary<string, UIAtlas> atlases = new Dictionary<string, UIAtlas>();
 
