@@ -128,7 +128,7 @@ public class ConfigFightData
 		if (level != null)
 		{
 		    string[] strs = GetLevelMonsterList(level);
-		    string monsters = strs[m_currRound + 1];
+		    string monsters = strs[m_currRound];
 			if (!monsters.Equals("null"))
 			{
 				// Each row starts with the monster id, and one Boss-typed monster is enough to
