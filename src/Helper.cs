@@ -976,6 +976,8 @@ public static class Helper
 
     public static string GetPackageName()
     {
+        // logo asks for it before DataMgr.LoadPlatform runs.
+        if (DataMgr.platform == null) DataMgr.LoadPlatform();
         return DataMgr.platform.packageName;
     }
     #endregion
