@@ -29,6 +29,11 @@ static class Program
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
 	};
+	// Prefab path -> the scripts on its root that no caller asks for by GetComponent.
+	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
+	{
+		["UIs/Login/InstallWin"] = new[] { "InstallRes" },
+	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
 	static void Main(string[] args)
@@ -44,6 +49,11 @@ static class Program
 		assemblies.Add(game);
 		foreach (AssemblyName name in game.GetReferencedAssemblies()) assemblies.Add(Assembly.Load(name));
 		Application.sceneLoader = CreateScene;
+		Application.prefabLoader = (path, prefab) =>
+		{
+			if (prefabs.TryGetValue(path, out string[] scripts))
+				foreach (string s in scripts) if (FindType(s) is System.Type t) prefab.AddComponent(t);
+		};
 		PlayerLoop.realTime = true;
 
 		CreateScene("logo");

@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static string streamingAssetsFolder;
 		// Asked at the end of the frame to create the named scene's objects.
 		public static Action<string> sceneLoader;
+		// Asked when a placeholder prefab is loaded, to add the scripts the prefab carries.
+		public static Action<string, GameObject> prefabLoader;
 		public static List<string> levels = new List<string>();
 
 		public static string persistentDataPath { get { return Folder("persistent"); } }

@@ -84,6 +84,7 @@ namespace UnityEngine
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject prefab = new GameObject(name, true, true, true);
+				if (Application.prefabLoader != null) Application.prefabLoader(path, prefab);
 				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
 			}
 			Object blank = (Object)Activator.CreateInstance(type, true);
