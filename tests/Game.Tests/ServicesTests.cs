@@ -40,8 +40,8 @@ public partial class ServicesTests
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
 		string update = Path.Combine(Root(), "stubs/GameServer/update");
-		file = File.ReadAllBytes(Path.Combine(update, "pc/version.txt"));
-		HttpDownload.downloadUrl = "http://127.0.0.1:" + port + "/pc";
+		file = File.ReadAllBytes(Path.Combine(update, "android/version.txt"));
+		HttpDownload.downloadUrl = "http://127.0.0.1:" + port + "/android";
 		return GameServer.Start(port, Path.Combine(Root(), "stubs/GameServer/replies.json"), update);
 	}
 
