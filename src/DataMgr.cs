@@ -169,7 +169,7 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A text file of the persistent folder, or null when it is not there.
+	/// A text file of the persistent folder (or the one shipped), or null when it is in neither.
 	/// </summary>
 	public static string LoadAssetString(string name)
 	{
@@ -179,7 +179,9 @@ public class DataMgr : MonoBehaviour
 
 	public static byte[] LoadAssetBuffer(string name)
 	{
+		// The persistent copy first, then the one shipped in streaming assets, as LoadBundle does.
 		string path = Path.Combine(Application.persistentDataPath, name);
+		if (!File.Exists(path)) path = Path.Combine(Application.streamingAssetsPath + "/data", name);
 		return File.Exists(path) ? File.ReadAllBytes(path) : null;
 	}
 
