@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-static class Program
+public static class Program
 {
 	// Scene name -> root objects: "path: Script Script field=path field=\"text\"".
 	static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
@@ -41,23 +41,8 @@ static class Program
 		string root = Directory.GetCurrentDirectory();
 		while (root != null && !File.Exists(Path.Combine(root, "Game.slnx"))) root = Path.GetDirectoryName(root);
 		root = root ?? Directory.GetCurrentDirectory();
-		Application.workFolder = Path.Combine(root, ".work");
-		Application.dataFolder = Path.Combine(root, "data");
-		Application.streamingAssetsFolder = root;
-		Application.levels = scenes.Keys.ToList();
-		Assembly game = Assembly.Load("Game");
-		assemblies.Add(game);
-		foreach (AssemblyName name in game.GetReferencedAssemblies()) assemblies.Add(Assembly.Load(name));
-		Application.sceneLoader = CreateScene;
-		Application.prefabLoader = (path, prefab) =>
-		{
-			if (prefabs.TryGetValue(path, out string[] scripts))
-				foreach (string s in scripts) if (FindType(s) is System.Type t) prefab.AddComponent(t);
-		};
+		Launch(root, Path.Combine(root, ".work"), Path.Combine(root, "data"));
 		PlayerLoop.realTime = true;
-
-		CreateScene("logo");
-		Application.loadedLevelName = "logo";
 		PlayerLoop.Run(1f);
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
@@ -78,6 +63,28 @@ static class Program
 			}
 			PlayerLoop.Step();
 		}
+	}
+
+	// What the player does at launch: the folders (the shipped files under root/data, the working
+	// folder, the folder of text assets and settings), the scene and prefab hooks, the "logo" scene.
+	public static void Launch(string root, string work, string data)
+	{
+		Application.workFolder = work;
+		Application.dataFolder = data;
+		Application.streamingAssetsFolder = root;
+		Application.levels = scenes.Keys.ToList();
+		Assembly game = Assembly.Load("Game");
+		assemblies.Clear();
+		assemblies.Add(game);
+		foreach (AssemblyName name in game.GetReferencedAssemblies()) assemblies.Add(Assembly.Load(name));
+		Application.sceneLoader = CreateScene;
+		Application.prefabLoader = (path, prefab) =>
+		{
+			if (prefabs.TryGetValue(path, out string[] scripts))
+				foreach (string s in scripts) if (FindType(s) is System.Type t) prefab.AddComponent(t);
+		};
+		CreateScene("logo");
+		Application.loadedLevelName = "logo";
 	}
 
 	static System.Type FindType(string name)

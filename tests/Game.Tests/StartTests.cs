@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// Job 1: the start, from the logo scene through the install and update checks to the login
+// screen's server notice, against the game-server stand-in, as the host starts it.
+public class StartTests
+{
+	static string Root()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "Game.slnx"))) dir = Path.GetDirectoryName(dir);
+		return dir;
+	}
+
+	// Starts the server stand-in with the given getnotice reply and the game as the host does, with
+	// data/'s settings pointed at the server's port; runs frames until a label shows text.
+	static string[] StartGame(string notice, Func<string[], bool> done)
+	{
+		string root = Root(), work = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		string settings = Path.Combine(work, "settings");
+		Directory.CreateDirectory(settings);
+		foreach (string f in Directory.GetFiles(Path.Combine(root, "data")))
+			File.WriteAllText(Path.Combine(settings, Path.GetFileName(f)), File.ReadAllText(f).Replace("127.0.0.1:8800", "127.0.0.1:" + port));
+		string replies = Path.Combine(work, "replies.json");
+		File.WriteAllText(replies, "{\"getnotice\": " + notice + "}");
+		HttpListener server = GameServer.Start(port, replies, Path.Combine(root, "stubs/GameServer/update"));
+		try
+		{
+			PlayerLoop.Reset();
+			Program.Launch(root, work, settings);
+			PlayerPrefs.SetInt("finishcg", 1);
+			DateTime end = DateTime.Now.AddSeconds(30);
+			string[] labels = new string[0];
+			while (!done(labels) && DateTime.Now < end)
+			{
+				PlayerLoop.Step();
+				Thread.Sleep(2);
+				labels = UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy).Select(l => l.text).ToArray();
+			}
+			Assert.Equal("LoginScene", Application.loadedLevelName);
+			return labels;
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void LoginScreenShowsTheServerNotice()
+	{
+		string[] labels = StartGame("{\"error\": 0, \"info\": \"Maintenance at noon.\"}", l => l.Contains("Maintenance at noon."));
+		Assert.Contains("Maintenance at noon.", labels);
+	}
+
+	// A reply with a non-zero error shows that error's string in a dialog instead of the notice.
+	[Fact]
+	public void ErrorReplyShowsItsStringInADialog()
+	{
+		string text = null;
+		string[] labels = StartGame("{\"error\": 1}", l => (text = DataMgr.GetString(1)) != "" && l.Contains(text));
+		Assert.Contains(text, labels);
+	}
+}
