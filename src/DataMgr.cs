@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using LitJson;
 using SLua;
 using UnityEngine;
@@ -52,6 +53,15 @@ public class DataMgr : MonoBehaviour
 		public int type;
 	}
 
+	public static readonly int CoinTypeId = 69998;
+	public static readonly int CrystalTypeId = 69999;
+	public static readonly int HeroExpTypeId = 69997;
+	public static readonly int FightCoinTypeId = 69993;
+	public static readonly int vipExp = 69980;
+	/// <summary>
+	/// The red point the server sets while the hatch pool has a free hatch.
+	/// </summary>
+	public static readonly string hatchpoolfreeStr = "hatchpoolfree";
 	public static int invalidValue = -1;
 	public static int invalidGuildId = 0;
 	public static Platform platform;
@@ -103,6 +113,27 @@ public class DataMgr : MonoBehaviour
 	public static int MaxGhlevelDataId;
 	public static List<BuZhenCondition> heroBuZhenCondition = new List<BuZhenCondition>();
 	public static List<BuZhenCondition> petBuZhenCondition = new List<BuZhenCondition>();
+	public static Dictionary<string, string> jsd_musices = new Dictionary<string, string>();
+	/// <summary>
+	/// The coin each level of an equipment costs at rank 0, by slot (config's equipGradeMoney).
+	/// </summary>
+	public static List<JsonData> EquipGradeList = new List<JsonData>();
+	/// <summary>
+	/// The equipment rows: attributes and their growth, the level-up needs and what it shows.
+	/// </summary>
+	public static List<JsonData> data_EquipLvUpList = new List<JsonData>();
+	public static Dictionary<int, ActiveData> data_active = new Dictionary<int, ActiveData>();
+	public static Dictionary<int, ActiveboxData> data_activeBox = new Dictionary<int, ActiveboxData>();
+	public static Dictionary<int, DuihuaData> duihuaDatas = new Dictionary<int, DuihuaData>();
+	public static List<HeroPreviewData> heroPreviewDataList = new List<HeroPreviewData>();
+	public static Dictionary<int, JsonData> raceDataMapList = new Dictionary<int, JsonData>();
+	public static Dictionary<int, TalentheroData> talentHeroMapList = new Dictionary<int, TalentheroData>();
+	/// <summary>
+	/// By talent level: for each of the six talent slots the hero level that level needs, or
+	/// "null" past the slot's top level.
+	/// </summary>
+	public static Dictionary<int, TalentlimitData> talentlimitMapList = new Dictionary<int, TalentlimitData>();
+	public static Dictionary<int, TalentuseData> talentuseMapList = new Dictionary<int, TalentuseData>();
 
 	static AssetBundle dataBundle;
 	static Dictionary<int, string> strings = new Dictionary<int, string>();
@@ -110,9 +141,7 @@ public class DataMgr : MonoBehaviour
 	static Dictionary<int, List<SkillData>> skills = new Dictionary<int, List<SkillData>>();
 	static Dictionary<int, BuffData> buffs = new Dictionary<int, BuffData>();
 	static Dictionary<string, Effect> effects = new Dictionary<string, Effect>();
-	static Dictionary<string, string> musics = new Dictionary<string, string>();
 	static Dictionary<int, JsonData> eggs = new Dictionary<int, JsonData>();
-	static Dictionary<int, JsonData> equips = new Dictionary<int, JsonData>();
 	static Dictionary<int, JsonData> mixes = new Dictionary<int, JsonData>();
 	static Dictionary<int, JsonData> userewards = new Dictionary<int, JsonData>();
 	static Dictionary<int, JsonData> popularitys = new Dictionary<int, JsonData>();
@@ -121,15 +150,12 @@ public class DataMgr : MonoBehaviour
 	static Dictionary<int, LevelshowData> levelshows = new Dictionary<int, LevelshowData>();
 	static Dictionary<int, GhlevelData> ghLevels = new Dictionary<int, GhlevelData>();
 	static Dictionary<int, GalleryData> galleryByHero = new Dictionary<int, GalleryData>();
-	static List<HeroPreviewData> heroPreviews = new List<HeroPreviewData>();
 	static List<GradeData> grades = new List<GradeData>();
 	static Dictionary<int, PlaygradeData> playGrades = new Dictionary<int, PlaygradeData>();
-	static Dictionary<int, ActiveData> actives = new Dictionary<int, ActiveData>();
-	static Dictionary<int, ActiveboxData> activeBoxes = new Dictionary<int, ActiveboxData>();
 	static List<BmpkData> bmpks = new List<BmpkData>();
 	static Dictionary<int, SelectbosslevelData> selectBossLevels = new Dictionary<int, SelectbosslevelData>();
-	static Dictionary<int, DuihuaData> duihuas = new Dictionary<int, DuihuaData>();
-	static List<TalentheroData> talentHeros = new List<TalentheroData>();
+	static Dictionary<int, BulletData> bullets = new Dictionary<int, BulletData>();
+	static Dictionary<int, List<int>> drops = new Dictionary<int, List<int>>();
 	static Dictionary<string, UnityEngine.Object> resCache = new Dictionary<string, UnityEngine.Object>();
 	static Dictionary<string, UIAtlas> atlases = new Dictionary<string, UIAtlas>();
 
@@ -214,7 +240,7 @@ public class DataMgr : MonoBehaviour
 		}
 	}
 
-	static JsonData LoadJson(string name)
+	static TextAsset DataAsset(string name)
 	{
 		AssetBundle b = dataBundle != null ? dataBundle : bundle;
 		if (b == null)
@@ -226,7 +252,25 @@ public class DataMgr : MonoBehaviour
 		{
 			throw new UnityException("no table " + name);
 		}
-		return JsonMapper.ToObject(ta.text);
+		return ta;
+	}
+
+	/// <summary>
+	/// The text of a file of the data bundle.
+	/// </summary>
+	public static string Load(string name)
+	{
+		return DataAsset(name).text;
+	}
+
+	public static byte[] LoadBuf(string name)
+	{
+		return DataAsset(name).bytes;
+	}
+
+	static JsonData LoadJson(string name)
+	{
+		return JsonMapper.ToObject(Load(name));
 	}
 
 	static JsonData[] Rows(string name)
@@ -269,9 +313,16 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// What the update and login screens need: the strings and the settings.
+	/// What the update and login screens need: the strings, the settings and the server list.
 	/// </summary>
 	public static void LoadBaseFile()
+	{
+		LoadString();
+		LoadConfig();
+		LoadServerList();
+	}
+
+	public static void LoadString()
 	{
 		StringDataList stringList = new StringDataList();
 		stringList.Load(Rows("string"));
@@ -280,7 +331,10 @@ public class DataMgr : MonoBehaviour
 		{
 			strings[s.ID] = s.Content;
 		}
+	}
 
+	public static void LoadConfig()
+	{
 		Config = LoadJson("config");
 		data_mainCondition = JsonMapper.ToObject<MainCondition>(Config["mainCondition"].ToJson());
 		PKConfig.Clear();
@@ -297,6 +351,19 @@ public class DataMgr : MonoBehaviour
 		}
 		heroBuZhenCondition = BuZhen(Config["heroBuZhen"]);
 		petBuZhenCondition = BuZhen(Config["petBuZhen"]);
+		EquipGradeList = new List<JsonData>();
+		for (int i = 0; i < Config["equipGradeMoney"].Count; i++)
+		{
+			EquipGradeList.Add(Config["equipGradeMoney"][i]);
+		}
+	}
+
+	/// <summary>
+	/// The game servers by name, each with its address.
+	/// </summary>
+	public static void LoadServerList()
+	{
+		serverList = JsonMapper.ToObject<Dictionary<string, string>>(Load("serverlist"));
 	}
 
 	static Vector3 Vec(JsonData a, int at)
@@ -318,29 +385,25 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every other table, one after the other; progress counts the tables read.
+	/// Every other table, one after the other; progress counts the steps done.
 	/// </summary>
 	public static void LoadAllFile()
 	{
 		isDone = false;
 		Action[] steps = {
-			() => heroDatas = ToDict(Table<HeroData>("hero"), r => r.ID),
-			() => monsters = JsonTable("monster", "ID"),
-			() => skills = SkillTable(),
-			() => buffs = BuffTable(),
-			() => effects = JsonMapper.ToObject<Dictionary<string, Effect>>(LoadJson("effect").ToJson()),
-			() => musics = JsonMapper.ToObject<Dictionary<string, string>>(LoadJson("music").ToJson()),
+			LoadCoreFile,
 			() => jsd_items = ToDict(Table<ItemsData>("item"), r => r.id),
 			() => jsd_souls = JsonTable("soul", "id"),
 			() => eggs = JsonTable("egg", "id"),
-			() => equips = JsonTable("equip", "id"),
+			() => data_EquipLvUpList = new List<JsonData>(Rows("equip")),
 			() => mixes = JsonTable("mix", "id"),
 			() => data_JewelryData = ToDict(Table<JewelryData>("jewelry"), r => r.id),
 			() => levels = ToDict(Table<LevelData>("level"), r => r.ID),
-			() => chapters = ChapterTable(),
+			LoadChapterTable,
+			LoadDrops,
 			() => levelshows = ToDict(Table<LevelshowData>("levelshow"), r => r.id),
 			() => selectBossLevels = ToDict(Table<SelectbosslevelData>("selectbosslevel"), r => r.Levelid),
-			() => duihuas = ToDict(Table<DuihuaData>("duihua"), r => r.id),
+			() => duihuaDatas = ToDict(Table<DuihuaData>("duihua"), r => r.id),
 			() => data_fight = JsonTable("fight", "id"),
 			() => LoadGuild(),
 			() => LoadHeroGrowth(),
@@ -365,6 +428,22 @@ public class DataMgr : MonoBehaviour
 		LoadBaseFile();
 		LoadAllFile();
 		UnloadDataBundle();
+	}
+
+	/// <summary>
+	/// The tables a fight reads: heroes, monsters, skills, buffs, bullets, effects and music.
+	/// </summary>
+	public static void LoadCoreFile()
+	{
+		heroDatas = ToDict(Table<HeroData>("hero"), r => r.ID);
+		monsters = JsonTable("monster", "ID");
+		skills = SkillTable();
+		buffs = BuffTable();
+		BulletDataList bulletList = new BulletDataList();
+		bulletList.Load(Rows("bullet"));
+		bullets = ToDict(bulletList.datas, r => r.ID);
+		effects = JsonMapper.ToObject<Dictionary<string, Effect>>(Load("effect"));
+		jsd_musices = JsonMapper.ToObject<Dictionary<string, string>>(Load("music"));
 	}
 
 	static Dictionary<int, List<SkillData>> SkillTable()
@@ -394,11 +473,38 @@ public class DataMgr : MonoBehaviour
 		return ToDict(list.datas, r => r.ID);
 	}
 
-	static Dictionary<int, ChapterData> ChapterTable()
+	public static void LoadChapterTable()
 	{
 		ChapterDataList list = new ChapterDataList();
 		list.Load(Rows("chapter"));
-		return ToDict(list.datas, r => r.id);
+		chapters = ToDict(list.datas, r => r.id);
+	}
+
+	/// <summary>
+	/// Where each item drops: the levels whose normal or hard drops show it.
+	/// </summary>
+	public static void LoadDrops()
+	{
+		drops = new Dictionary<int, List<int>>();
+		foreach (LevelData level in levels.Values)
+		{
+			foreach (string show in new string[] { level.dropshow, level.dropshow2 })
+			{
+				JsonData items = JsonMapper.ToObject(show);
+				for (int i = 0; items != null && i < items.Count; i++)
+				{
+					List<int> list;
+					if (!drops.TryGetValue((int)items[i], out list))
+					{
+						drops[(int)items[i]] = list = new List<int>();
+					}
+					if (!list.Contains(level.ID))
+					{
+						list.Add(level.ID);
+					}
+				}
+			}
+		}
 	}
 
 	static void LoadGuild()
@@ -422,20 +528,35 @@ public class DataMgr : MonoBehaviour
 	{
 		galleryDatas = new List<GalleryData>(Table<GalleryData>("gallery"));
 		galleryByHero = ToDict(galleryDatas.ToArray(), r => r.ID);
-		heroPreviews = new List<HeroPreviewData>(Table<HeroPreviewData>("heropreview"));
+		heroPreviewDataList = new List<HeroPreviewData>(Table<HeroPreviewData>("heropreview"));
 		grades = new List<GradeData>(Table<GradeData>("grade"));
 		jinjies = JsonTable("jinjie", "id");
 		qualityUpgradeList = new List<JsonData>(Rows("intensify"));
 		upgradeSkillList = new List<JsonData>(Rows("skillup"));
 		TalentheroDataList talents = new TalentheroDataList();
 		talents.Load(Rows("talenthero"));
-		talentHeros = new List<TalentheroData>(talents.datas);
+		talentHeroMapList = ToDict(talents.datas, r => r.heroid);
+		TalentlimitDataList limits = new TalentlimitDataList();
+		limits.Load(Rows("talentlimit"));
+		talentlimitMapList = new Dictionary<int, TalentlimitData>();
+		for (int i = 0; i < limits.datas.Length; i++)
+		{
+			talentlimitMapList[i + 1] = limits.datas[i];
+		}
+		TalentuseDataList uses = new TalentuseDataList();
+		uses.Load(Rows("talentuse"));
+		talentuseMapList = ToDict(uses.datas, r => r.talentlv);
+		YizhiliDataList yizhili = new YizhiliDataList();
+		yizhili.Load(Rows("yizhili"));
+		yizhiliInfo = ToDict(yizhili.datas, r => r.id);
+		raceDataMapList = JsonTable("race", "id");
 	}
 
 	static void LoadPlayerTables()
 	{
 		playGrades = ToDict(Table<PlaygradeData>("playgrade"), r => r.lv);
 		ForecastDataInfo = ToDict(Table<ForecastData>("forecast"), r => r.id);
+		LimitheroDataInfo = ToDict(JsonMapper.ToObject<LimitheroData[]>(Load("limithero")), r => r.id);
 		payInfoDict = ToDict(Table<PayData>("pay"), r => r.id);
 		VipinfoDataList vips = new VipinfoDataList();
 		vips.Load(Rows("vipinfo"));
@@ -454,10 +575,10 @@ public class DataMgr : MonoBehaviour
 	{
 		ActiveDataList active = new ActiveDataList();
 		active.Load(Rows("active"));
-		actives = ToDict(active.datas, r => r.ID);
+		data_active = ToDict(active.datas, r => r.ID);
 		ActiveboxDataList boxes = new ActiveboxDataList();
 		boxes.Load(Rows("activebox"));
-		activeBoxes = ToDict(boxes.datas, r => r.ID);
+		data_activeBox = ToDict(boxes.datas, r => r.ID);
 		TaskDataList tasks = new TaskDataList();
 		tasks.Load(Rows("task"));
 		jsd_tasks = ToDict(tasks.datas, r => r.id);
@@ -495,6 +616,14 @@ public class DataMgr : MonoBehaviour
 			atlases[name] = atlas;
 		}
 		return atlas;
+	}
+
+	/// <summary>
+	/// Loads an atlas ahead, for the windows that use it later.
+	/// </summary>
+	public static void CacheUIAtlasBundle(string name)
+	{
+		GetUIAtlas(name);
 	}
 
 	public static void UnloadUIAtlas(string name)
@@ -543,14 +672,19 @@ public class DataMgr : MonoBehaviour
 		return UnityEngine.Object.Instantiate(LoadEffectRes(path)) as GameObject;
 	}
 
+	public static GameObject LoadCharacterRes(string model)
+	{
+		return LoadRes(model, typeof(GameObject)) as GameObject;
+	}
+
 	public static void CacheCharacterBundle(string model)
 	{
-		LoadRes(model, typeof(GameObject));
+		LoadCharacterRes(model);
 	}
 
 	public static GameObject InstantiateCharacter(string model)
 	{
-		return UnityEngine.Object.Instantiate(LoadRes(model, typeof(GameObject))) as GameObject;
+		return UnityEngine.Object.Instantiate(LoadCharacterRes(model)) as GameObject;
 	}
 
 	public static AssetBundleRequest LoadCharacterResAsync(string model)
@@ -605,13 +739,44 @@ public class DataMgr : MonoBehaviour
 		return string.Format(GetString(id), args);
 	}
 
+	public static string GetStringFormat(int id, params object[] args)
+	{
+		return GetString(id, args);
+	}
+
+	/// <summary>
+	/// The colour of a quality, as rrggbb.
+	/// </summary>
+	public static string GetColor(int quality)
+	{
+		JsonData colors = Config["qualityColor"];
+		return colors[Mathf.Clamp(quality, 0, colors.Count - 1)].ToString();
+	}
+
 	/// <summary>
 	/// The text in the colour of a quality, in NGUI's [rrggbb]text[-] markup.
 	/// </summary>
 	public static string AddStringColor(int quality, string str)
 	{
-		JsonData colors = Config["qualityColor"];
-		return "[" + colors[Mathf.Clamp(quality, 0, colors.Count - 1)] + "]" + str + "[-]";
+		return "[" + GetColor(quality) + "]" + str + "[-]";
+	}
+
+	public static string GetAttributeIconName(int type)
+	{
+		return Helper.GetHeroAttributeIconImageName((AttributeType)type);
+	}
+
+	/// <summary>
+	/// The text with each of config's filterWords (in any case) masked by as many stars.
+	/// </summary>
+	public static string FilterText(string text)
+	{
+		foreach (JsonData word in Helper.ListOf(Config["filterWords"]))
+		{
+			string w = word.ToString();
+			text = Regex.Replace(text, Regex.Escape(w), new string('*', w.Length), RegexOptions.IgnoreCase);
+		}
+		return text;
 	}
 
 	public static string GetQualitystrByQLv(int quality)
@@ -694,6 +859,15 @@ public class DataMgr : MonoBehaviour
 		return AddStringColor(GetIdQualityByData(id), GetItemName(id));
 	}
 
+	/// <summary>
+	/// The description of an item of the item table, or an empty text.
+	/// </summary>
+	public static string GetItemDes(int id)
+	{
+		ItemsData item = GetItem(id);
+		return item == null ? string.Empty : item.info;
+	}
+
 	public static string GetItemInfo(int id)
 	{
 		return RowValue(id, h => h.info, r => (string)r["info"], i => i.info, string.Empty);
@@ -743,6 +917,11 @@ public class DataMgr : MonoBehaviour
 		return GetIdQualityNoCheckSelfBag(id);
 	}
 
+	public static int GetIdQualityisCheckBag(int id, bool checkBag)
+	{
+		return checkBag ? GetIdQuality(id) : GetIdQualityNoCheckSelfBag(id);
+	}
+
 	public static string GetQualityIconNameByQ(int quality)
 	{
 		return "quality_" + quality;
@@ -787,6 +966,42 @@ public class DataMgr : MonoBehaviour
 		return (int)GetSoul(id)["coin"];
 	}
 
+	/// <summary>
+	/// The sources ("go") a fragment shows, or null for other ids.
+	/// </summary>
+	public static JsonData GetItemGoArray(int id)
+	{
+		JsonData soul = GetSoul(id);
+		return soul == null ? null : JsonMapper.ToObject((string)soul["go"]);
+	}
+
+	/// <summary>
+	/// Where a fragment's sources lead, or GoType.Null for other ids.
+	/// </summary>
+	public static GameMgr.GoType GetItemGoType(int id)
+	{
+		JsonData soul = GetSoul(id);
+		return soul == null ? GameMgr.GoType.Null : (GameMgr.GoType)(int)soul["gotype"];
+	}
+
+	/// <summary>
+	/// Whether one of a fragment's sources is the shop.
+	/// </summary>
+	public static bool CanGoShop(int id)
+	{
+		JsonData soul = GetSoul(id);
+		return soul != null && ((int)soul["gotype"] == (int)GameMgr.GoType.Shop || (int)soul["gotype2"] == (int)GameMgr.GoType.Shop);
+	}
+
+	/// <summary>
+	/// The levels whose drops show the item.
+	/// </summary>
+	public static List<int> GetDrops(int itemId)
+	{
+		List<int> list;
+		return drops.TryGetValue(itemId, out list) ? list : new List<int>();
+	}
+
 	public static bool IsHeroSuiPian(int id)
 	{
 		JsonData soul = GetSoul(id);
@@ -826,6 +1041,11 @@ public class DataMgr : MonoBehaviour
 	public static JsonData GetUserewards(int id)
 	{
 		return userewards[id];
+	}
+
+	public static int GetUserewardsPrice(int id)
+	{
+		return (int)userewards[id]["price"];
 	}
 
 	public static JsonData GetPopularitylv(int lv)
@@ -910,6 +1130,26 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The arena rank reward row whose rank range holds the rank, or null.
+	/// </summary>
+	public static JsonData GetRankrewards(int rank)
+	{
+		foreach (JsonData row in jsd_rankrewards.Values)
+		{
+			if (InRange(row["rank"], rank))
+			{
+				return row;
+			}
+		}
+		return null;
+	}
+
+	public static LadderPVPrewardData GetLadderPVPrewardDataInfoByRank(int rank)
+	{
+		return ladderPVPrewardDataList.Find(r => InRange(JsonMapper.ToObject(r.rank), rank));
+	}
+
+	/// <summary>
 	/// The black-market streak box of a win count, paid in crystal or in coin.
 	/// </summary>
 	public static List<ItemReward> GetRewardFromBmpkData(int wins, MoneyType type)
@@ -985,6 +1225,84 @@ public class DataMgr : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The top grade of a pet: the last intensify row of type 2.
+	/// </summary>
+	public static int maxPetDengJieLv
+	{
+		get { return GetQualityByType(2, int.MaxValue); }
+	}
+
+	/// <summary>
+	/// The highest grade of the type (1 hero, 2 pet) whose repeatgetnum is at most num.
+	/// </summary>
+	static int GetQualityByType(int type, int num)
+	{
+		int q = 0;
+		foreach (JsonData row in qualityUpgradeList)
+		{
+			if ((int)row["type"] == type && (int)row["repeatgetnum"] <= num)
+			{
+				q = Math.Max(q, (int)row["ilv"]);
+			}
+		}
+		return q;
+	}
+
+	/// <summary>
+	/// The grade of a hero got num times over: the highest whose repeatgetnum is at most num.
+	/// </summary>
+	public static int GetQualityByGetNum(int num)
+	{
+		return GetQualityByType(1, num);
+	}
+
+	/// <summary>
+	/// A bond: a level-1 skill whose Func holds the partners.
+	/// </summary>
+	public static SkillData GetJibanData(int id)
+	{
+		return GetSkill(id, 1);
+	}
+
+	public static YizhiliData GetYiZhiLiByLevel(int lv)
+	{
+		return Find(yizhiliInfo, lv);
+	}
+
+	public static BulletData GetBullet(int id)
+	{
+		return Find(bullets, id);
+	}
+
+	/// <summary>
+	/// The weight of a part of the fight value (config's fightParameter) for a unit of a quality.
+	/// </summary>
+	static float FightParameter(string key, int quality)
+	{
+		return (float)(double)Config["fightParameter"][key][quality];
+	}
+
+	public static float GetAtkParameter(int quality)
+	{
+		return FightParameter("atk", quality);
+	}
+
+	public static float GetDefensiveParameter(int quality)
+	{
+		return FightParameter("def", quality);
+	}
+
+	public static float GetSkillParameter(int quality)
+	{
+		return FightParameter("skill", quality);
+	}
+
+	public static float GetHeroParameter(int quality)
+	{
+		return FightParameter("hero", quality);
+	}
+
+	/// <summary>
 	/// The intensify row of a hero (type 1) or pet (type 2) for grade ilv, or null past the top.
 	/// </summary>
 	public static JsonData getQualityUpgradeJDByTQ(int type, int ilv)
@@ -1006,12 +1324,76 @@ public class DataMgr : MonoBehaviour
 
 	public static List<HeroPreviewData> GetHeroPreviewData(DropGallery.ShowType showType)
 	{
-		return heroPreviews.FindAll(p => p.type == (int)showType);
+		return heroPreviewDataList.FindAll(p => p.type == (int)showType);
 	}
 
 	public static bool IsInTalentListByHeroId(int heroId)
 	{
-		return talentHeros.Exists(t => t.heroid == heroId);
+		return talentHeroMapList.ContainsKey(heroId);
+	}
+
+	public static TalentheroData GetTalentheroData(int heroId)
+	{
+		return Find(talentHeroMapList, heroId);
+	}
+
+	static string[] TalentSlots(TalentheroData t)
+	{
+		return new string[] { t.talent1, t.talent2, t.talent3, t.talent4, t.talent5, t.talent6 };
+	}
+
+	static string[] TalentSlots(TalentlimitData t)
+	{
+		return new string[] { t.talent1, t.talent2, t.talent3, t.talent4, t.talent5, t.talent6 };
+	}
+
+	/// <summary>
+	/// A slot is a JSON array holding its skill id, or "null" (invalidValue).
+	/// </summary>
+	static int TalentSkill(string slot)
+	{
+		return slot == "null" ? invalidValue : (int)JsonMapper.ToObject(slot)[0];
+	}
+
+	/// <summary>
+	/// The talent skill in a hero's slot cengji (1 to 6), or invalidValue for an empty slot.
+	/// </summary>
+	public static int GetSkillIdByTalnetLevel(int heroId, int cengji)
+	{
+		return TalentSkill(TalentSlots(talentHeroMapList[heroId])[cengji - 1]);
+	}
+
+	/// <summary>
+	/// The slot (1 to 6) a talent skill sits in, or 0 when it is no hero's talent.
+	/// </summary>
+	public static int GetTalnetCengjiBySkillId(int skillId)
+	{
+		foreach (TalentheroData t in talentHeroMapList.Values)
+		{
+			int cengji = Array.IndexOf(Array.ConvertAll(TalentSlots(t), TalentSkill), skillId) + 1;
+			if (cengji > 0)
+			{
+				return cengji;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// The top level of a talent skill: the last talent level its slot has a limit at.
+	/// </summary>
+	public static int GetTalnetMaxLvBySkillId(int skillId)
+	{
+		int cengji = GetTalnetCengjiBySkillId(skillId);
+		int max = 0;
+		foreach (KeyValuePair<int, TalentlimitData> row in talentlimitMapList)
+		{
+			if (cengji > 0 && TalentSlots(row.Value)[cengji - 1] != "null")
+			{
+				max = Math.Max(max, row.Key);
+			}
+		}
+		return max;
 	}
 
 	/// <summary>
@@ -1048,12 +1430,12 @@ public class DataMgr : MonoBehaviour
 	public static string GetMusic(string map)
 	{
 		string music;
-		return musics.TryGetValue(map, out music) ? music : musics["default"];
+		return jsd_musices.TryGetValue(map, out music) ? music : jsd_musices["default"];
 	}
 
 	public static DuihuaData GetDuihuaData(int levelId)
 	{
-		return Find(duihuas, levelId);
+		return Find(duihuaDatas, levelId);
 	}
 
 	#endregion
@@ -1146,15 +1528,67 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static ForecastData GetForecastDataInfoByLv(int lv)
 	{
-		ForecastData found = null;
-		foreach (ForecastData f in ForecastDataInfo.Values)
+		return FirstFromLv(ForecastDataInfo.Values, f => f.lv, lv);
+	}
+
+	/// <summary>
+	/// The row of the lowest level at lv or above, or null when there is none.
+	/// </summary>
+	static T FirstFromLv<T>(IEnumerable<T> rows, Func<T, int> lvOf, int lv) where T : class
+	{
+		T found = null;
+		foreach (T r in rows)
 		{
-			if (f.lv >= lv && (found == null || f.lv < found.lv))
+			if (lvOf(r) >= lv && (found == null || lvOf(r) < lvOf(found)))
 			{
-				found = f;
+				found = r;
 			}
 		}
 		return found;
+	}
+
+	public static int GetForecastDataInfoCount()
+	{
+		return ForecastDataInfo.Count;
+	}
+
+	/// <summary>
+	/// The features in table order.
+	/// </summary>
+	public static ForecastData GetForecastDataInfoByIndex(int index)
+	{
+		return new List<ForecastData>(ForecastDataInfo.Values)[index];
+	}
+
+	public static LimitheroData GetLimitheroData(int id)
+	{
+		return Find(LimitheroDataInfo, id);
+	}
+
+	public static int GetLimitheroDataCount()
+	{
+		return LimitheroDataInfo.Count;
+	}
+
+	/// <summary>
+	/// The first limited hero offered at lv or later, or null when all are.
+	/// </summary>
+	public static LimitheroData GetLimitheroDataByLv(int lv)
+	{
+		return FirstFromLv(LimitheroDataInfo.Values, h => h.lv, lv);
+	}
+
+	/// <summary>
+	/// The lowest level a feedback reward is given at.
+	/// </summary>
+	public static int GetFeedbackListFirstLv()
+	{
+		int lv = int.MaxValue;
+		foreach (FeedbackData f in feedbackList)
+		{
+			lv = Math.Min(lv, f.lv);
+		}
+		return lv;
 	}
 
 	/// <summary>
@@ -1228,6 +1662,27 @@ public class DataMgr : MonoBehaviour
 		get { return (int)Config["tipsSkillLimitLV"]; }
 	}
 
+	public static int tipsEquitLimitLV
+	{
+		get { return (int)Config["tipsEquitLimitLV"]; }
+	}
+
+	/// <summary>
+	/// The fewest fragments an exchange of fragments takes.
+	/// </summary>
+	public static int MinChangeSuiPianNum
+	{
+		get { return (int)Config["minChangeSuiPianNum"]; }
+	}
+
+	/// <summary>
+	/// The hour of the day the server starts a new day's counts.
+	/// </summary>
+	public static int serverRefreshDataHourTime
+	{
+		get { return (int)Config["serverRefreshDataHourTime"]; }
+	}
+
 	#endregion
 
 	#region levels
@@ -1240,6 +1695,34 @@ public class DataMgr : MonoBehaviour
 	public static ChapterData GetChapter(int id)
 	{
 		return Find(chapters, id);
+	}
+
+	public static Dictionary<int, ChapterData> GetChapterTable()
+	{
+		return chapters;
+	}
+
+	/// <summary>
+	/// The id of the chapter whose level range holds the level, or invalidValue.
+	/// </summary>
+	public static int GetChapterKeyById(int levelId)
+	{
+		foreach (ChapterData chapter in chapters.Values)
+		{
+			if (InRange(JsonMapper.ToObject(chapter.level), levelId))
+			{
+				return chapter.id;
+			}
+		}
+		return invalidValue;
+	}
+
+	/// <summary>
+	/// Whether v lies in the range [first, last].
+	/// </summary>
+	static bool InRange(JsonData range, int v)
+	{
+		return v >= (int)range[0] && v <= (int)range[1];
 	}
 
 	/// <summary>
@@ -1398,7 +1881,7 @@ public class DataMgr : MonoBehaviour
 
 	public static DataActive GetEveryDayAcitveTableData(int id)
 	{
-		ActiveData row = actives[id];
+		ActiveData row = data_active[id];
 		DataActive active = new DataActive();
 		active.name = row.name;
 		active.info = row.Info;
@@ -1412,7 +1895,7 @@ public class DataMgr : MonoBehaviour
 
 	public static DataActiveBox GetEveryDayActiveBoxTableData(int id)
 	{
-		ActiveboxData row = activeBoxes[id];
+		ActiveboxData row = data_activeBox[id];
 		DataActiveBox box = new DataActiveBox();
 		box.info = row.Info;
 		box.needPoint = row.needPoint;
@@ -1459,7 +1942,7 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetEquip(int heroId, EquipType type, int quality)
 	{
-		foreach (JsonData e in equips.Values)
+		foreach (JsonData e in data_EquipLvUpList)
 		{
 			if ((int)e["hero"] == heroId && (int)e["part"] == (int)type && (int)e["qua"] == quality)
 			{
@@ -1482,9 +1965,14 @@ public class DataMgr : MonoBehaviour
 	/// <summary>
 	/// A value of an equipment's row, or none for an id without equipment (a pet's empty slot).
 	/// </summary>
+	static JsonData EquipRow(int itemId)
+	{
+		return data_EquipLvUpList.Find(e => (int)e["id"] == itemId);
+	}
+
 	static T EquipValue<T>(int itemId, string key, Func<JsonData, T> value, T none)
 	{
-		JsonData e = Find(equips, itemId);
+		JsonData e = EquipRow(itemId);
 		return e == null ? none : value(e[key]);
 	}
 
@@ -1517,7 +2005,40 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetEquipGradeMoneyByItemId(int itemId, EquipType type)
 	{
-		return (int)Config["equipGradeMoney"][(int)type] * (GetItemDengjie(itemId) + 1);
+		return GetEquipGradeMoney(GetItemDengjie(itemId), type);
+	}
+
+	/// <summary>
+	/// The coin each level of a slot's equipment of a rank costs.
+	/// </summary>
+	public static int GetEquipGradeMoney(int dengjie, EquipType type)
+	{
+		return (int)EquipGradeList[(int)type] * (dengjie + 1);
+	}
+
+	/// <summary>
+	/// The top rank of the equipment's hero and slot.
+	/// </summary>
+	public static int GetMaxDengjie(int itemId)
+	{
+		JsonData e = EquipRow(itemId);
+		int max = 0;
+		foreach (JsonData r in data_EquipLvUpList)
+		{
+			if ((int)r["hero"] == (int)e["hero"] && (int)r["part"] == (int)e["part"])
+			{
+				max = Math.Max(max, (int)r["qua"]);
+			}
+		}
+		return max;
+	}
+
+	/// <summary>
+	/// The rank of the highest equipment level.
+	/// </summary>
+	public static int GetMaxEquipDengJieLv()
+	{
+		return GetLvDengji(GetEquipMaxLv());
 	}
 
 	/// <summary>
@@ -1563,8 +2084,61 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static float GetItemAttrubuteUpValue(int itemId, ItemAttributeUpValue type)
 	{
-		string key = type.ToString();
-		return EquipValue(itemId, "attr", attr => attr.ContainsKey(key) ? (float)(double)attr[key][1] : 0f, 0f);
+		return AttrPart(itemId, type.ToString(), 1);
+	}
+
+	/// <summary>
+	/// The value of an attribute at level 1.
+	/// </summary>
+	public static float GetItemAttrubuteValue(int itemId, ItemAttributeValue type)
+	{
+		return AttrPart(itemId, type.ToString(), 0);
+	}
+
+	/// <summary>
+	/// An attribute's base (part 0) or growth per level (part 1), 0 when the equipment has none.
+	/// </summary>
+	static float AttrPart(int itemId, string key, int part)
+	{
+		return EquipValue(itemId, "attr", attr => attr.ContainsKey(key) ? (float)(double)attr[key][part] : 0f, 0f);
+	}
+
+	/// <summary>
+	/// The equipment's attributes at a level, taken in GetItemBaseValue's order (level, item).
+	/// </summary>
+	public static int GetItemAtt(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.ATK);
+	}
+
+	public static int GetItemDef(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.DEF);
+	}
+
+	public static int GetItemHealth(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.HP);
+	}
+
+	public static int GetItemAgile(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.AS);
+	}
+
+	public static int GetItemCRI(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.CRI);
+	}
+
+	public static int GetItemANG(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.ANG);
+	}
+
+	public static int GetItemCUR(int lv, int itemId)
+	{
+		return GetItemBaseValue(lv, itemId, ItemAttributeValue.CUR);
 	}
 
 	/// <summary>
@@ -1588,7 +2162,7 @@ public class DataMgr : MonoBehaviour
 	/// </summary>
 	public static int GetMixNextDengJieMoney(int itemId)
 	{
-		JsonData e = Find(equips, itemId);
+		JsonData e = EquipRow(itemId);
 		int next = e == null ? 0 : GetEquip((int)e["hero"], (EquipType)(int)e["part"], (int)e["qua"] + 1);
 		return next == 0 ? 0 : (int)mixes[next]["money"];
 	}

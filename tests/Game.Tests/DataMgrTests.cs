@@ -81,6 +81,17 @@ public class DataMgrTests
 	}
 
 	[Fact]
+	public void RankRowsAndTalentLevelsComeFromTheirRanges()
+	{
+		Assert.Equal(3, (int)DataMgr.GetRankrewards(10)["id"]);
+		Assert.Null(DataMgr.GetRankrewards(51));
+		Assert.Equal(2, DataMgr.GetLadderPVPrewardDataInfoByRank(10).id);
+		Assert.Equal(2, DataMgr.GetTalnetCengjiBySkillId(900102));
+		Assert.Equal(2, DataMgr.GetTalnetMaxLvBySkillId(900102));
+		Assert.Equal(DataMgr.invalidValue, DataMgr.GetSkillIdByTalnetLevel(1001, 3));
+	}
+
+	[Fact]
 	public void RewardsOfAReplyLeaveExpOutUnlessAsked()
 	{
 		JsonData reply = JsonMapper.ToObject("{\"getgamecoin\":100,\"getaddexp\":50,\"getitems\":[[50001,2]]}");
