@@ -17,7 +17,7 @@ public static class Program
 	{
 		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
 		["update"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/update: UpdateDownload" },
-		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Login: Login" },
+		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera Login" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
 		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
 		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },

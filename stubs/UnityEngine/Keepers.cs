@@ -234,6 +234,7 @@ namespace UnityEngine
 		public GUIContent(string text) { this.text = text; }
 	}
 	// Measures text as a fixed-width font of fontSize pixels a character.
+	[Serializable]
 	public class GUIStyle
 	{
 		public Font font;

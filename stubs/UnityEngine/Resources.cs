@@ -107,7 +107,11 @@ namespace UnityEngine
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (f.GetValue(c) != null || !(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
+				if (f.GetValue(c) != null) continue;
+				// A [Serializable] class field (a GUIStyle, say) is never null on a loaded component.
+				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
+				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
+				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
 				GameObject child = new GameObject(f.Name, true, true, c.gameObject.asset);
 				child.transform.SetParentQuiet(c.transform, false);
 				if (c.gameObject.live) child.transform.RefreshActive(false);
