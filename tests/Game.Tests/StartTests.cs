@@ -37,6 +37,7 @@ public class StartTests
 		try
 		{
 			PlayerLoop.Reset();
+			LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
 			Program.Launch(root, work, settings);
 			PlayerPrefs.SetInt("finishcg", 1);
 			DateTime end = DateTime.Now.AddSeconds(30);
