@@ -21,6 +21,7 @@ public class ModelTests
 		PlayerLoop.Reset();
 		Application.workFolder = Path.Combine(Path.GetTempPath(), "model-tests-" + Guid.NewGuid().ToString("N"));
 		Application.dataFolder = Path.Combine(Root(), "data");
+		Application.streamingAssetsFolder = Root();
 		DataMgr.LoadBaseFile();
 		DataMgr.LoadAllFile();
 		GameMgr.GamePlayer = new Player();
