@@ -27,7 +27,7 @@ public class BigSkillAnim : MonoBehaviour
 
     void Update()
     {
-        if (Time.time >= endTime && Fight.Inst.enableFight)
+        if (Time.time >= endTime && (Fight.Inst == null || Fight.Inst.enableFight))
             Destroy(gameObject);
     }
 }
