@@ -18,7 +18,6 @@ namespace UnityEngine
 		public HideFlags hideFlags;
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 		public override int GetHashCode() { return id; }
 		public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -33,6 +32,7 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void DestroyObject(Object obj) { Destroy(obj); }
 		public static void Destroy(Object obj, float t)
 		{
 			if (IsNull(obj)) return;
