@@ -43,12 +43,12 @@ public class ZhanChangBuff : MonoBehaviour
                     // Desc is a JSON array [[[base, perLevel], ...], format]. Each placeholder
                     // gets base + perLevel * buffLv, so [10, 2] at level 3 gives 16.
                     JsonData[] datas = JsonMapper.ToObject<JsonData[]>(desc);
-                    JsonData temp = JsonMapper.ToObject(datas[0].ToJson());
+                    JsonData temp = JsonMapper.ToObject(datas[0].ToString());
                     string str = (string)datas[1];
                     object[] objs = new object[temp.Count];
                     for (int i = 0; i < temp.Count; i++)
                     {
-                        objs[i] = (float)(double)temp[i][0] + (float)(double)temp[i][1] * buffLv;
+                        objs[i] = (float)temp[i][0] + (float)temp[i][1] * buffLv;
                     }
 
                     if (isMyBuff)

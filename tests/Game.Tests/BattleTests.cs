@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,8 +9,8 @@ using Xunit;
 // zhenxing4, with what its scene file holds: the slot positions and the intro camera's time.
 public class BattleTests
 {
-    const int Knight = 1001, Archer = 1002;
-    const int GoblinLevel = 10101;
+    const int Knight = 1001, Ranger = 1002;
+    const int GoblinCamp = 10101, TestField = 20000;
     const int StunBuff = 100202, MarkBuff = 100204;
 
     static Fight StartBattle(int[] heroes, int lv, int levelId)
@@ -67,27 +68,26 @@ public class BattleTests
         Assert.True(done());
     }
 
-    // Two high-level heroes against the level's goblins: the turns run by speed until every
-    // goblin is dead, and the battle then stops taking turns and shows its result.
+    // Two high-level heroes against both goblin waves (goblins, then a bomber and a sniper): the
+    // turns run by speed, wave after wave, until the result hides the battle HUD.
     [Fact]
     public void StrongerTeamWinsThroughTheFightLoop()
     {
-        Fight fight = StartBattle(new[] { Knight, Archer }, 30, GoblinLevel);
+        Fight fight = StartBattle(new[] { Knight, Ranger }, 30, GoblinCamp);
 
-        RunUntil(() => fight.teams[1].TrueForAll(c => c.IsDead), 120f);
-        PlayerLoop.Run(3f);
+        RunUntil(() => !fight.m_UiInGameScript.gameObject.activeSelf, 300f);
 
+        Assert.True(fight.teams[1].TrueForAll(c => c.IsDead));
         Assert.True(fight.teams[0].TrueForAll(c => !c.IsDead));
         Assert.False(fight.startFight);
-        Assert.False(fight.m_UiInGameScript.gameObject.activeSelf);
-        Assert.Contains(fight.teams[1][0].id, fight.enemyDeadHeroIds);
+        Assert.Equal(new[] { 3001, 3002, 3004 }, fight.enemyDeadHeroIds.ToArray().OrderBy(i => i));
     }
 
     // A mark (NfAddDamBuff) on the target raises the next hit by its value and percent, once.
     [Fact]
     public void DamageBuffRaisesTheNextHitOnly()
     {
-        Fight fight = StartBattle(new[] { Knight }, 1, GoblinLevel);
+        Fight fight = StartBattle(new[] { Knight }, 1, TestField);
         fight.enableFight = false;
         Character hero = fight.teams[0][0], goblin = fight.teams[1][0];
         Func<int> hit = () =>
@@ -109,7 +109,7 @@ public class BattleTests
     [Fact]
     public void StunnedHeroLosesItsTurns()
     {
-        Fight fight = StartBattle(new[] { Knight }, 1, GoblinLevel);
+        Fight fight = StartBattle(new[] { Knight }, 1, TestField);
         Character hero = fight.teams[0][0], goblin = fight.teams[1][0];
         hero.AddBuff(goblin, StunBuff, 1);
         PlayerLoop.Step();
