@@ -332,7 +332,7 @@ public class Fight : MonoBehaviour {
             GameMgr.GamePlayer.MAXOPENSLOTNUM = MaxSlotNum;
         }
 
-        PvpHpFactor = (float)(double)DataMgr.PKConfig["PvpHpFactor"];
+        PvpHpFactor = (float)DataMgr.PKConfig["PvpHpFactor"];
 
         // Init relies on the HUD, the random keys and the slot count set above.
         Init();
