@@ -12,12 +12,12 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	// Scene name -> root objects: "path: Script Script field=path field=\"text\"".
+	// Scene name -> root objects: "path: Script Script field=path field='path with spaces' field=\"text\"".
 	static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
 	{
 		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
 		["update"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/update: UpdateDownload" },
-		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera Login" },
+		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera Login ui='UI Root'" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
 		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
 		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
@@ -110,7 +110,7 @@ public static class Program
 			GameObject go = MakePath(parts[0], made);
 			if (parts.Length < 2) continue;
 			Component last = null;
-			foreach (Match m in Regex.Matches(parts[1], "\\S+=\"[^\"]*\"|\\S+"))
+			foreach (Match m in Regex.Matches(parts[1], "\\S+=\"[^\"]*\"|\\S+='[^']*'|\\S+"))
 			{
 				if (m.Value.Contains("=")) { wiring.Add(new KeyValuePair<Component, string>(last, m.Value)); continue; }
 				System.Type t = FindType(m.Value);
@@ -124,7 +124,7 @@ public static class Program
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
 			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (kv[1].StartsWith("\"")) { f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType)); continue; }
-			GameObject target = made.Find(g => PathOf(g) == kv[1]);
+			GameObject target = made.Find(g => PathOf(g) == kv[1].Trim('\''));
 			f.SetValue(w.Key, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
 		}
 		foreach (GameObject go in made) PlayerLoop.MakePlaceholder(go);
