@@ -12,6 +12,7 @@ public class BattleTests
     const int Knight = 1001, Ranger = 1002;
     const int GoblinCamp = 10101, TestField = 20000;
     const int StunBuff = 100202, MarkBuff = 100204;
+    static bool luaStarted;
 
     static Fight StartBattle(int[] heroes, int lv, int levelId)
     {
@@ -21,6 +22,13 @@ public class BattleTests
         Application.dataFolder = Path.Combine(root, "data");
         Application.streamingAssetsFolder = root;
         DataMgr._LoadTestFile();
+        // The battle tells the Lua side when both teams stand (OnFightInitFinish).
+        if (!luaStarted)
+        {
+            LuaMgr.Init();
+            LuaMgr.InitLua();
+            luaStarted = true;
+        }
 
         GameMgr.GamePlayer = new Player();
         GameMgr.s_fightType = FightType.PVE;
