@@ -1,39 +1,58 @@
 using System;
+using System.IO;
 using System.Text;
 using SLua;
+using UnityEngine;
 using Xunit;
 
-// Scripts run on the SLua replacement (KeraLua's native Lua 5.4) through the first commit's binding
-// of a config row, Lua_ActiveboxData.
+// Scripts run as the game runs them: Lua started by LuaMgr.Init/InitLua (the binder registers every
+// Lua_* class, unity.lua and init.lua come from the lua.bytes bundle), a script made by NewTable
+// through LuaMgr's loader, its functions called through LuaMgr.
 public class LuaTests
 {
-	static LuaFunction Load(string script)
+	const string Script = "local HeroLv = {}\n"
+		+ "function HeroLv.Raise(hero) hero.LV = DataMgr.GetMaxLevel(hero.LV) return hero.LV end\n"
+		+ "function HeroLv.Set(hero, lv) hero.LV = lv end\n"
+		+ "return HeroLv";
+
+	static LuaTable Load()
 	{
-		LuaSvr svr = new LuaSvr();
-		Lua_ActiveboxData.reg(svr.luaState.L);
-		LuaState.loaderDelegate = name => Encoding.UTF8.GetBytes(script);
-		return (LuaFunction)svr.luaState.doFile("test");
+		string root = Directory.GetCurrentDirectory();
+		while (!File.Exists(Path.Combine(root, "Game.slnx"))) root = Path.GetDirectoryName(root);
+		Application.dataFolder = Path.Combine(root, "data");
+		Application.streamingAssetsFolder = root;
+		DataMgr._LoadTestFile();
+		if (LuaMgr.luaState == null)
+		{
+			LuaMgr.Init();
+			LuaMgr.InitLua();
+		}
+		// The loader hands out what it holds before it looks in the bundle.
+		LuaMgr.resDict["herolv"] = Encoding.UTF8.GetBytes(Script);
+		return LuaMgr.NewTable("herolv");
 	}
 
 	[Fact]
-	public void ScriptReadsWritesAndMakesABoundRow()
+	public void ScriptReadsAndWritesAHeroAndCallsDataMgr()
 	{
-		LuaFunction f = Load("return function(row) row.Coin = row.ID * 10; local made = ActiveboxData(); made.week = row.week .. ',5'; return made end");
-		ActiveboxData row = new ActiveboxData { ID = 7, week = "1,3" };
-		ActiveboxData made = (ActiveboxData)f.call(row);
-		Assert.Equal(70, row.Coin);
-		Assert.Equal("1,3,5", made.week);
+		LuaTable t = Load();
+		Hero hero = new Hero();
+		hero.LV = 3;
+		// playgrade.json: a level 3 player's heroes go up to level 8.
+		Assert.Equal(8, LuaMgr.CallInt(LuaMgr.GetFunc(t, "Raise"), hero));
+		Assert.Equal(8, hero.LV);
 	}
 
 	[Fact]
 	public void ScriptErrorComesBackAsExceptionAndLuaGoesOn()
 	{
-		LuaFunction f = Load("return function(row, v) row.needPoint = v; return row.needPoint end");
-		ActiveboxData row = new ActiveboxData();
-		// The binding's checkType rejects a string for an int: the wrapper reports it and Lua raises it.
-		Exception e = Assert.Throws<Exception>(() => f.call(row, "many"));
-		Assert.Contains("expect number at arg 2", e.Message);
-		Assert.Equal(0, row.needPoint);
-		Assert.Equal(12.0, f.call(row, 12));
+		LuaTable t = Load();
+		Hero hero = new Hero();
+		hero.LV = 3;
+		// Lua_Hero's setter rejects a string for LV: the wrapper reports it and Lua raises it.
+		Exception e = Assert.Throws<Exception>(() => LuaMgr.GetFunc(t, "Set").call(hero, "high"));
+		Assert.Contains("expect number", e.Message);
+		Assert.Equal(3, hero.LV);
+		Assert.Equal(8, LuaMgr.CallInt(LuaMgr.GetFunc(t, "Raise"), hero));
 	}
 }
