@@ -17,7 +17,8 @@ public static class Program
 	{
 		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
 		["update"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/update: UpdateDownload" },
-		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera Login ui='UI Root'" },
+		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/dengruxiaoyurenFBX", "Main Camera: Camera Login ui='UI Root'" },
+		["loading"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/loading: Loading" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
 		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
 		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
