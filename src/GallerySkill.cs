@@ -54,7 +54,7 @@ public class GallerySkill:MonoBehaviour
 				object[] values = new object[jd.Count];
 				for (int i = 0; i < jd.Count; i++)
 				{
-					values[i] = (float)jd[i][0] + (float)jd[i][1] * 1;
+					values[i] = (float)(double)jd[i][0] + (float)(double)jd[i][1] * 1;
 				}
 				string newDesc = string.Format(format, values);
 				newDesc = sd.Name + "\n\n" + newDesc;

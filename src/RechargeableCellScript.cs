@@ -52,10 +52,10 @@ public class RechargeableCellScript : MonoBehaviour
     public void ParseJsonInfo(LitJson.JsonData info)
     {
         id = (int)info["id"];
-        newPrice = (float)info["newprice"];
+        newPrice = (float)(double)info["newprice"];
         getCrystal = (int)info["getcrystal"];
         specgetCrystal = (int)info["specgetcrystal"];
-        rebate = (float)info["rebate"];
+        rebate = (float)(double)info["rebate"];
         type = (int)info["type"];
 
         if (info.ContainsKey("stringid"))

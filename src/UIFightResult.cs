@@ -217,11 +217,11 @@ public class UIFightResult : MonoBehaviour
 	{
 		float num2 = (float)num / (float)GameMgr.gameData.myTeam.Count;
 		JsonData jsonData = DataMgr.Config["starlevel"];
-		if (num2 >= (float)jsonData[0])
+		if (num2 >= (float)(double)jsonData[0])
 		{
 			StarNum = 3;
 		}
-		else if (num2 >= (float)jsonData[1])
+		else if (num2 >= (float)(double)jsonData[1])
 		{
 			StarNum = 2;
 		}

@@ -376,7 +376,7 @@ public class UiRolesSkillPanel : MonoBehaviour
             for (int i = 0; i < desc1.Count; i++)
             {
                 // For example, [[10,2]] at lv 3 fills {0} with 10+2*3 = 16.
-                values[i] = (float)desc1[i][0] + (float)desc1[i][1] * lv;
+                values[i] = (float)(double)desc1[i][0] + (float)(double)desc1[i][1] * lv;
             }
 
 

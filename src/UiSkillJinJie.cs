@@ -95,7 +95,7 @@ public class UiSkillJinJie : MonoBehaviour
 			var vs = new object[valueArray.Count];
 			for (int i = 0; i < valueArray.Count; i++)
 			{
-				vs[i] = (float)valueArray[i][0] + (float)valueArray[i][1] * lv;
+				vs[i] = (float)(double)valueArray[i][0] + (float)(double)valueArray[i][1] * lv;
 			}
 			var showStr = string.Format(showFormat, vs);
 			singleSkill.infoLabel.text = showStr;

@@ -48,7 +48,7 @@ public class ZhanChangBuff : MonoBehaviour
                     object[] objs = new object[temp.Count];
                     for (int i = 0; i < temp.Count; i++)
                     {
-                        objs[i] = (float)temp[i][0] + (float)temp[i][1] * buffLv;
+                        objs[i] = (float)(double)temp[i][0] + (float)(double)temp[i][1] * buffLv;
                     }
 
                     if (isMyBuff)
