@@ -19,7 +19,7 @@ public static class Program
 		["update"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/update: UpdateDownload" },
 		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/dengruxiaoyurenFBX", "Main Camera: Camera Login ui='UI Root'" },
 		["loading"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/loading: Loading" },
-		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
+		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/skipBtn: UIButton", "BeginCg: BeginCg skipBtn='UI Root/skipBtn'" },
 		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
 		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
 		["zhenxing4"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
