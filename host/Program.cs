@@ -21,7 +21,7 @@ public static class Program
 		["loading"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/loading: Loading" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "BeginCg: BeginCg" },
 		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
-		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
+		["zhucheng"] = new[] { "Main Camera: Camera Main" },
 		["zhenxing4"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
 		["zhenxing9"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
 		["zhenxing14"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
@@ -30,10 +30,18 @@ public static class Program
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
 	};
-	// Prefab path -> the scripts on its root that no caller asks for by GetComponent.
+	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
+	// scripts on them that no caller asks for by GetComponent.
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
 	{
-		["UIs/Login/InstallWin"] = new[] { "InstallRes" },
+		["UIs/Login/InstallWin"] = new[] { ": InstallRes" },
+		["UIs/Main/UI Root"] = new[] { "Camera: Camera",
+			"Initialization: Initialization MianExpandBtn=Anchor/menu/MianExpandBtn roleInfo=Anchor2 MainBtn=Anchor/menu/main_buttons_scrollview/main_background/hero,Anchor/menu/main_buttons_scrollview/main_background/pet,Anchor/menu/main_buttons_scrollview/main_background/task,Anchor/menu/main_buttons_scrollview/main_background/activity,Anchor/menu/main_buttons_scrollview/main_background/bag",
+			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
+			"Anchor/menu/main_buttons_scrollview/main_background/task", "Anchor/menu/main_buttons_scrollview/main_background/activity", "Anchor/menu/main_buttons_scrollview/main_background/bag",
+			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
+			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
+			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
@@ -81,8 +89,7 @@ public static class Program
 		Application.sceneLoader = CreateScene;
 		Application.prefabLoader = (path, prefab) =>
 		{
-			if (prefabs.TryGetValue(path, out string[] scripts))
-				foreach (string s in scripts) if (FindType(s) is System.Type t) prefab.AddComponent(t);
+			if (prefabs.TryGetValue(path, out string[] entries)) Build("prefab " + path, entries, prefab.transform);
 		};
 		CreateScene("logo");
 		Application.loadedLevelName = "logo";
@@ -103,19 +110,27 @@ public static class Program
 	static void CreateScene(string name)
 	{
 		if (!scenes.TryGetValue(name, out string[] entries)) { Console.WriteLine("scene " + name + ": not in the host's scene table"); return; }
+		foreach (GameObject go in Build("scene " + name, entries, null)) if (go.transform.parent == null) go.SetActive(true);
+	}
+
+	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
+	// adds their scripts and wiring (field=path, an array field=path,path, a field or property="text"), then makes them placeholders.
+	static List<GameObject> Build(string where, string[] entries, Transform root)
+	{
 		List<GameObject> made = new List<GameObject>();
+		if (root != null) made.Add(root.gameObject);
 		List<KeyValuePair<Component, string>> wiring = new List<KeyValuePair<Component, string>>();
 		foreach (string entry in entries)
 		{
 			string[] parts = entry.Split(new[] { ':' }, 2);
-			GameObject go = MakePath(parts[0], made);
+			GameObject go = MakePath(parts[0], made, root);
 			if (parts.Length < 2) continue;
 			Component last = null;
 			foreach (Match m in Regex.Matches(parts[1], "\\S+=\"[^\"]*\"|\\S+='[^']*'|\\S+"))
 			{
 				if (m.Value.Contains("=")) { wiring.Add(new KeyValuePair<Component, string>(last, m.Value)); continue; }
 				System.Type t = FindType(m.Value);
-				if (t == null) Console.WriteLine("scene " + name + ": script " + m.Value + " not built yet");
+				if (t == null) Console.WriteLine(where + ": script " + m.Value + " not built yet");
 				else last = go.GetComponent(t) ?? go.AddComponent(t);
 			}
 		}
@@ -124,30 +139,43 @@ public static class Program
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
 			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (kv[1].StartsWith("\"")) { f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType)); continue; }
-			GameObject target = made.Find(g => PathOf(g) == kv[1].Trim('\''));
-			f.SetValue(w.Key, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
+			if (kv[1].StartsWith("\""))
+			{
+				PropertyInfo p = f == null ? w.Key.GetType().GetProperty(kv[0]) : null;
+				if (p != null) p.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
+				else f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
+				continue;
+			}
+			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			object[] targets = kv[1].Trim('\'').Split(',').Select(p => made.Find(g => PathOf(g, root) == p))
+				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
+			if (!f.FieldType.IsArray) { f.SetValue(w.Key, targets[0]); continue; }
+			Array array = Array.CreateInstance(type, targets.Length);
+			Array.Copy(targets, array, targets.Length);
+			f.SetValue(w.Key, array);
 		}
-		foreach (GameObject go in made) PlayerLoop.MakePlaceholder(go);
-		foreach (GameObject go in made) if (go.transform.parent == null) go.SetActive(true);
+		foreach (GameObject go in made) if (go.transform != root) PlayerLoop.MakePlaceholder(go);
+		return made;
 	}
 
-	static GameObject MakePath(string path, List<GameObject> made)
+	static GameObject MakePath(string path, List<GameObject> made, Transform root)
 	{
-		GameObject go = made.Find(g => PathOf(g) == path);
+		GameObject go = made.Find(g => PathOf(g, root) == path);
 		if (go != null) return go;
 		int slash = path.LastIndexOf('/');
 		go = new GameObject(path.Substring(slash + 1));
 		if (go.name == "Main Camera") go.tag = "MainCamera";
-		if (slash < 0) go.SetActive(false);
-		else go.transform.SetParent(MakePath(path.Substring(0, slash), made).transform, false);
+		if (slash < 0 && root == null) go.SetActive(false);
+		else go.transform.SetParent(slash < 0 ? root : MakePath(path.Substring(0, slash), made, root).transform, false);
 		made.Add(go);
 		return go;
 	}
 
-	static string PathOf(GameObject go)
+	static string PathOf(GameObject go, Transform root)
 	{
-		return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
+		if (go.transform == root) return "";
+		Transform parent = go.transform.parent;
+		return parent == null || parent == root ? go.name : PathOf(parent.gameObject, root) + "/" + go.name;
 	}
 
 	// Sends OnClick to the object, as NGUI's camera does.

@@ -20,6 +20,7 @@ public class Main : MonoBehaviour
     // Set by the login for the first arrival of a session.
     public static bool fromLoginToMain = false;
 
+    [System.NonSerialized]
     public GameObject mainUiRoot;
 
     // The names over the buildings; the red-dot tips are placed on them.
@@ -48,6 +49,7 @@ public class Main : MonoBehaviour
     // Where the camera looks at the altar from while the draw window is open.
     public Transform jiTanView;
 
+    [System.NonSerialized]
     public TalsaRiaGamlbeHeroDialog choujiangDialog = null;
 
     private Vector3 cameraPos;

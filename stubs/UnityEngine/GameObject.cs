@@ -40,9 +40,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (destroyed || asset) return false;
+				if (destroyed) return false;
 				for (Transform t = transform; t != null; t = t.parent)
-					if (!t.gameObject.activeField) return false;
+					if (!t.gameObject.activeField || t.gameObject.asset) return false;
 				return true;
 			}
 		}
