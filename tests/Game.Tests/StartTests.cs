@@ -11,16 +11,16 @@ using Xunit;
 // screen's server notice, against the game-server stand-in, as the host starts it.
 public class StartTests
 {
-	static string Root()
+	internal static string Root()
 	{
 		string dir = AppContext.BaseDirectory;
 		while (!File.Exists(Path.Combine(dir, "Game.slnx"))) dir = Path.GetDirectoryName(dir);
 		return dir;
 	}
 
-	// Starts the server stand-in with the given getnotice reply and the game as the host does, with
-	// data/'s settings pointed at the server's port; runs frames until a label shows text.
-	static string[] StartGame(string notice, Func<string[], bool> done)
+	// Starts the server stand-in with the given replies (JSON text) and the game as the host does,
+	// with data/'s settings pointed at the server's port. The caller stops the server.
+	internal static HttpListener Launch(string replies)
 	{
 		string root = Root(), work = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -31,23 +31,37 @@ public class StartTests
 		Directory.CreateDirectory(settings);
 		foreach (string f in Directory.GetFiles(Path.Combine(root, "data")))
 			File.WriteAllText(Path.Combine(settings, Path.GetFileName(f)), File.ReadAllText(f).Replace("127.0.0.1:8800", "127.0.0.1:" + port));
-		string replies = Path.Combine(work, "replies.json");
-		File.WriteAllText(replies, "{\"getnotice\": " + notice + "}");
-		HttpListener server = GameServer.Start(port, replies, Path.Combine(root, "stubs/GameServer/update"));
+		string file = Path.Combine(work, "replies.json");
+		File.WriteAllText(file, replies);
+		HttpListener server = GameServer.Start(port, file, Path.Combine(root, "stubs/GameServer/update"));
+		PlayerLoop.Reset();
+		LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
+		Program.Launch(root, work, settings);
+		PlayerPrefs.SetInt("finishcg", 1);
+		return server;
+	}
+
+	// Runs frames until done holds for the active labels' texts (30 seconds at most); returns them.
+	internal static string[] RunUntil(Func<string[], bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(30);
+		string[] labels = new string[0];
+		while (!done(labels) && DateTime.Now < end)
+		{
+			PlayerLoop.Step();
+			Thread.Sleep(2);
+			labels = UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy).Select(l => l.text).ToArray();
+		}
+		return labels;
+	}
+
+	// The login screen with the given getnotice reply, until a label shows what done looks for.
+	static string[] StartGame(string notice, Func<string[], bool> done)
+	{
+		HttpListener server = Launch("{\"getnotice\": " + notice + "}");
 		try
 		{
-			PlayerLoop.Reset();
-			LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
-			Program.Launch(root, work, settings);
-			PlayerPrefs.SetInt("finishcg", 1);
-			DateTime end = DateTime.Now.AddSeconds(30);
-			string[] labels = new string[0];
-			while (!done(labels) && DateTime.Now < end)
-			{
-				PlayerLoop.Step();
-				Thread.Sleep(2);
-				labels = UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy).Select(l => l.text).ToArray();
-			}
+			string[] labels = RunUntil(done);
 			Assert.Equal("LoginScene", Application.loadedLevelName);
 			return labels;
 		}

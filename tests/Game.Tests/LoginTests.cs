@@ -1,0 +1,38 @@
+using System.IO;
+using System.Linq;
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Job 2: log in with an account, pick the server and enter the game, up to the main city's HUD,
+// against the server stand-in's replies, as the host starts it.
+public class LoginTests
+{
+	// Runs frames until the object shows and one more (its Start wires the button), then sends it
+	// OnClick as NGUI's camera does.
+	static void Click(string path)
+	{
+		StartTests.RunUntil(l => GameObject.Find(path) != null);
+		PlayerLoop.Step();
+		GameObject.Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	[Fact]
+	public void LoginAndEnterGameShowsThePlayerInTheMainCity()
+	{
+		HttpListener server = StartTests.Launch(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
+		try
+		{
+			Click("PublicInfoPanel(Clone)/goBtn");
+			StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/user") != null);
+			GameObject.Find("LoginUserPanel(Clone)/user").GetComponent<UIInput>().value = "tester";
+			GameObject.Find("LoginUserPanel(Clone)/passwd").GetComponent<UIInput>().value = "secret";
+			Click("LoginUserPanel(Clone)/enterBtn");
+			Click("LoginAreaSelectPanel(Clone)/EnterBtn");
+			StartTests.RunUntil(l => l.Contains("Player1"));
+			Assert.Equal("zhucheng", Application.loadedLevelName);
+			Assert.Equal("Player1", GameObject.Find("UI Root/Anchor2/uilabelName").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+}
