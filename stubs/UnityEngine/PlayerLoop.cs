@@ -84,6 +84,7 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			animations.Clear();
 			Time.Reset();
+			realTime = false;
 			Application.Reset();
 			PlayerPrefs.Reload();
 		}

@@ -37,6 +37,7 @@ public class StartTests
 		PlayerLoop.Reset();
 		LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
 		Program.Launch(root, work, settings);
+		PlayerLoop.realTime = true; // the client's request timeouts count game time, as the host runs it
 		PlayerPrefs.SetInt("finishcg", 1);
 		return server;
 	}
