@@ -10,26 +10,33 @@ public class LoginTests
 {
 	// Runs frames until the object shows and one more (its Start wires the button), then sends it
 	// OnClick as NGUI's camera does.
-	static void Click(string path)
+	internal static void Click(string path)
 	{
 		StartTests.RunUntil(l => GameObject.Find(path) != null);
 		PlayerLoop.Step();
 		GameObject.Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
+	// Logs in with an account, picks the server and enters the game; the caller stops the server.
+	internal static HttpListener EnterGame()
+	{
+		HttpListener server = StartTests.Launch(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
+		Click("PublicInfoPanel(Clone)/goBtn");
+		StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/user") != null);
+		GameObject.Find("LoginUserPanel(Clone)/user").GetComponent<UIInput>().value = "tester";
+		GameObject.Find("LoginUserPanel(Clone)/passwd").GetComponent<UIInput>().value = "secret";
+		Click("LoginUserPanel(Clone)/enterBtn");
+		Click("LoginAreaSelectPanel(Clone)/EnterBtn");
+		StartTests.RunUntil(l => l.Contains("Player1"));
+		return server;
+	}
+
 	[Fact]
 	public void LoginAndEnterGameShowsThePlayerInTheMainCity()
 	{
-		HttpListener server = StartTests.Launch(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
+		HttpListener server = EnterGame();
 		try
 		{
-			Click("PublicInfoPanel(Clone)/goBtn");
-			StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/user") != null);
-			GameObject.Find("LoginUserPanel(Clone)/user").GetComponent<UIInput>().value = "tester";
-			GameObject.Find("LoginUserPanel(Clone)/passwd").GetComponent<UIInput>().value = "secret";
-			Click("LoginUserPanel(Clone)/enterBtn");
-			Click("LoginAreaSelectPanel(Clone)/EnterBtn");
-			StartTests.RunUntil(l => l.Contains("Player1"));
 			Assert.Equal("zhucheng", Application.loadedLevelName);
 			Assert.Equal("Player1", GameObject.Find("UI Root/Anchor2/uilabelName").GetComponent<UILabel>().text);
 		}
