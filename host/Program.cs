@@ -42,6 +42,9 @@ public static class Program
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
+		["UIs/shop/BlackShopBackground"] = new[] { ": UiBlackShopScript firstShopBtn=firstShopBtn secondShopBtn=secondShopBtn shopShowGrid=shopShowGrid", "shopShowGrid: UIGrid UIScrollView",
+			"firstShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=firstShopBtn",
+			"secondShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=secondShopBtn" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 

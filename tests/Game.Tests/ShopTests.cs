@@ -1,0 +1,32 @@
+using System.Linq;
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Job 15: the shop from the main city, buying one of its goods, and the coin exchange from the
+// coin counter, against the server stand-in's replies.
+public class ShopTests
+{
+	[Fact]
+	public void ShopShowsTheGoodsAndBuysOneAndCrystalBuysCoin()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/shop");
+			StartTests.RunUntil(l => l.Any(t => t.Contains("Stamina Potion")));
+			LoginTests.Click("BlackShopBackground(Clone)/shopShowGrid/BlackShopSprite(Clone)/ButtonBuy");
+			LoginTests.Click("UI Root/SingalGoodPanel(Clone)/ButtonBuy");
+			StartTests.RunUntil(l => l.Contains("4500"));
+			Assert.Equal(1, GameMgr.GamePlayer.GetNumByBags(50001));
+			Assert.Null(GameObject.Find("UI Root/SingalGoodPanel(Clone)"));
+
+			LoginTests.Click("UI Root/MainIcons/addMoneyBtn");
+			StartTests.RunUntil(l => l.Contains("10000")); // 10 crystal for 10000 coin
+			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtn");
+			StartTests.RunUntil(l => l.Contains("30000"));
+			Assert.Equal("990", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+}
