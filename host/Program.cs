@@ -42,9 +42,15 @@ public static class Program
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
-		["UIs/shop/BlackShopBackground"] = new[] { ": UiBlackShopScript firstShopBtn=firstShopBtn secondShopBtn=secondShopBtn shopShowGrid=shopShowGrid", "shopShowGrid: UIGrid UIScrollView",
+		["UIs/shop/BlackShopBackground"] = new[] { "shopShowGrid: UIGrid UIScrollView",
 			"firstShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=firstShopBtn",
-			"secondShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=secondShopBtn" },
+			"secondShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=secondShopBtn", ": UiBlackShopScript" },
+		["UIs/gonghui/gonghuifriend/GongGuiFriendPanel"] = new[] {
+			"friendListSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=friendListSelect",
+			"addFriendSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=addFriendSelect",
+			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
+		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
+		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
