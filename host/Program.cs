@@ -20,21 +20,30 @@ public static class Program
 		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/dengruxiaoyurenFBX", "Main Camera: Camera Login ui='UI Root'" },
 		["loading"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/loading: Loading" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/skipBtn: UIButton", "BeginCg: BeginCg skipBtn='UI Root/skipBtn'" },
-		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
+		["zhenxingcg"] = Battle("UI Root/skipBtn: UIButton", "Fight: CgFightScript skipBtn='UI Root/skipBtn'"),
 		["zhucheng"] = new[] { "UI Root", "UI Root/Camera: Camera", "Initialization: Initialization" },
-		["zhenxing4"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
-		["zhenxing9"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
-		["zhenxing14"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
+		["zhenxing4"] = Battle(),
+		["zhenxing9"] = Battle(),
+		["zhenxing14"] = Battle(),
 		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
 	};
-	// Prefab path -> the scripts on its root that no caller asks for by GetComponent.
+	// Prefab path -> the scripts on its root that no caller asks for by GetComponent, with their
+	// wiring as in the scene table ("field=5" on an array: that many placeholder children).
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
 	{
 		["UIs/Login/InstallWin"] = new[] { "InstallRes" },
+		["UIs/FightResult/Prefab/FightResult"] = new[] { "UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5" },
 	};
+	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
+	// 16-29 enemies), then the scene's own entries.
+	static string[] Battle(params string[] more)
+	{
+		string slots = string.Join(",", Enumerable.Range(0, 30).Select(i => "Fight/slot" + i));
+		return new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/InGameWin: UiInGame", "Main Camera: Camera", "Fight: iTweenEvent Values[time]=1.0 Fight positionTransform=" + slots }.Concat(more).ToArray();
+	}
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
 	static void Main(string[] args)
@@ -81,8 +90,10 @@ public static class Program
 		Application.sceneLoader = CreateScene;
 		Application.prefabLoader = (path, prefab) =>
 		{
-			if (prefabs.TryGetValue(path, out string[] scripts))
-				foreach (string s in scripts) if (FindType(s) is System.Type t) prefab.AddComponent(t);
+			if (!prefabs.TryGetValue(path, out string[] scripts)) return;
+			List<KeyValuePair<Component, string>> wiring = new List<KeyValuePair<Component, string>>();
+			foreach (string s in scripts) AddScripts(prefab, s, path, wiring);
+			Wire(wiring, new List<GameObject> { prefab });
 		};
 		CreateScene("logo");
 		Application.loadedLevelName = "logo";
@@ -109,27 +120,65 @@ public static class Program
 		{
 			string[] parts = entry.Split(new[] { ':' }, 2);
 			GameObject go = MakePath(parts[0], made);
-			if (parts.Length < 2) continue;
-			Component last = null;
-			foreach (Match m in Regex.Matches(parts[1], "\\S+=\"[^\"]*\"|\\S+='[^']*'|\\S+"))
-			{
-				if (m.Value.Contains("=")) { wiring.Add(new KeyValuePair<Component, string>(last, m.Value)); continue; }
-				System.Type t = FindType(m.Value);
-				if (t == null) Console.WriteLine("scene " + name + ": script " + m.Value + " not built yet");
-				else last = go.GetComponent(t) ?? go.AddComponent(t);
-			}
+			if (parts.Length > 1) AddScripts(go, parts[1], "scene " + name, wiring);
 		}
+		Wire(wiring, made);
+		foreach (GameObject go in made) PlayerLoop.MakePlaceholder(go);
+		foreach (GameObject go in made) if (go.transform.parent == null) go.SetActive(true);
+	}
+
+	// Adds the scripts named in an entry; each field=value wires the script before it.
+	static void AddScripts(GameObject go, string entry, string where, List<KeyValuePair<Component, string>> wiring)
+	{
+		Component last = null;
+		foreach (Match m in Regex.Matches(entry, "\\S+=\"[^\"]*\"|\\S+='[^']*'|\\S+"))
+		{
+			if (m.Value.Contains("=")) { wiring.Add(new KeyValuePair<Component, string>(last, m.Value)); continue; }
+			System.Type t = FindType(m.Value);
+			if (t == null) Console.WriteLine(where + ": script " + m.Value + " not built yet");
+			else last = go.GetComponent(t) ?? go.AddComponent(t);
+		}
+	}
+
+	static void Wire(List<KeyValuePair<Component, string>> wiring, List<GameObject> made)
+	{
 		foreach (KeyValuePair<Component, string> w in wiring)
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (kv[1].StartsWith("\"")) { f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType)); continue; }
-			GameObject target = made.Find(g => PathOf(g) == kv[1].Trim('\''));
-			f.SetValue(w.Key, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
+			string[] key = kv[0].TrimEnd(']').Split('[');
+			FieldInfo f = w.Key.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (key.Length > 1) ((System.Collections.IDictionary)f.GetValue(w.Key))[key[1]] = Value(kv[1], typeof(object), made);
+			else if (f.FieldType.IsArray && int.TryParse(kv[1], out int count))
+			{
+				Array array = Array.CreateInstance(f.FieldType.GetElementType(), count);
+				for (int i = 0; i < count; i++)
+				{
+					GameObject e = (GameObject)Resources.Load(key[0] + i);
+					e.transform.SetParent(w.Key.transform, false);
+					array.SetValue(f.FieldType.GetElementType() == typeof(GameObject) ? e : (object)e.GetComponent(f.FieldType.GetElementType()), i);
+				}
+				f.SetValue(w.Key, array);
+			}
+			else f.SetValue(w.Key, Value(kv[1], f.FieldType, made));
 		}
-		foreach (GameObject go in made) PlayerLoop.MakePlaceholder(go);
-		foreach (GameObject go in made) if (go.transform.parent == null) go.SetActive(true);
+	}
+
+	// A wired value: "text", a number, a path (made if missing) or a list of them split by commas.
+	static object Value(string text, System.Type type, List<GameObject> made)
+	{
+		if (text.StartsWith("\"")) return Convert.ChangeType(text.Trim('"'), type);
+		if (type.IsArray)
+		{
+			string[] items = text.Split(',');
+			Array array = Array.CreateInstance(type.GetElementType(), items.Length);
+			for (int i = 0; i < items.Length; i++) array.SetValue(Value(items[i], type.GetElementType(), made), i);
+			return array;
+		}
+		if (float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float number))
+			return Convert.ChangeType(number, type == typeof(object) ? typeof(float) : type);
+		GameObject target = MakePath(text.Trim('\''), made);
+		return type == typeof(GameObject) ? target : (object)target.GetComponent(type);
 	}
 
 	static GameObject MakePath(string path, List<GameObject> made)

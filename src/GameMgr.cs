@@ -92,7 +92,7 @@ public class GameMgr
         public const int ZhanChang = 8;
     }
 
-    public static Player GamePlayer;
+    public static Player GamePlayer = new Player();
     public static GameData gameData = new GameData();
     public static ZhanChang zhanChang = new ZhanChang();
     public static FightType s_fightType = FightType.NULL;

@@ -97,8 +97,8 @@ namespace UnityEngine
 			return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type != typeof(Transform);
 		}
 
-		// Fills each null serialized GameObject or Component field with a placeholder child named
-		// after the field, as the prefab's wiring would.
+		// Fills each null serialized GameObject or Component field (engine, NGUI or plug-in types) with
+		// a placeholder child named after the field, as the prefab's wiring would.
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
@@ -111,7 +111,8 @@ namespace UnityEngine
 				// A [Serializable] class field (a GUIStyle, say) is never null on a loaded component.
 				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
-				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
+				// A field of one of the game's own scripts points at an existing object, not a new one.
+				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft)) || ft.Assembly.GetName().Name == "Game") continue;
 				GameObject child = new GameObject(f.Name, true, true, c.gameObject.asset);
 				child.transform.SetParentQuiet(c.transform, false);
 				if (c.gameObject.live) child.transform.RefreshActive(false);
