@@ -20,11 +20,11 @@ public static class Program
 		["LoginScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/dengruxiaoyurenFBX", "Main Camera: Camera Login ui='UI Root'" },
 		["loading"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/loading: Loading" },
 		["cg"] = new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/skipBtn: UIButton", "BeginCg: BeginCg skipBtn='UI Root/skipBtn'" },
-		["zhenxingcg"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight CgFightScript" },
+		["zhenxingcg"] = Battle("UI Root/skipBtn: UIButton", "Fight: CgFightScript skipBtn='UI Root/skipBtn'"),
 		["zhucheng"] = new[] { "Main Camera: Camera Main" },
-		["zhenxing4"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
-		["zhenxing9"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
-		["zhenxing14"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "Fight: Fight" },
+		["zhenxing4"] = Battle(),
+		["zhenxing9"] = Battle(),
+		["zhenxing14"] = Battle(),
 		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
@@ -51,7 +51,15 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
+		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5" },
 	};
+	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
+	// 16-29 enemies), then the scene's own entries.
+	static string[] Battle(params string[] more)
+	{
+		string slots = string.Join(",", Enumerable.Range(0, 30).Select(i => "Fight/slot" + i));
+		return new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/InGameWin: UiInGame", "Main Camera: Camera", "Fight: iTweenEvent Values[time]=1.0 Fight positionTransform=" + slots }.Concat(more).ToArray();
+	}
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
 	static void Main(string[] args)
@@ -123,7 +131,8 @@ public static class Program
 	}
 
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
-	// adds their scripts and wiring (field=path, an array field=path,path, a field or property="text"), then makes them placeholders.
+	// adds their scripts and wiring (field=path, an array field=path,path or field=N placeholders,
+	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
 		List<GameObject> made = new List<GameObject>();
@@ -147,7 +156,13 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			string[] key = kv[0].TrimEnd(']').Split('[');
+			FieldInfo f = w.Key.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (key.Length > 1)
+			{
+				((System.Collections.IDictionary)f.GetValue(w.Key))[key[1]] = float.Parse(kv[1], System.Globalization.CultureInfo.InvariantCulture);
+				continue;
+			}
 			if (kv[1].StartsWith("\""))
 			{
 				PropertyInfo p = f == null ? w.Key.GetType().GetProperty(kv[0]) : null;
@@ -156,7 +171,9 @@ public static class Program
 				continue;
 			}
 			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-			object[] targets = kv[1].Trim('\'').Split(',').Select(p => made.Find(g => PathOf(g, root) == p))
+			// An array field=N: that many placeholder children named after the field.
+			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
+			object[] targets = paths.Select(p => MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
 			if (!f.FieldType.IsArray) { f.SetValue(w.Key, targets[0]); continue; }
 			Array array = Array.CreateInstance(type, targets.Length);

@@ -97,8 +97,8 @@ namespace UnityEngine
 			return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type != typeof(Transform);
 		}
 
-		// Fills each null serialized GameObject or Component field with the child named after the
-		// field (a placeholder child made for it if there is none), as the prefab's wiring would.
+		// Fills each null serialized GameObject or Component field with the child named after the field (a placeholder child made for it if there is none), as the
+		// prefab's wiring would.
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
