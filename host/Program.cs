@@ -42,6 +42,7 @@ public static class Program
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
+		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
