@@ -12,7 +12,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeField = true, keep, placeholder, asset, live;
+		internal bool activeField = true, keep, placeholder, asset, live, wired;
 		public string tag = "Untagged";
 		public int layer;
 

@@ -112,6 +112,7 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(src.name, src.activeSelf, src.placeholder);
+			go.wired = src.wired;
 			go.tag = src.tag;
 			go.layer = src.layer;
 			Transform t = go.transform, st = src.transform;

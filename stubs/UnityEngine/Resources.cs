@@ -98,12 +98,12 @@ namespace UnityEngine
 		}
 
 		// Fills each null serialized GameObject or Component field with a placeholder child named
-		// after the field, as the prefab's wiring would.
+		// after the field, as the prefab's wiring would; the children it makes go four levels deep.
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
-			for (Transform t = c.transform; t != null && t.gameObject.placeholder; t = t.parent) depth++;
-			if (depth > 4) return;
+			for (Transform t = c.transform; t != null && t.gameObject.wired; t = t.parent) depth++;
+			if (depth > 3) return;
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
@@ -113,6 +113,7 @@ namespace UnityEngine
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
 				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
 				GameObject child = new GameObject(f.Name, true, true, c.gameObject.asset);
+				child.wired = true;
 				child.transform.SetParentQuiet(c.transform, false);
 				if (c.gameObject.live) child.transform.RefreshActive(false);
 				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
