@@ -43,7 +43,7 @@ public static class Program
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
-		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid: UIGrid" },
+		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
