@@ -52,6 +52,9 @@ public static class Program
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
 		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5" },
+		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
+		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
+		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.

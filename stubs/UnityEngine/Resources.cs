@@ -97,13 +97,14 @@ namespace UnityEngine
 			return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type != typeof(Transform);
 		}
 
-		// Fills each null serialized GameObject or Component field with the child named after the field (a placeholder child made for it if there is none), as the
-		// prefab's wiring would.
+		// Fills each null serialized GameObject or Component field with the child named after the
+		// field (a placeholder child made for it if there is none), as the prefab's wiring would; the
+		// children it makes go four levels deep.
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
-			for (Transform t = c.transform; t != null && t.gameObject.placeholder; t = t.parent) depth++;
-			if (depth > 4) return;
+			for (Transform t = c.transform; t != null && t.gameObject.wired; t = t.parent) depth++;
+			if (depth > 3) return;
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
@@ -116,6 +117,7 @@ namespace UnityEngine
 				if (child == null)
 				{
 					child = new GameObject(f.Name, true, true, c.gameObject.asset);
+					child.wired = true;
 					child.transform.SetParentQuiet(c.transform, false);
 					if (c.gameObject.live) child.transform.RefreshActive(false);
 				}
