@@ -15,9 +15,9 @@ public class SelectHeadIconPanelScript : MonoBehaviour
 
     private int selectHeadId;
 
-    public static TalsaRiaGongHuiIconSelectScript Create()
+    public static SelectHeadIconPanelScript Create()
     {
-        TalsaRiaGongHuiIconSelectScript script = TalsaRiaMgr.CreateWindow<TalsaRiaGongHuiIconSelectScript>("UIs/SelectHeadIcon/HeadIconSelect");
+        SelectHeadIconPanelScript script = TalsaRiaMgr.CreateWindow<SelectHeadIconPanelScript>("UIs/SelectHeadIcon/HeadIconSelect");
         return script;
     }
 

@@ -1,0 +1,35 @@
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Job 23: the player's profile from the main city's head button: a new head icon (updateroleheadid)
+// shows on the profile and the HUD, the settings window turns the music off, and the player logs out.
+public class ProfileTests
+{
+	[Fact]
+	public void ProfileChangesTheHeadSetsMusicAndLogsOut()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/playerBtn");
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_change");
+			StartTests.RunUntil(l => Object.FindObjectsOfType<SelectHeadIconScript>().Length == 4);
+			PlayerLoop.Step();
+			Object.FindObjectsOfType<SelectHeadIconScript>()[1].selectBtn.SendMessage("OnClick");
+			LoginTests.Click("UI Root/HeadIconSelect(Clone)/ensureBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.HEADID == 1002);
+			Assert.Equal("1002", GameObject.Find("UI Root/PlayerMsg(Clone)/m_icon").GetComponent<UISprite>().spriteName);
+			Assert.Equal("1002", GameObject.Find("UI Root/Anchor2/playerHead").GetComponent<UISprite>().spriteName);
+
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_setting");
+			LoginTests.Click("UI Root/SystemSettingWin(Clone)/musicBtn");
+			Assert.Equal(0, PlayerPrefs.GetInt("openmusic", 1));
+
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/logoutBtn");
+			StartTests.RunUntil(l => Application.loadedLevelName == "LoginScene");
+			Assert.Equal("LoginScene", Application.loadedLevelName);
+		}
+		finally { server.Stop(); }
+	}
+}
