@@ -1,6 +1,6 @@
 // The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
 // runs frames, creates each scene the game loads from the table below, and reads commands on
-// standard input between frames: show, click PATH, type PATH TEXT, wait SECONDS, scene, quit.
+// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +25,7 @@ public static class Program
 		["zhenxing4"] = Battle(),
 		["zhenxing9"] = Battle(),
 		["zhenxing14"] = Battle(),
-		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
+		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "gonghui/gongHuiWindow: BoxCollider", "gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
@@ -87,10 +87,11 @@ public static class Program
 				case "show": Show(); break;
 				case "click": Click(rest); break;
 				case "type": Type(rest); break;
+				case "tap": Tap(rest); break;
 				case "wait": PlayerLoop.Run(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f); break;
 				case "scene": Console.WriteLine("scene " + Application.loadedLevelName); break;
 				case "quit": return;
-				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, wait SECONDS, scene, quit)"); break;
+				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit)"); break;
 			}
 			PlayerLoop.Step();
 		}
@@ -232,6 +233,19 @@ public static class Program
 			return;
 		}
 		Console.WriteLine("no active object in: " + rest);
+	}
+
+	// A press and release of the pointer at screen point X Y over two frames (taps on 3D models).
+	public static void Tap(string rest)
+	{
+		string[] xy = rest.Split(' ');
+		Input.mousePosition = new Vector3(float.Parse(xy[0]), float.Parse(xy[1]), 0);
+		Input.mouseButtonsDown[0] = true;
+		PlayerLoop.Step();
+		Input.mouseButtonsDown[0] = false;
+		Input.mouseButtonsUp[0] = true;
+		PlayerLoop.Step();
+		Input.mouseButtonsUp[0] = false;
 	}
 
 	static bool Is(Component c, string typeName)

@@ -17,10 +17,11 @@ public class LoginTests
 		GameObject.Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
-	// Logs in with an account, picks the server and enters the game; the caller stops the server.
-	internal static HttpListener EnterGame()
+	// Logs in with an account, picks the server and enters the game (with the stand-in's replies
+	// unless other replies are given); the caller stops the server.
+	internal static HttpListener EnterGame(string replies = null)
 	{
-		HttpListener server = StartTests.Launch(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
+		HttpListener server = StartTests.Launch(replies ?? File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
 		Click("PublicInfoPanel(Clone)/goBtn");
 		StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/user") != null);
 		GameObject.Find("LoginUserPanel(Clone)/user").GetComponent<UIInput>().value = "tester";
