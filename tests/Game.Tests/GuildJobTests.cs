@@ -6,22 +6,29 @@ using Xunit;
 
 // Job 13: from the main city into the guild scene; a player without a guild taps the hall (openguild
 // answers with the guilds to join), joins one (joinguild), signs in (guildsignput) and donates
-// (guildpresent), against the server stand-in's replies.
+// (guildpresent), or creates a guild (createguild), against the server stand-in's replies.
 public class GuildJobTests
 {
+	// Enters the game as a player without a guild (openguild answers as a guild search does: error
+	// 92, the list), goes to the guild scene from the main city and taps the hall.
+	static HttpListener EnterHall()
+	{
+		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
+		HttpListener server = LoginTests.EnterGame(replies.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
+		GameMgr.GamePlayer.LV = 20;
+		LoginTests.Click("Main Camera/gongHui");
+		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
+		PlayerLoop.Step();
+		Program.Tap("640 360"); // the hall, under the screen's centre
+		return server;
+	}
+
 	[Fact]
 	public void JoinAGuildFromTheHallThenSignInAndDonate()
 	{
-		// The player has no guild yet: openguild answers as a guild search does (error 92, the list).
-		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
-		HttpListener server = LoginTests.EnterGame(replies.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
+		HttpListener server = EnterHall();
 		try
 		{
-			GameMgr.GamePlayer.LV = 20;
-			LoginTests.Click("Main Camera/gongHui");
-			StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
-			PlayerLoop.Step();
-			Program.Tap("640 360"); // the hall, under the screen's centre
 			LoginTests.Click("UI Root/GongHuiPanel(Clone)/grid/gonghuiCell(Clone)/joinBtn");
 			StartTests.RunUntil(l => l.Contains("Vice"));
 			Assert.Equal(101, GuildManager.GetInstance().guildId);
@@ -35,6 +42,22 @@ public class GuildJobTests
 			StartTests.RunUntil(l => GuildManager.GetInstance().ownguildpresent);
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
 			Assert.Equal(30, GuildManager.GetInstance().GetMember(1).gongXianValue);
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void CreateAGuildFromTheHall()
+	{
+		HttpListener server = EnterHall();
+		try
+		{
+			LoginTests.Click("UI Root/GongHuiPanel(Clone)/createGongHuiBtn");
+			LoginTests.Click("UI Root/GongHuiPanel(Clone)/GongHuiInfo(Clone)/createGongHuiBtn");
+			StartTests.RunUntil(l => l.Contains("New Guild"));
+			Assert.Equal(102, GuildManager.GetInstance().guildId);
+			Assert.Equal(100, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Null(GameObject.Find("UI Root/GongHuiPanel(Clone)"));
 		}
 		finally { server.Stop(); }
 	}
