@@ -42,6 +42,10 @@ public static class Program
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax" },
+		["UIs/NewShowRoles/Prefabs/NewShowRoles"] = new[] { "m_newUiRoleMsgWindowScript: NewUiRoleMsgWindow m_powers=m/p0,m/p1,m/p2,m/p3,m/p4 m_equipBags=m/e0,m/e1,m/e2,m/e3,m/e4,m/e5",
+			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0", "m/e1", "m/e2", "m/e3", "m/e4", "m/e5",
+			"m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=m_newUiRoleMsgWindowScript", ": NewUiShowRoles" },
+		["UIs/NewShowRoles/Prefabs/singleRole"] = new[] { ": NewUiSingleRole" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 

@@ -97,8 +97,8 @@ namespace UnityEngine
 			return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type != typeof(Transform);
 		}
 
-		// Fills each null serialized GameObject or Component field with a placeholder child named
-		// after the field, as the prefab's wiring would.
+		// Fills each null serialized GameObject or Component field with the child named after the
+		// field, or a new placeholder child of that name, as the prefab's wiring would.
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
@@ -112,10 +112,14 @@ namespace UnityEngine
 				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
 				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
-				GameObject child = new GameObject(f.Name, true, true, c.gameObject.asset);
-				child.transform.SetParentQuiet(c.transform, false);
-				if (c.gameObject.live) child.transform.RefreshActive(false);
-				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+				GameObject child = c.transform.Find(f.Name)?.gameObject;
+				if (child == null)
+				{
+					child = new GameObject(f.Name, true, true, c.gameObject.asset);
+					child.transform.SetParentQuiet(c.transform, false);
+					if (c.gameObject.live) child.transform.RefreshActive(false);
+				}
+				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)(child.GetComponent(ft) ?? child.AddComponent(ft)));
 			}
 		}
 	}

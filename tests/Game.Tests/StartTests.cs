@@ -32,7 +32,7 @@ public class StartTests
 		foreach (string f in Directory.GetFiles(Path.Combine(root, "data")))
 			File.WriteAllText(Path.Combine(settings, Path.GetFileName(f)), File.ReadAllText(f).Replace("127.0.0.1:8800", "127.0.0.1:" + port));
 		string file = Path.Combine(work, "replies.json");
-		File.WriteAllText(file, replies);
+		File.WriteAllText(file, replies.Replace("127.0.0.1:8800", "127.0.0.1:" + port)); // the server list points at this server too
 		HttpListener server = GameServer.Start(port, file, Path.Combine(root, "stubs/GameServer/update"));
 		PlayerLoop.Reset();
 		LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
