@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	// Scene name -> root objects: "path: Script Script field=path field='path with spaces' field=\"text\"".
+	// Scene name -> root objects: "path: Script Script field=path field='path with spaces' field=\"text\" list+=path.Method".
 	static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
 	{
 		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
@@ -46,6 +46,10 @@ public static class Program
 			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0", "m/e1", "m/e2", "m/e3", "m/e4", "m/e5",
 			"m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=m_newUiRoleMsgWindowScript", ": NewUiShowRoles" },
 		["UIs/NewShowRoles/Prefabs/singleRole"] = new[] { ": NewUiSingleRole" },
+		["UIs/EquipList/Prefabs/EquipPanel"] = new[] { ": UiEquip m_tabButtons=t0,t1,t2,t3,t4 m_tabSprites=t0,t1,t2,t3,t4 m_tabButtonTitle=t0/l,t1/l,t2/l,t3/l,t4/l m_scrollViews=sv",
+			"t0: UIButton onClick+=.OnTabChanged", "t1: UIButton onClick+=.OnTabChanged", "t2: UIButton onClick+=.OnTabChanged", "t3: UIButton onClick+=.OnTabChanged", "t4: UIButton onClick+=.OnTabChanged",
+			"t0/l", "t1/l", "t2/l", "t3/l", "t4/l", "sv: UIScrollView", "sv/grid: UIGrid", "detail: TalsaRiaEquipBagDetailScript" },
+		["UIs/EquipList/Prefabs/singleEquip"] = new[] { ": UiSingleEuip" },
 	};
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
@@ -142,7 +146,17 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			FieldInfo f = w.Key.GetType().GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			FieldInfo f = w.Key.GetType().GetField(kv[0].TrimEnd('+'), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (kv[0].EndsWith("+"))
+			{
+				// list+=path.Method: an NGUI event set in the prefab, calling Method of the script at path with this component.
+				int dot = kv[1].LastIndexOf('.');
+				MonoBehaviour target = made.Find(g => PathOf(g, root) == kv[1].Substring(0, dot)).GetComponents<MonoBehaviour>().First(c => c.GetType().GetMethod(kv[1].Substring(dot + 1)) != null);
+				EventDelegate d = new EventDelegate(target, kv[1].Substring(dot + 1));
+				if (d.parameters.Length > 0) d.parameters[0].value = w.Key;
+				((List<EventDelegate>)f.GetValue(w.Key)).Add(d);
+				continue;
+			}
 			if (kv[1].StartsWith("\""))
 			{
 				PropertyInfo p = f == null ? w.Key.GetType().GetProperty(kv[0]) : null;

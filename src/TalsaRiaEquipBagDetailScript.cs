@@ -82,12 +82,14 @@ public class TalsaRiaEquipBagDetailScript : MonoBehaviour
 		{
 			return;
 		}
-		TalsaRiaSellItemPanelScript.Create(itemId).sellBtnEvent += (id, num) => Send("sellitems", id, num);
+		TalsaRiaSellItemPanelScript panel = TalsaRiaSellItemPanelScript.Create(itemId);
+		panel.sellBtnEvent += (id, num) => Send("sellitems", id, num, panel);
 	}
 
 	void OnTouchUseBtn()
 	{
-		TalsaRiaSellItemPanelScript.CreateUse(itemId, true).sellBtnEvent += (id, num) => Send("useitems", id, num);
+		TalsaRiaSellItemPanelScript panel = TalsaRiaSellItemPanelScript.CreateUse(itemId, true);
+		panel.sellBtnEvent += (id, num) => Send("useitems", id, num, panel);
 	}
 
 	/// <summary>
@@ -103,9 +105,9 @@ public class TalsaRiaEquipBagDetailScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sells or uses num of the item; the reply's goods are added and the bag redrawn.
+	/// Sells or uses num of the item; the reply's goods are added, the panel closed and the bag redrawn.
 	/// </summary>
-	void Send(string func, int id, int num)
+	void Send(string func, int id, int num, TalsaRiaSellItemPanelScript panel)
 	{
 		JsonData jd = Helper.GetNewJsonWithPlayerId();
 		jd["id"] = id;
@@ -116,6 +118,7 @@ public class TalsaRiaEquipBagDetailScript : MonoBehaviour
 			{
 				return;
 			}
+			panel.OnCloseBtn();
 			GameMgr.GamePlayer.AddBagNum(id, -num);
 			GameMgr.GamePlayer.UpdatePlayerBags(jsd);
 			TalsaRiaMainIconscripts.UpdateMainIconsDatas(jsd);
