@@ -27,4 +27,21 @@ public class HeroJobTests
 		}
 		finally { server.Stop(); }
 	}
+
+	// With too little in the pool only the greyed button shows; it tells why and levels nothing.
+	[Fact]
+	public void LevelUpIsRefusedWhenThePoolIsShort()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			GameMgr.GamePlayer.ADDEXP = 100;
+			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiBlackButtonClick");
+			Assert.Contains(DataMgr.GetString(20), StartTests.RunUntil(l => l.Contains(DataMgr.GetString(20))));
+			Assert.Null(GameObject.Find("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClick"));
+			Assert.Equal(5, GameMgr.GamePlayer.Bag_heroes[1001].LV);
+		}
+		finally { server.Stop(); }
+	}
 }
