@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	// Scene name -> root objects: "path: Script Script field=path field='path with spaces' field=\"text\"".
+	// Scene name -> root objects: "path: Script Script field=path field='path with spaces' field=\"text\" list+=path.Method".
 	static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
 	{
 		["logo"] = new[] { "UI Root", "UI Root/Camera: Camera", "Global: Global", "StartUp: logo globalObj=Global" },
@@ -57,6 +57,14 @@ public static class Program
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 		["UIs/MainScreen/PlayerMsg"] = new[] { ": UiPlayerMsg" },
 		["UIs/SystemSetting/SystemSettingWin"] = new[] { ": SystemSetting" },
+		["UIs/NewShowRoles/Prefabs/NewShowRoles"] = new[] { "m_newUiRoleMsgWindowScript: NewUiRoleMsgWindow m_powers=m/p0,m/p1,m/p2,m/p3,m/p4 m_equipBags=m/e0,m/e1,m/e2,m/e3,m/e4,m/e5",
+			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0", "m/e1", "m/e2", "m/e3", "m/e4", "m/e5",
+			"m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=m_newUiRoleMsgWindowScript", ": NewUiShowRoles" },
+		["UIs/NewShowRoles/Prefabs/singleRole"] = new[] { ": NewUiSingleRole" },
+		["UIs/EquipList/Prefabs/EquipPanel"] = new[] { ": UiEquip m_tabButtons=t0,t1,t2,t3,t4 m_tabSprites=t0,t1,t2,t3,t4 m_tabButtonTitle=t0/l,t1/l,t2/l,t3/l,t4/l m_scrollViews=sv",
+			"t0: UIButton onClick+=.OnTabChanged", "t1: UIButton onClick+=.OnTabChanged", "t2: UIButton onClick+=.OnTabChanged", "t3: UIButton onClick+=.OnTabChanged", "t4: UIButton onClick+=.OnTabChanged",
+			"t0/l", "t1/l", "t2/l", "t3/l", "t4/l", "sv: UIScrollView", "sv/grid: UIGrid", "detail: TalsaRiaEquipBagDetailScript" },
+		["UIs/EquipList/Prefabs/singleEquip"] = new[] { ": UiSingleEuip" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -162,11 +170,21 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			string[] key = kv[0].TrimEnd(']').Split('[');
+			string[] key = kv[0].TrimEnd('+').TrimEnd(']').Split('[');
 			FieldInfo f = w.Key.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (key.Length > 1)
 			{
 				((System.Collections.IDictionary)f.GetValue(w.Key))[key[1]] = float.Parse(kv[1], System.Globalization.CultureInfo.InvariantCulture);
+				continue;
+			}
+			if (kv[0].EndsWith("+"))
+			{
+				// list+=path.Method: an NGUI event set in the prefab, calling Method of the script at path with this component.
+				int dot = kv[1].LastIndexOf('.');
+				MonoBehaviour target = made.Find(g => PathOf(g, root) == kv[1].Substring(0, dot)).GetComponents<MonoBehaviour>().First(c => c.GetType().GetMethod(kv[1].Substring(dot + 1)) != null);
+				EventDelegate d = new EventDelegate(target, kv[1].Substring(dot + 1));
+				if (d.parameters.Length > 0) d.parameters[0].value = w.Key;
+				((List<EventDelegate>)f.GetValue(w.Key)).Add(d);
 				continue;
 			}
 			if (kv[1].StartsWith("\""))
