@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+// Job 27: a request the server takes and never answers shows the waiting spinner, then the timeout
+// window; its retry sends the request again and goes on when the server answers.
+public class NetworkTests
+{
+	[Fact]
+	public void AnUnansweredRequestTimesOutAndItsRetryGoesOn()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		TcpListener silent = null;
+		int timeout = Message.DefaultTimeout;
+		try
+		{
+			int port = new Uri(Message.Url).Port;
+			server.Stop();
+			silent = new TcpListener(IPAddress.Loopback, port); // connects and never answers
+			silent.Start();
+			Message.DefaultTimeout = 3000; // a shorter wait keeps the test short
+			LoginTests.Click("main_background/task");
+			Assert.Contains("Loading...", StartTests.RunUntil(l => GameObject.Find("Waiting(Clone)/waitObj") != null));
+			StartTests.RunUntil(l => GameObject.Find("TimeOut(Clone)") != null);
+			Assert.Null(GameObject.Find("Waiting(Clone)"));
+			Assert.Null(GameObject.Find("TaskWindow(Clone)"));
+			silent.Stop();
+			string root = StartTests.Root();
+			server = GameServer.Start(port, Path.Combine(root, "stubs/GameServer/replies.json"), Path.Combine(root, "stubs/GameServer/update"));
+			LoginTests.Click("TimeOut(Clone)/btn");
+			Assert.Contains("First Victory", StartTests.RunUntil(l => l.Contains("First Victory")));
+			Assert.Null(GameObject.Find("TimeOut(Clone)"));
+		}
+		finally
+		{
+			Message.DefaultTimeout = timeout;
+			silent?.Stop();
+			server.Stop();
+		}
+	}
+}
