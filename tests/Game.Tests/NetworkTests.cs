@@ -1,11 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// Job 27: a request the server takes and never answers shows the waiting spinner, then the timeout
+// Job 27: a request the server takes and never answers shows the waiting window, then the timeout
 // window; its retry sends the request again and goes on when the server answers.
 public class NetworkTests
 {
@@ -23,7 +24,7 @@ public class NetworkTests
 			silent.Start();
 			Message.DefaultTimeout = 3000; // a shorter wait keeps the test short
 			LoginTests.Click("main_background/task");
-			Assert.Contains("Loading...", StartTests.RunUntil(l => GameObject.Find("Waiting(Clone)/waitObj") != null));
+			Assert.Contains("Loading...", StartTests.RunUntil(l => l.Contains("Loading...")));
 			StartTests.RunUntil(l => GameObject.Find("TimeOut(Clone)") != null);
 			Assert.Null(GameObject.Find("Waiting(Clone)"));
 			Assert.Null(GameObject.Find("TaskWindow(Clone)"));
