@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Text;
 using SLua;
 using UnityEngine;
@@ -54,5 +55,23 @@ public class LuaTests
 		Assert.Contains("expect number", e.Message);
 		Assert.Equal(3, hero.LV);
 		Assert.Equal(8, LuaMgr.CallInt(LuaMgr.GetFunc(t, "Raise"), hero));
+	}
+
+	// Job 28: the hero window from the main city runs its script (NewShowRoles in the lua.bytes
+	// bundle): Awake gets the window, and each hero picked in the list reaches SetSelectHero.
+	[Fact]
+	public void TheHeroWindowRunsItsScriptWithThePickedHero()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("main_background/hero");
+			StartTests.RunUntil(l => l.Contains("Knight"));
+			GameObject window = GameObject.Find("NewShowRoles(Clone)");
+			LuaTable script = window.GetComponent<LuaBehaviour>().table;
+			Assert.Same(window, script["window"]);
+			Assert.Same(GameMgr.GamePlayer.Bag_heroes[1001], script["hero"]);
+		}
+		finally { server.Stop(); }
 	}
 }
