@@ -37,7 +37,7 @@ public static class Program
 		["UIs/Login/InstallWin"] = new[] { ": InstallRes" },
 		["UIs/Main/UI Root"] = new[] { "Camera: Camera",
 			"Initialization: Initialization MianExpandBtn=Anchor/menu/MianExpandBtn roleInfo=Anchor2 MainBtn=Anchor/menu/main_buttons_scrollview/main_background/hero,Anchor/menu/main_buttons_scrollview/main_background/pet,Anchor/menu/main_buttons_scrollview/main_background/task,Anchor/menu/main_buttons_scrollview/main_background/activity,Anchor/menu/main_buttons_scrollview/main_background/bag",
-			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
+			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background: TweenPosition", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
 			"Anchor/menu/main_buttons_scrollview/main_background/task", "Anchor/menu/main_buttons_scrollview/main_background/activity", "Anchor/menu/main_buttons_scrollview/main_background/bag",
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
@@ -51,10 +51,16 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
-		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5" },
+		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
+		["UIs/Level/prefabs/MainLevelWindow"] = new[] { "EasyLevelWindow/rewards1/move: TweenScale", "EasyLevelWindow/rewards1: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards1/move",
+			"EasyLevelWindow/rewards2/move: TweenScale", "EasyLevelWindow/rewards2: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards2/move", "EasyLevelWindow: NfLevel", ": UIPanel NfMainLevel easyWin=EasyLevelWindow" },
+		["UIs/Formation/Prefabs/Formation"] = Formation(),
+		["UIs/Level/prefabs/LevelIcon"] = new[] { ": NfLevelIcon stars=3" },
+		["UIs/Level/prefabs/BossLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
+		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -62,6 +68,19 @@ public static class Program
 	{
 		string slots = string.Join(",", Enumerable.Range(0, 30).Select(i => "Fight/slot" + i));
 		return new[] { "UI Root", "UI Root/Camera: Camera", "UI Root/InGameWin: UiInGame", "Main Camera: Camera", "Fight: iTweenEvent Values[time]=1.0 Fight positionTransform=" + slots }.Concat(more).ToArray();
+	}
+	// The formation window: its 14 places (Place_N with the icon, quality and hp bar they look up)
+	// and the hero window's hero and pet tabs.
+	static string[] Formation()
+	{
+		string place = "m_UiFormationWindowScript/m_UiCreatePlaceScript/Place_", tabs = "tabs=m_UiHeroWindowScript/tabHero,m_UiHeroWindowScript/tabPet thisTab=m_UiHeroWindowScript/";
+		return Enumerable.Range(0, 14).SelectMany(i => new[] { place + i + "/Icon/Sprite", place + i + "/Icon/HpSlider/Background", place + i + "/Icon/HpSlider/Foreground" })
+			.Concat(new[] { "m_UiFormationWindowScript/m_UiCreatePlaceScript: UiCreatePlace m_placeList=" + string.Join(",", Enumerable.Range(0, 14).Select(i => place + i)),
+				"m_UiHeroWindowScript/tabHero: UiTabLabel target= " + tabs + "tabHero", "m_UiHeroWindowScript/tabPet: UiTabLabel target= " + tabs + "tabPet",
+				"m_UiHeroWindowScript/m_heroScrollView/grid: UIGrid UiRoleGrid m_UiHeroWindowScript=m_UiHeroWindowScript", "m_UiHeroWindowScript/m_petScrollView/grid: UIGrid UiPetGrid m_UiHeroWindowScript=m_UiHeroWindowScript",
+				"m_UiHeroWindowScript/m_friendScrollView/grid: UIGrid UiMercenaryGrid m_GridScript=m_UiHeroWindowScript/m_friendScrollView/grid m_UiHeroWindowScript=m_UiHeroWindowScript bar=m_UiHeroWindowScript/m_friendScrollView/bar singleGridPrefrabs=m_UiHeroWindowScript/cell zhanChangGridPrefrabs=m_UiHeroWindowScript/cell",
+				"m_UiHeroWindowScript: UiHeroWindow m_UiRoleGridScript=m_UiHeroWindowScript/m_heroScrollView/grid m_UiPetGridScript=m_UiHeroWindowScript/m_petScrollView/grid m_UiMercenaryGridScript=m_UiHeroWindowScript/m_friendScrollView/grid",
+				": UIPanel UiFormation" }).ToArray();
 	}
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
@@ -134,7 +153,7 @@ public static class Program
 	}
 
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
-	// adds their scripts and wiring (field=path, an array field=path,path or field=N placeholders,
+	// adds their scripts and wiring (field=path, an array or list field=path,path or field=N placeholders,
 	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
@@ -173,11 +192,19 @@ public static class Program
 				else f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
-			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			bool list = f.FieldType.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(f.FieldType);
+			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
 			// An array field=N: that many placeholder children named after the field.
 			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
 			object[] targets = paths.Select(p => MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
+			if (list)
+			{
+				System.Collections.IList items = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+				foreach (object t in targets) items.Add(t);
+				f.SetValue(w.Key, items);
+				continue;
+			}
 			if (!f.FieldType.IsArray) { f.SetValue(w.Key, targets[0]); continue; }
 			Array array = Array.CreateInstance(type, targets.Length);
 			Array.Copy(targets, array, targets.Length);

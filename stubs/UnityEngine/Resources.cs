@@ -108,7 +108,8 @@ namespace UnityEngine
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (f.GetValue(c) != null) continue;
+				// A [HideInInspector] field is never set in the editor, so a prefab holds it null.
+				if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), false)) continue;
 				// A [Serializable] class field (a GUIStyle, say) is never null on a loaded component.
 				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
@@ -121,7 +122,7 @@ namespace UnityEngine
 					child.transform.SetParentQuiet(c.transform, false);
 					if (c.gameObject.live) child.transform.RefreshActive(false);
 				}
-				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)(child.components.Find(ft.IsInstanceOfType) ?? child.AddComponent(ft)));
 			}
 		}
 	}
