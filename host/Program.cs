@@ -73,10 +73,10 @@ public static class Program
 	// and the hero window's hero and pet tabs.
 	static string[] Formation()
 	{
-		string place = "m_UiFormationWindowScript/m_UiCreatePlaceScript/Place_", tabs = "tabs=m_UiHeroWindowScript/tabHero,m_UiHeroWindowScript/tabPet thisTab=m_UiHeroWindowScript/";
+		string place = "m_UiFormationWindowScript/m_UiCreatePlaceScript/Place_", tabs = "target=m_UiHeroWindowScript tabs=m_UiHeroWindowScript/tabHero,m_UiHeroWindowScript/tabPet thisTab=m_UiHeroWindowScript/";
 		return Enumerable.Range(0, 14).SelectMany(i => new[] { place + i + "/Icon/Sprite", place + i + "/Icon/HpSlider/Background", place + i + "/Icon/HpSlider/Foreground" })
 			.Concat(new[] { "m_UiFormationWindowScript/m_UiCreatePlaceScript: UiCreatePlace m_placeList=" + string.Join(",", Enumerable.Range(0, 14).Select(i => place + i)),
-				"m_UiHeroWindowScript/tabHero: UiTabLabel target= " + tabs + "tabHero", "m_UiHeroWindowScript/tabPet: UiTabLabel target= " + tabs + "tabPet",
+				"m_UiHeroWindowScript/tabHero: UiTabLabel " + tabs + "tabHero", "m_UiHeroWindowScript/tabPet: UiTabLabel " + tabs + "tabPet",
 				"m_UiHeroWindowScript/m_heroScrollView/grid: UIGrid UiRoleGrid m_UiHeroWindowScript=m_UiHeroWindowScript", "m_UiHeroWindowScript/m_petScrollView/grid: UIGrid UiPetGrid m_UiHeroWindowScript=m_UiHeroWindowScript",
 				"m_UiHeroWindowScript/m_friendScrollView/grid: UIGrid UiMercenaryGrid m_GridScript=m_UiHeroWindowScript/m_friendScrollView/grid m_UiHeroWindowScript=m_UiHeroWindowScript bar=m_UiHeroWindowScript/m_friendScrollView/bar singleGridPrefrabs=m_UiHeroWindowScript/cell zhanChangGridPrefrabs=m_UiHeroWindowScript/cell",
 				"m_UiHeroWindowScript: UiHeroWindow m_UiRoleGridScript=m_UiHeroWindowScript/m_heroScrollView/grid m_UiPetGridScript=m_UiHeroWindowScript/m_petScrollView/grid m_UiMercenaryGridScript=m_UiHeroWindowScript/m_friendScrollView/grid",

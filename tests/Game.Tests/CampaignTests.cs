@@ -18,8 +18,9 @@ public class CampaignTests
 			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
 			LoginTests.Click("Formation(Clone)/m_actionScript");
 			PlayerLoop.realTime = false; // the battle runs in game time
-			string[] result = StartTests.RunUntil(l => Object.FindObjectOfType<UIFightResult>() != null && l.Contains("Dark Hollow"));
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
 			PlayerLoop.realTime = true;
+			Assert.Contains("Dark Hollow", StartTests.RunUntil(l => l.Contains("Dark Hollow")));
 			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
 			Assert.Equal(3, GameMgr.levelInfos[4].easyStar);
 			Assert.Equal(5200, GameMgr.GamePlayer.COIN);
@@ -27,7 +28,7 @@ public class CampaignTests
 			LoginTests.Click("FightResult(Clone)/btn_nextlevel");
 			StartTests.RunUntil(l => Main.inst != null);
 			LoginTests.Click("Main Camera/yuanZheng");
-			StartTests.RunUntil(l => l.Contains("12/21"));
+			Assert.Contains("12/21", StartTests.RunUntil(l => l.Contains("12/21"))); // level 4 adds its three stars
 			LoginTests.Click("levelIcon/LevelIcon(Clone)");
 			LoginTests.Click("EasyLevelWindow/saoDangBtn");
 			string[] sweep = StartTests.RunUntil(l => l.Contains("Sweep 1") && l.Contains("Sweeps left: 4"));
