@@ -15,14 +15,12 @@ public class NetworkTests
 	{
 		HttpListener server = LoginTests.EnterGame();
 		TcpListener silent = null;
-		int timeout = Message.DefaultTimeout;
 		try
 		{
 			int port = new Uri(Message.Url).Port;
 			server.Stop();
 			silent = new TcpListener(IPAddress.Loopback, port); // connects and never answers
 			silent.Start();
-			Message.DefaultTimeout = 3000; // a shorter wait keeps the test short
 			LoginTests.Click("main_background/task");
 			Assert.Contains("Loading...", StartTests.RunUntil(l => l.Contains("Loading...")));
 			StartTests.RunUntil(l => GameObject.Find("TimeOut(Clone)") != null);
@@ -37,7 +35,6 @@ public class NetworkTests
 		}
 		finally
 		{
-			Message.DefaultTimeout = timeout;
 			silent?.Stop();
 			server.Stop();
 		}
