@@ -55,6 +55,8 @@ public static class Program
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
+		["UIs/Gallery/HeroGallery"] = new[] { ": Gallery IconPrefabs=IconPrefabs", "IconPrefabs: GalleryIcon" },
+		["UIs/Gallery/HeroViewWindow"] = new[] { "skillIconPrefabs: GallerySkill" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.

@@ -108,7 +108,8 @@ namespace UnityEngine
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
-				if (f.GetValue(c) != null) continue;
+				// A field hidden from the inspector is never set in a prefab: it stays null.
+				if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), false)) continue;
 				// A [Serializable] class field (a GUIStyle, say) is never null on a loaded component.
 				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
