@@ -27,7 +27,7 @@ public static class Program
 		["zhenxing14"] = Battle(),
 		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
-		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing ZhanChangRoom" },
+		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
