@@ -28,6 +28,7 @@ public static class Program
 		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
+		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "ZhanChangZG: NfZhanChangZGScene" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
@@ -57,6 +58,8 @@ public static class Program
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 		["UIs/Gallery/HeroGallery"] = new[] { ": Gallery IconPrefabs=IconPrefabs", "IconPrefabs: GalleryIcon" },
 		["UIs/Gallery/HeroViewWindow"] = new[] { "skillIconPrefabs: GallerySkill" },
+		["UIs/Level/prefabs/UI Root"] = new[] { ": NfFubenLogic" },
+		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -137,7 +140,8 @@ public static class Program
 
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
 	// adds their scripts and wiring (field=path, an array field=path,path or field=N placeholders,
-	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
+	// a dictionary field[key]=number, a field or property="text", a member of an array element of a
+	// [Serializable] class field[i].member=...), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
 		List<GameObject> made = new List<GameObject>();
@@ -161,18 +165,36 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
+			// field[i].member=value: a member of element i of an array of [Serializable] class.
+			object target = w.Key;
+			Match e = Regex.Match(kv[0], "^(\\w+)\\[(\\d+)\\]\\.(\\w+)$");
+			if (e.Success)
+			{
+				FieldInfo af = target.GetType().GetField(e.Groups[1].Value);
+				Array items = (Array)af.GetValue(target);
+				int n = int.Parse(e.Groups[2].Value);
+				if (items == null || items.Length <= n)
+				{
+					Array grown = Array.CreateInstance(af.FieldType.GetElementType(), n + 1);
+					items?.CopyTo(grown, 0);
+					af.SetValue(target, items = grown);
+				}
+				if (items.GetValue(n) == null) items.SetValue(Activator.CreateInstance(af.FieldType.GetElementType()), n);
+				target = items.GetValue(n);
+				kv[0] = e.Groups[3].Value;
+			}
 			string[] key = kv[0].TrimEnd(']').Split('[');
-			FieldInfo f = w.Key.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			FieldInfo f = target.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (key.Length > 1)
 			{
-				((System.Collections.IDictionary)f.GetValue(w.Key))[key[1]] = float.Parse(kv[1], System.Globalization.CultureInfo.InvariantCulture);
+				((System.Collections.IDictionary)f.GetValue(target))[key[1]] = float.Parse(kv[1], System.Globalization.CultureInfo.InvariantCulture);
 				continue;
 			}
 			if (kv[1].StartsWith("\""))
 			{
-				PropertyInfo p = f == null ? w.Key.GetType().GetProperty(kv[0]) : null;
-				if (p != null) p.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
-				else f.SetValue(w.Key, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
+				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
+				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
+				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
 			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
@@ -180,10 +202,10 @@ public static class Program
 			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
 			object[] targets = paths.Select(p => MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
-			if (!f.FieldType.IsArray) { f.SetValue(w.Key, targets[0]); continue; }
+			if (!f.FieldType.IsArray) { f.SetValue(target, targets[0]); continue; }
 			Array array = Array.CreateInstance(type, targets.Length);
 			Array.Copy(targets, array, targets.Length);
-			f.SetValue(w.Key, array);
+			f.SetValue(target, array);
 		}
 		foreach (GameObject go in made) if (go.transform != root) PlayerLoop.MakePlaceholder(go);
 		return made;

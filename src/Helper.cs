@@ -935,6 +935,9 @@ public static class Helper
             case OpenUI.Arena:
                 TalsaRiaArenaRankDialog.Create();
                 break;
+            case OpenUI.FuBen:
+                GameMgr.LoadLevel("fuben", true);
+                break;
             case OpenUI.Battle:
                 ZhanChangRoom.Create();
                 break;
