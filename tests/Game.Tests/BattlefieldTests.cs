@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 24: the battlefield building of the main city loads the hub (scene DaTing); its stage mode
-// (from level 18) takes the state from fightgetdata and loads the stage map with its resets.
+// (from level 18) takes the state from fightgetdata and loads the stage map with its resets; a tap
+// on a won stage opens its chest (fightopenbox).
 public class BattlefieldTests
 {
 	[Fact]
@@ -19,7 +20,12 @@ public class BattlefieldTests
 			Assert.Contains("Reset (2)", StartTests.RunUntil(l => l.Contains("Reset (2)")));
 			Assert.Equal("ZhanChangZGScene", Application.loadedLevelName);
 			Assert.True(GameMgr.zhanChang.infoList[1].isWin);
-			Assert.Equal(2, GameMgr.zhanChang.levelList.Count);
+
+			DungeonTests.TapCentre(); // the won first stage's chest, before the map camera
+			StartTests.RunUntil(l => GameMgr.zhanChang.infoList[1].isGetBox);
+			Assert.True(GameMgr.zhanChang.infoList[1].isGetBox);
+			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
+			Assert.NotNull(GameObject.Find("taskdone(Clone)"));
 		}
 		finally { server.Stop(); }
 	}
