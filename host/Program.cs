@@ -29,6 +29,7 @@ public static class Program
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
+		["portal"] = new[] { "portal: NfPortal" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
@@ -60,6 +61,8 @@ public static class Program
 		["UIs/Gallery/HeroViewWindow"] = new[] { "skillIconPrefabs: GallerySkill" },
 		["UIs/Level/prefabs/UI Root"] = new[] { ": NfFubenLogic" },
 		["UIs/ZhanChang/Prefabs/ZhanChangMap"] = new[] { ": ZhanChangMapScript hightImage=10 numLabel=10 touchBtn=10" },
+		["UIs/portal/UI Root"] = new[] { "Camera: Camera", ": NfPortalLogic", "activity: TalsaRiaNewActivityScript uicenterScript=activity/grid pages=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 uicenterDelegate=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 newTips=3 tips=3",
+			"activity/grid: UICenterOnChild", "activity/grid/Container1: UICenterOnClick UICenterScale index=\"1\"", "activity/grid/Container2: UICenterOnClick UICenterScale index=\"2\"", "activity/grid/Container3: UICenterOnClick UICenterScale index=\"3\"" },
 		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,

@@ -938,6 +938,9 @@ public static class Helper
             case OpenUI.FuBen:
                 GameMgr.LoadLevel("fuben", true);
                 break;
+            case OpenUI.BomGame:
+                GameMgr.LoadLevel("portal", true);
+                break;
             case OpenUI.Battle:
                 ZhanChangRoom.Create();
                 break;

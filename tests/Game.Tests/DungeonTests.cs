@@ -2,9 +2,11 @@ using System.Linq;
 using System.Net;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // Job 11: the dungeon building of the main city (from level 8) loads the dungeon map; a tap on a
-// dungeon's model opens its window, and a passed level is swept once (cleanbosscopy).
+// dungeon's model opens its window, and a passed level is swept once (cleanbosscopy). The portal
+// activities: the armoury's difficulty picker.
 public class DungeonTests
 {
 	// A tap (press, then release a frame later) at the screen's centre, on the scene's 3D models.
@@ -35,6 +37,31 @@ public class DungeonTests
 			LoginTests.Click("FubenWindow(Clone)/saoDangBtn");
 			Assert.Contains("Tries 2/3", StartTests.RunUntil(l => l.Contains("Sweep 1")));
 			Assert.Equal(5300, GameMgr.GamePlayer.COIN);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The daily activity's armoury task (from level 15) loads the portal; the armoury's page asks
+	// bombshow for the tries and opens the difficulty picker; the easiest difficulty is entered.
+	[Fact]
+	public void PortalArmouryEntersThePickedDifficulty()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			GameMgr.GamePlayer.LV = 15;
+			LoginTests.Click("main_background/activity");
+			StartTests.RunUntil(l => l.Contains("Raid the armoury"));
+			Object.FindObjectsOfType<EveryActivityCellScript>().First(c => c.GetComponentsInChildren<UILabel>().Any(l => l.text == "Raid the armoury")).goBtn.SendMessage("OnClick");
+			StartTests.RunUntil(l => GameObject.Find("UI Root/activity/grid")?.GetComponent<UICenterOnChild>().centeredObject != null);
+			LoginTests.Click("UI Root/activity/grid/Container3");
+			Assert.Contains("Opens at level 20", StartTests.RunUntil(l => l.Contains("Opens at level 20")));
+			Assert.False(GameObject.Find("UI Root").GetComponent<NfPortalLogic>().close.gameObject.activeSelf);
+
+			LoginTests.Click("SelectDiffPanel(Clone)/diffGrid/SelecImage(Clone)/touchBtn");
+			LoginTests.Click("SelectDiffPanel(Clone)/enterBtn");
+			StartTests.RunUntil(l => Object.FindObjectOfType<TalsaRiaActivityChildScript>() != null);
+			Assert.Equal(32001, Object.FindObjectOfType<TalsaRiaActivityChildScript>().LevelId);
 		}
 		finally { server.Stop(); }
 	}
