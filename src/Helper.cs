@@ -935,6 +935,12 @@ public static class Helper
             case OpenUI.Arena:
                 TalsaRiaArenaRankDialog.Create();
                 break;
+            case OpenUI.FuBen:
+                GameMgr.LoadLevel("fuben", true);
+                break;
+            case OpenUI.BomGame:
+                GameMgr.LoadLevel("portal", true);
+                break;
             case OpenUI.Battle:
                 ZhanChangRoom.Create();
                 break;
