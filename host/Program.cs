@@ -200,8 +200,6 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			string[] key = kv[0].TrimEnd('+').TrimEnd(']').Split('[');
-			FieldInfo f = w.Key.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			// field[i].member=value: a member of element i of an array of [Serializable] class.
 			object target = w.Key;
 			Match e = Regex.Match(kv[0], "^(\\w+)\\[(\\d+)\\]\\.(\\w+)$");
@@ -220,6 +218,7 @@ public static class Program
 				target = items.GetValue(n);
 				kv[0] = e.Groups[3].Value;
 			}
+			string[] key = kv[0].TrimEnd('+').TrimEnd(']').Split('[');
 			FieldInfo f = target.GetType().GetField(key[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (key.Length > 1)
 			{
@@ -230,10 +229,10 @@ public static class Program
 			{
 				// list+=path.Method: an NGUI event set in the prefab, calling Method of the script at path with this component.
 				int dot = kv[1].LastIndexOf('.');
-				MonoBehaviour target = made.Find(g => PathOf(g, root) == kv[1].Substring(0, dot)).GetComponents<MonoBehaviour>().First(c => c.GetType().GetMethod(kv[1].Substring(dot + 1)) != null);
-				EventDelegate d = new EventDelegate(target, kv[1].Substring(dot + 1));
+				MonoBehaviour script = made.Find(g => PathOf(g, root) == kv[1].Substring(0, dot)).GetComponents<MonoBehaviour>().First(c => c.GetType().GetMethod(kv[1].Substring(dot + 1)) != null);
+				EventDelegate d = new EventDelegate(script, kv[1].Substring(dot + 1));
 				if (d.parameters.Length > 0) d.parameters[0].value = w.Key;
-				((List<EventDelegate>)f.GetValue(w.Key)).Add(d);
+				((List<EventDelegate>)f.GetValue(target)).Add(d);
 				continue;
 			}
 			if (kv[1].StartsWith("\""))
@@ -252,11 +251,10 @@ public static class Program
 			if (list)
 			{
 				System.Collections.IList items = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
-				foreach (object t in targets) items.Add(t);
-				f.SetValue(w.Key, items);
+				foreach (object o in targets) items.Add(o);
+				f.SetValue(target, items);
 				continue;
 			}
-			if (!f.FieldType.IsArray) { f.SetValue(w.Key, targets[0]); continue; }
 			if (!f.FieldType.IsArray) { f.SetValue(target, targets[0]); continue; }
 			Array array = Array.CreateInstance(type, targets.Length);
 			Array.Copy(targets, array, targets.Length);
