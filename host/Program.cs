@@ -55,6 +55,13 @@ public static class Program
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
+		["UIs/task/GiftBag/SevenDayPanel"] = new[] {
+			"tab_1Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_1Btn",
+			"tab_2Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_2Btn",
+			"tab_3Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_3Btn",
+			"tab_4Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_4Btn",
+			": SvenDayPanelScript sevenDayHongDian=7 tableHongDian=4 selects=7" },
+		["UIs/task/GiftBag/SevenDayUnfinished"] = new[] { ": SevenDayUnfinishedScript showStr=3" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
