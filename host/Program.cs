@@ -61,6 +61,7 @@ public static class Program
 			"tab_3Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_3Btn",
 			"tab_4Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_4Btn",
 			": SvenDayPanelScript sevenDayHongDian=7 tableHongDian=4 selects=7" },
+		["UIs/task/GiftBag/FirstTopUp"] = new[] { ": FirstTopUpScript Items=2" },
 		["UIs/task/GiftBag/SevenDayUnfinished"] = new[] { ": SevenDayUnfinishedScript showStr=3" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,

@@ -4,12 +4,12 @@ using UnityEngine;
 using Xunit;
 
 // Job 18: the seven-day event from the main city (sevendayinfo) shows day 1's rewards and closing
-// times; a recharge from the VIP window (payinfo, createbillno) is answered unpaid by the billing
-// stand-in and gives nothing.
+// times; the first top-up (firstbuyinfo) leads to the VIP window's recharge (payinfo, createbillno),
+// which the billing stand-in answers unpaid and which gives nothing.
 public class EventTests
 {
 	[Fact]
-	public void SevenDaysShowsDayOneAndAnUnpaidRechargeGivesNothing()
+	public void SevenDaysShowsDayOneAndAnUnpaidFirstTopUpGivesNothing()
 	{
 		HttpListener server = LoginTests.EnterGame();
 		try
@@ -22,7 +22,8 @@ public class EventTests
 			LoginTests.Click("SevenDayPanel(Clone)/closeBtn");
 
 			int crystal = GameMgr.GamePlayer.CRYSTAL;
-			LoginTests.Click("UI Root/Anchor2/activeBtns/quickBtn");
+			LoginTests.Click("UI Root/Anchor2/firstDayBtn");
+			LoginTests.Click("FirstTopUp(Clone)/chongzhiBtn");
 			LoginTests.Click("VipInfoWin(Clone)/buyGridObj/RechargeableCell(Clone)/touchBtn");
 			Assert.Contains("Payment failed.", StartTests.RunUntil(l => l.Contains("Payment failed.")));
 			Assert.Equal("B0001", Global.globalBillno);
