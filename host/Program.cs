@@ -80,6 +80,14 @@ public static class Program
 		["UIs/ZhanChang/Prefabs/ZhanChangMap"] = new[] { ": ZhanChangMapScript hightImage=10 numLabel=10 touchBtn=10" },
 		["UIs/portal/UI Root"] = new[] { "Camera: Camera", ": NfPortalLogic", "activity: TalsaRiaNewActivityScript uicenterScript=activity/grid pages=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 uicenterDelegate=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 newTips=3 tips=3",
 			"activity/grid: UICenterOnChild", "activity/grid/Container1: UICenterOnClick UICenterScale index=\"1\"", "activity/grid/Container2: UICenterOnClick UICenterScale index=\"2\"", "activity/grid/Container3: UICenterOnClick UICenterScale index=\"3\"" },
+		["UIs/task/GiftBag/SevenDayPanel"] = new[] {
+			"tab_1Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_1Btn",
+			"tab_2Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_2Btn",
+			"tab_3Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_3Btn",
+			"tab_4Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_4Btn",
+			": SvenDayPanelScript sevenDayHongDian=7 tableHongDian=4 selects=7" },
+		["UIs/task/GiftBag/FirstTopUp"] = new[] { ": FirstTopUpScript Items=2" },
+		["UIs/task/GiftBag/SevenDayUnfinished"] = new[] { ": SevenDayUnfinishedScript showStr=3" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
