@@ -55,6 +55,8 @@ public static class Program
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
+		["UIs/Arena/Prefabs/ArenaRankDialog"] = new[] { "tab0: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab0", "tab1: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab1", "tab2: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab2", "tab3: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab3", "tab4: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab4", "tab5: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab5", "m_gridT: UIGrid", ": TalsaRiaArenaRankDialog nameTables=tab0,tab1,tab2,tab3,tab4,tab5" },
+		["UIs/ArenaRecord/ArenaRecordCell"] = new[] { ": UIButton" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.

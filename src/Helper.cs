@@ -933,7 +933,7 @@ public static class Helper
                 UiSelectEggWindow.Create();
                 break;
             case OpenUI.Arena:
-                TalsaRiaArenaRankDialog.Create();
+                TalsaRiaArena.Create();
                 break;
             case OpenUI.Battle:
                 ZhanChangRoom.Create();

@@ -44,7 +44,9 @@ namespace UnityEngine
 				Resume(Coroutine.Phase.Fixed);
 			}
 			Phase();
-			ForEach(mb => { if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); } });
+			// Objects made by a Start get their own Start in the same frame, before any Update.
+			while (behaviours.Exists(mb => mb.running && !mb.destroyed && !mb.started))
+				ForEach(mb => { if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); } });
 			ForEach(mb => { if (mb.started) Call(mb, "Update", null, false); });
 			foreach (Invocation i in invokes.ToArray())
 			{
