@@ -57,6 +57,8 @@ public static class Program
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 		["UIs/Arena/Prefabs/ArenaRankDialog"] = new[] { "tab0: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab0", "tab1: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab1", "tab2: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab2", "tab3: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab3", "tab4: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab4", "tab5: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab5", "m_gridT: UIGrid", ": TalsaRiaArenaRankDialog nameTables=tab0,tab1,tab2,tab3,tab4,tab5" },
 		["UIs/ArenaRecord/ArenaRecordCell"] = new[] { ": UIButton" },
+		["UIs/gamble/Prefabs/OneContainer"] = new[] { ": TalsaRiaTenContainerScript iconList=1 ten_isSuiPian=1 ten_isEgg=1 ten_num=1 ten_name=1 ten_quality=1 ten_icons=1 ten_light=1 ten_effect=1 mainSprite=1" },
+		["UIs/gamble/Prefabs/GamebleDialog"] = new[] { "boomPanel: TweenAlpha", "dialogMain: TweenPosition", "notifyBg: TweenScale", ": TalsaRiaGamlbeHeroDialog redpoints=2 freeGoldTime=goldFree/time freeJewelTime=jewelFree/time" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.

@@ -197,12 +197,14 @@ public class Main : MonoBehaviour
         EnterHeroGamble(reward);
     }
 
+    // The window shows the rewards when the draw animation ends.
     public void PlayJiTanModelAnimation(bool ten)
     {
-        jiTanModel.Play(ten ? "shichou" : "yichou");
+        string clip = ten ? "shichou" : "yichou";
+        jiTanModel.Play(clip);
+        Invoke("OnJiTanAnimationOver", jiTanModel.GetClip(clip).length);
     }
 
-    // The end of the altar's draw animation (its animation event): the window shows the rewards.
     public void OnJiTanAnimationOver()
     {
         jiTanModel.Play("idle");
