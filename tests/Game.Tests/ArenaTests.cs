@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 12: the arena from the main city's arena building (open at level 10): the opponents, the ranks
-// and the records, then a challenge the server accepts opens the formation against that opponent.
+// and the records, then a challenge the server accepts opens the formation against that opponent's heroes.
 public class ArenaTests
 {
 	[Fact]
@@ -26,6 +26,7 @@ public class ArenaTests
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
 			StartTests.RunUntil(l => UiFormation.Inst != null);
 			Assert.Equal("Vice", UiFormation.Inst.m_enemyPlayer.NAME);
+			Assert.Equal(18, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
 		}
 		finally { server.Stop(); }
 	}
