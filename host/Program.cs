@@ -55,6 +55,13 @@ public static class Program
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
+		["UIs/NewShowRoles/Prefabs/NewShowRoles"] = new[] { "m_newUiRoleMsgWindowScript: NewUiRoleMsgWindow m_powers=m/p0,m/p1,m/p2,m/p3,m/p4 m_equipBags=m/e0,m/e1,m/e2,m/e3,m/e4,m/e5",
+			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0: NewUiSingleBag m_gridId=\"0\"", "m/e1: NewUiSingleBag m_gridId=\"1\"", "m/e2: NewUiSingleBag m_gridId=\"2\"",
+			"m/e3: NewUiSingleBag m_gridId=\"3\"", "m/e4: NewUiSingleBag m_gridId=\"4\"", "m/e5: NewUiSingleBag m_gridId=\"5\"",
+			"m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=m_newUiRoleMsgWindowScript", ": NewUiShowRoles" },
+		["UIs/NewShowRoles/Prefabs/singleRole"] = new[] { ": NewUiSingleRole" },
+		["UIs/EquipList/Prefabs/EquipInfoPanel"] = new[] { ": TalsaRiaEquipInfoPanelScript equipUIList=e0,e1,e2,e3 equipAttributeUIList=4",
+			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.

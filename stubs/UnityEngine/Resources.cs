@@ -121,7 +121,7 @@ namespace UnityEngine
 					child.transform.SetParentQuiet(c.transform, false);
 					if (c.gameObject.live) child.transform.RefreshActive(false);
 				}
-				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)(child.GetComponent(ft) ?? child.AddComponent(ft)));
 			}
 		}
 	}
