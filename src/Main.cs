@@ -43,6 +43,8 @@ public class Main : MonoBehaviour
     public ButtonClick gongHui;
     public ButtonClick zhanChang;
     public ButtonClick fuBen;
+    // The smithy: its smelter (SplitPanelScript) opens at the smithy level.
+    public ButtonClick tieJiangPu;
 
     public Animation jiTanModel;
     public Animation mailModel;
@@ -79,6 +81,7 @@ public class Main : MonoBehaviour
         gongHui.onClick += () => { if (Opened(DataMgr.data_mainCondition.gongHui)) GameMgr.LoadLevel("gonghui", true); };
         zhanChang.onClick += () => GameMgr.LoadLevel("DaTing", true);
         fuBen.onClick += () => Helper.OpenSystem(OpenUI.FuBen);
+        tieJiangPu.onClick += () => { if (Opened(DataMgr.data_mainCondition.smithy)) TalsaRiaMgr.CreateWindow<TieJiangPuScript>("UIs/Smelter/TieJiangPu"); };
 
         RefreshFunction();
         CheckMail();
