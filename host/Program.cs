@@ -64,6 +64,7 @@ public static class Program
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
