@@ -31,9 +31,10 @@ public class EquipmentTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			GameMgr.GamePlayer.LV = 12;
 			GameMgr.GamePlayer.AddOrnament(LitJson.JsonMapper.ToObject("[{\"id\": 70001, \"guid\": 7, \"mainatr\": [1, 50]}]"));
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+			StartTests.RunUntil(l => l.Contains("Knight"));
+			GameMgr.GamePlayer.LV = 12;
 			LoginTests.Click("NewShowRoles(Clone)/m/e4");
 			LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
 			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
