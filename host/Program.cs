@@ -45,6 +45,7 @@ public static class Program
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
 			"MainIcons/coin", "MainIcons/crystal", "MainIcons/exp", "MainIcons/power", "MainIcons/powerMax",
 			"Anchor/teach: Teach type=\"1\" teachId=\"1\" serverLevelId=\"2\" contlName=\"task\" skillEffect=\"\" teachUI=Anchor/teach/hand teachUIs=0", "Anchor/teach/hand: UILabel text=\"Tap Tasks\"" },
+=======
 		["UIs/shop/BlackShopBackground"] = new[] { "shopShowGrid: UIGrid UIScrollView",
 			"firstShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=firstShopBtn",
 			"secondShopBtn: UiTabLabel target= tabs=firstShopBtn,secondShopBtn startTab=firstShopBtn thisTab=secondShopBtn", ": UiBlackShopScript" },
@@ -92,6 +93,13 @@ public static class Program
 		["UIs/ArenaRecord/ArenaRecordCell"] = new[] { ": UIButton" },
 		["UIs/gamble/Prefabs/OneContainer"] = new[] { ": TalsaRiaTenContainerScript iconList=1 ten_isSuiPian=1 ten_isEgg=1 ten_num=1 ten_name=1 ten_quality=1 ten_icons=1 ten_light=1 ten_effect=1 mainSprite=1" },
 		["UIs/gamble/Prefabs/GamebleDialog"] = new[] { "boomPanel: TweenAlpha", "dialogMain: TweenPosition", "notifyBg: TweenScale", ": TalsaRiaGamlbeHeroDialog redpoints=2 freeGoldTime=goldFree/time freeJewelTime=jewelFree/time" },
+			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0: NewUiSingleBag m_gridId=\"0\"", "m/e1: NewUiSingleBag m_gridId=\"1\"", "m/e2: NewUiSingleBag m_gridId=\"2\"",
+			"m/e3: NewUiSingleBag m_gridId=\"3\"", "m/e4: NewUiSingleBag m_gridId=\"4\"", "m/e5: NewUiSingleBag m_gridId=\"5\"",
+		["UIs/EquipList/Prefabs/EquipInfoPanel"] = new[] { ": TalsaRiaEquipInfoPanelScript equipUIList=e0,e1,e2,e3 equipAttributeUIList=4",
+			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
+		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
+			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
