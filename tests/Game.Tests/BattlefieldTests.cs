@@ -21,7 +21,7 @@ public class BattlefieldTests
 			Assert.Equal("ZhanChangZGScene", Application.loadedLevelName);
 			Assert.True(GameMgr.zhanChang.infoList[1].isWin);
 
-			DungeonTests.TapCentre(); // the won first stage's chest, before the map camera
+			Program.Tap(Screen.width / 2 + " " + Screen.height / 2); // the won first stage's chest, before the map camera
 			StartTests.RunUntil(l => GameMgr.zhanChang.infoList[1].isGetBox);
 			Assert.True(GameMgr.zhanChang.infoList[1].isGetBox);
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);

@@ -7,18 +7,6 @@ using Object = UnityEngine.Object;
 // Job 11, the portal activities: the armoury's difficulty picker.
 public class DungeonTests
 {
-	// A tap (press, then release a frame later) at the screen's centre, on the scene's 3D models.
-	internal static void TapCentre()
-	{
-		Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
-		Input.mouseButtonsDown[0] = true;
-		PlayerLoop.Step();
-		Input.mouseButtonsDown[0] = false;
-		Input.mouseButtonsUp[0] = true;
-		PlayerLoop.Step();
-		Input.mouseButtonsUp[0] = false;
-	}
-
 	// The daily activity's armoury task (from level 15) loads the portal; the armoury's page asks
 	// bombshow for the tries and opens the difficulty picker; the easiest difficulty is entered.
 	[Fact]
