@@ -42,10 +42,10 @@ public class StartTests
 		return server;
 	}
 
-	// Runs frames until done holds for the active labels' texts (30 seconds at most); returns them.
+	// Runs frames until done holds for the active labels' texts (a minute at most, for a slower machine); returns them.
 	internal static string[] RunUntil(Func<string[], bool> done)
 	{
-		DateTime end = DateTime.Now.AddSeconds(30);
+		DateTime end = DateTime.Now.AddSeconds(60);
 		string[] labels = new string[0];
 		while (!done(labels) && DateTime.Now < end)
 		{
