@@ -54,7 +54,7 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
-		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
+		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },

@@ -55,12 +55,21 @@ public static class GameServer
 		{
 			MemoryStream request = new MemoryStream();
 			context.Request.InputStream.CopyTo(request);
-			string func = JsonDocument.Parse(MessagePackSerializer.ConvertToJson(request.ToArray())).RootElement.GetProperty("func").GetString();
+			JsonElement fields = JsonDocument.Parse(MessagePackSerializer.ConvertToJson(request.ToArray())).RootElement;
+			string func = fields.GetProperty("func").GetString();
 			Console.WriteLine(func);
 			JsonElement replies = JsonDocument.Parse(File.ReadAllText(repliesPath), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }).RootElement;
-			JsonElement reply;
-			// An unknown func is answered with a non-zero error, as the client's error path reads it.
-			string json = replies.TryGetProperty(func, out reply) ? reply.GetRawText() : "{\"error\":1}";
+			// A reply stored as "func field=value" answers the requests whose field has that value;
+			// "func" answers the others. An unknown func is answered with a non-zero error, as the
+			// client's error path reads it.
+			string json = "{\"error\":1}";
+			foreach (JsonProperty reply in replies.EnumerateObject())
+			{
+				string[] key = reply.Name.Split(' ', '=');
+				if (key[0] != func) continue;
+				if (key.Length == 3 && fields.TryGetProperty(key[1], out JsonElement value) && value.ToString() == key[2]) { json = Echo(reply.Value, fields); break; }
+				if (key.Length == 1) json = Echo(reply.Value, fields);
+			}
 			body = Array.IndexOf(compressed, func) >= 0 ? Gzip(Encoding.UTF8.GetBytes(json)) : MessagePackSerializer.ConvertFromJson(json);
 		}
 		else
@@ -74,6 +83,20 @@ public static class GameServer
 			body = File.ReadAllBytes(path);
 		}
 		context.Response.OutputStream.Write(body, 0, body.Length);
+	}
+
+	// A reply's top-level string "$field" stands for the request's value of that field.
+	static string Echo(JsonElement reply, JsonElement fields)
+	{
+		if (reply.ValueKind != JsonValueKind.Object) return reply.GetRawText();
+		StringBuilder json = new StringBuilder("{");
+		foreach (JsonProperty p in reply.EnumerateObject())
+		{
+			string text = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : "";
+			JsonElement value = text.StartsWith("$") && fields.TryGetProperty(text.Substring(1), out JsonElement asked) ? asked : p.Value;
+			json.Append(json.Length > 1 ? "," : "").Append(JsonSerializer.Serialize(p.Name)).Append(':').Append(value.GetRawText());
+		}
+		return json.Append('}').ToString();
 	}
 
 	static byte[] Gzip(byte[] data)

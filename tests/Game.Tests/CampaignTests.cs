@@ -14,21 +14,23 @@ public class CampaignTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			Assert.Contains("Dark Hollow", FormationTests.OpenFormation());
+			Assert.Contains("Bone Field", FormationTests.OpenFormation());
 			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
 			LoginTests.Click("Formation(Clone)/m_actionScript");
 			PlayerLoop.realTime = false; // the battle runs in game time
 			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
 			PlayerLoop.realTime = true;
-			Assert.Contains("Dark Hollow", StartTests.RunUntil(l => l.Contains("Dark Hollow")));
+			Assert.Contains("Bone Field", StartTests.RunUntil(l => l.Contains("Bone Field")));
 			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
-			Assert.Equal(3, GameMgr.levelInfos[4].easyStar);
+			int stars = GameMgr.levelInfos[9].easyStar; // the won level is marked with the fight's stars
+			Assert.InRange(stars, 1, 3);
 			Assert.Equal(5200, GameMgr.GamePlayer.COIN);
 
 			LoginTests.Click("FightResult(Clone)/btn_nextlevel");
 			StartTests.RunUntil(l => Main.inst != null);
 			LoginTests.Click("Main Camera/yuanZheng");
-			Assert.Contains("12/21", StartTests.RunUntil(l => l.Contains("12/21"))); // level 4 adds its three stars
+			string total = 9 + stars + "/21"; // level 9 adds its stars
+			Assert.Contains(total, StartTests.RunUntil(l => l.Contains(total)));
 			LoginTests.Click("levelIcon/LevelIcon(Clone)");
 			LoginTests.Click("EasyLevelWindow/saoDangBtn");
 			string[] sweep = StartTests.RunUntil(l => l.Contains("Sweep 1") && l.Contains("Sweeps left: 4"));

@@ -4,9 +4,30 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Job 11, the portal activities: the armoury's difficulty picker.
+// Job 11: the dungeon building of the main city (from level 8) loads the dungeon map; a tap on a
+// dungeon's model opens its window, and a passed level is swept once (cleanbosscopy). The portal
+// activities: the armoury's difficulty picker.
 public class DungeonTests
 {
+	[Fact]
+	public void DungeonMapOpensADungeonAndSweepsAPassedLevel()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/fuBen");
+			StartTests.RunUntil(l => GameObject.Find("fuben/map/caves") != null);
+			Program.Tap(Screen.width / 2 + " " + Screen.height / 2); // where the map camera looks at the caves' model
+			Assert.Contains("Tries 3/3", StartTests.RunUntil(l => l.Contains("Goblin Caves")));
+
+			LoginTests.Click("FubenWindow(Clone)/levelIcon/FubenIcon(Clone)/btn");
+			LoginTests.Click("FubenWindow(Clone)/saoDangBtn");
+			Assert.Contains("Tries 2/3", StartTests.RunUntil(l => l.Contains("Sweep 1")));
+			Assert.Equal(5300, GameMgr.GamePlayer.COIN);
+		}
+		finally { server.Stop(); }
+	}
+
 	// The daily activity's armoury task (from level 15) loads the portal; the armoury's page asks
 	// bombshow for the tries and opens the difficulty picker; the easiest difficulty is entered.
 	[Fact]

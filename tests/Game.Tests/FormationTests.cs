@@ -7,13 +7,12 @@ using Xunit;
 // for the rest (from level 3 passed), and the lineup saved with the fight (updatelayout).
 public class FormationTests
 {
-	// With levels 1-3 passed at three stars, opens the campaign map from the main city and enters
-	// the newest level's formation; returns the labels the map showed.
+	// With levels 1-8 passed at three stars (the shipped player), opens the campaign map from the
+	// main city and enters the newest level's formation; returns the labels the map showed.
 	internal static string[] OpenFormation()
 	{
-		for (int i = 1; i <= 3; i++) GameMgr.levelInfos[i] = new GameMgr.Level { levelId = i, easyStar = 3 };
 		LoginTests.Click("Main Camera/yuanZheng");
-		string[] map = StartTests.RunUntil(l => l.Contains("The Forest") && l.Contains("9/21"));
+		string[] map = StartTests.RunUntil(l => l.Contains("The Shore") && l.Contains("9/21"));
 		LoginTests.Click("EasyLevelWindow/enterBtn");
 		StartTests.RunUntil(l => l.Contains("Place your heroes and start the fight."));
 		return map;

@@ -15,15 +15,15 @@ public class HeroJobTests
 		{
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Knight"));
-			Assert.Contains("Lv.5", labels);
-			Assert.Contains("0/500", labels);
+			Assert.Contains("Lv.10", labels);
+			Assert.Contains("0/1000", labels);
 			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClick");
-			labels = StartTests.RunUntil(l => l.Contains("Lv.6"));
-			Assert.Contains("0/600", labels);
+			labels = StartTests.RunUntil(l => l.Contains("Lv.11"));
+			Assert.Contains("0/1100", labels);
 			LoginTests.Click("NewShowRoles(Clone)/m_closeButtonClick");
 			StartTests.RunUntil(l => GameObject.Find("NewShowRoles(Clone)") == null);
-			Assert.Equal(6, GameMgr.GamePlayer.Bag_heroes[1001].LV);
-			Assert.Equal(500, GameMgr.GamePlayer.ADDEXP);
+			Assert.Equal(11, GameMgr.GamePlayer.Bag_heroes[1001].LV);
+			Assert.Equal(0, GameMgr.GamePlayer.ADDEXP);
 		}
 		finally { server.Stop(); }
 	}
@@ -40,7 +40,7 @@ public class HeroJobTests
 			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiBlackButtonClick");
 			Assert.Contains(DataMgr.GetString(20), StartTests.RunUntil(l => l.Contains(DataMgr.GetString(20))));
 			Assert.Null(GameObject.Find("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClick"));
-			Assert.Equal(5, GameMgr.GamePlayer.Bag_heroes[1001].LV);
+			Assert.Equal(10, GameMgr.GamePlayer.Bag_heroes[1001].LV);
 		}
 		finally { server.Stop(); }
 	}

@@ -18,7 +18,7 @@ public class ShopTests
 			LoginTests.Click("BlackShopBackground(Clone)/shopShowGrid/BlackShopSprite(Clone)/ButtonBuy");
 			LoginTests.Click("UI Root/SingalGoodPanel(Clone)/ButtonBuy");
 			StartTests.RunUntil(l => l.Contains("4500"));
-			Assert.Equal(1, GameMgr.GamePlayer.GetNumByBags(50001));
+			Assert.Equal(6, GameMgr.GamePlayer.GetNumByBags(50001));
 			Assert.Null(GameObject.Find("UI Root/SingalGoodPanel(Clone)"));
 
 			LoginTests.Click("UI Root/MainIcons/addMoneyBtn");
