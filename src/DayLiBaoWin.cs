@@ -12,39 +12,17 @@ public class DayLiBaoWin : MonoBehaviour
 		public JsonData reward;
 	}
 
-	static Info info = new Info();
-	static Player owner;
-
 	/// <summary>
-	/// The first look for a player asks the server ("getdaylibao"); the main screen's button follows
-	/// the reply.
+	/// The daily gift held; the main screen's button follows it.
 	/// </summary>
-	public static Info libao
-	{
-		get
-		{
-			if (owner != GameMgr.GamePlayer)
-			{
-				owner = GameMgr.GamePlayer;
-				info = new Info();
-				Message.SendAsyn("getdaylibao", Helper.GetNewJsonWithPlayerId(), jsd =>
-				{
-					if (Helper.GetErrorId(jsd) == 0)
-					{
-						Parse(jsd);
-					}
-				});
-			}
-			return info;
-		}
-	}
+	public static Info libao = new Info();
 
 	static void Parse(JsonData jsd)
 	{
-		info.day = (int)jsd["day"];
+		libao.day = (int)jsd["day"];
 		if (jsd.ContainsKey("reward"))
 		{
-			info.reward = jsd["reward"];
+			libao.reward = jsd["reward"];
 		}
 		TalsaRiaPlayInfoScript.CheckDayLibBao();
 	}

@@ -172,7 +172,8 @@ public class GameMgr
 
     /// <summary>
     /// Opens the system a link leads to: a campaign level (Easy/Hard), a dungeon level (Fuben), a
-    /// dungeon by its id (Null, levelId -1 for its newest level) or a shop.
+    /// dungeon by its id (Null, levelId -1 for its newest level), a shop, the arena hall, an
+    /// activity, the portal or the guild scene (guildSmallBattle).
     /// </summary>
     public static void Go(GoType type, int id, int levelId)
     {
@@ -207,6 +208,18 @@ public class GameMgr
                 break;
             case GoType.bmpk:
                 LoadLevel("DaTing", true);
+                break;
+            case GoType.FubenAndHard:
+                Go(id < 1000 ? GoType.Hard : GoType.Fuben, id, levelId);
+                break;
+            case GoType.activeGO:
+                Helper.OpenSystem((OpenUI)DataMgr.GetEveryDayAcitveTableData(id).Go);
+                break;
+            case GoType.Portal:
+                LoadLevel("portal", true);
+                break;
+            case GoType.guildSmallBattle:
+                LoadLevel("gonghui", true);
                 break;
         }
     }

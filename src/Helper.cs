@@ -17,7 +17,7 @@ public static class Helper
     {
         None = 0,
         cailiao,    // 材料 not enough materials
-        Lv,         // at the cap of its tier
+        Lv,         // below the cap of its tier
         money,
     }
 
@@ -493,17 +493,15 @@ public static class Helper
     }
 
     /// <summary>
-    /// A skill's Desc filled with its Damage values (one value or a JSON array of them).
+    /// A skill's Desc ([[[base, perLevel], ...], format]) filled with base + perLevel × quality.
     /// </summary>
     public static string GetSkillDescMultiParam(SkillData skill, int quality)
     {
-        string damage = skill.Damage;
-        if (string.IsNullOrEmpty(damage) || damage == "null") return skill.Desc;
-        if (!damage.StartsWith("[")) return string.Format(skill.Desc, damage);
-        JsonData values = JsonMapper.ToObject(damage);
-        object[] args = new object[values.Count];
-        for (int i = 0; i < args.Length; i++) args[i] = values[i].ToString();
-        return string.Format(skill.Desc, args);
+        JsonData[] desc = JsonMapper.ToObject<JsonData[]>(skill.Desc);
+        JsonData pairs = JsonMapper.ToObject(desc[0].ToString());
+        object[] args = new object[pairs.Count];
+        for (int i = 0; i < args.Length; i++) args[i] = (float)(double)pairs[i][0] + (float)(double)pairs[i][1] * quality;
+        return string.Format((string)desc[1], args);
     }
     #endregion
 
@@ -656,14 +654,14 @@ public static class Helper
 
     #region equipment
     /// <summary>
-    /// Whether the piece can level up now: materials, tier cap, coin.
+    /// Whether the piece can rank up now: at its tier cap, materials, coin.
     /// </summary>
     public static ErrorCode CheckShengji(Equip equip)
     {
-        if (equip.LV >= equip.GetCurrentDengjieMaxLv()) return ErrorCode.Lv;
+        if (equip.LV < equip.GetCurrentDengjieMaxLv()) return ErrorCode.Lv;
         int need = DataMgr.GetEquipLvToSpLvUpNeedNum(equip.ItemId, equip.GetEquipDengjiToLv(), ConvertLvToDengjieLv(equip.LV + 1, equip.GetCurrentDengjie()));
         if (GameMgr.GamePlayer.GetItemNum(equip.ItemId) < need) return ErrorCode.cailiao;
-        if (GameMgr.GamePlayer.COIN < equip.GetEquipGradeMoneyByLv()) return ErrorCode.money;
+        if (GameMgr.GamePlayer.COIN < equip.GetCurrentJingjieMoney()) return ErrorCode.money;
         return ErrorCode.None;
     }
 
@@ -848,22 +846,16 @@ public static class Helper
     }
 
     /// <summary>
-    /// Special system ids of the go-to lists: -1 egg pen, -2 portal, -3 altar.
+    /// The special system id of the go-to lists, -3, is the portal (open from portal_machine).
     /// </summary>
-    static OpenUI SystemOf(int id)
-    {
-        return id == -1 ? OpenUI.Cote : id == -2 ? OpenUI.BomGame : OpenUI.altar;
-    }
-
     public static bool IsOpenSystem(int id)
     {
-        int lv = id == -1 ? DataMgr.data_mainCondition.egg_fudan : id == -2 ? DataMgr.data_mainCondition.portal_machine : DataMgr.data_mainCondition.heroGamble;
-        return GameMgr.GamePlayer.LV >= lv;
+        return GameMgr.GamePlayer.LV >= DataMgr.data_mainCondition.portal_machine;
     }
 
     public static void GoSystem(int id)
     {
-        OpenSystem(SystemOf(id));
+        OpenSystem(OpenUI.BomGame);
     }
 
     public static bool IsCanEnterFuBen(int fubenId)

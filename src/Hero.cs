@@ -452,8 +452,7 @@ public class Hero
     }
 
     /// <summary>
-    /// Slot 2 reads its star from hero[0] and slot 3 from hero[1]; other slots (the first skill)
-    /// compare against DataMgr.invalidValue.
+    /// Skill n opens at the star of hero[n - 1]["skilln"] (as Pet reads its table).
     /// </summary>
     public virtual bool CanAddSkill(int index)
     {
@@ -471,9 +470,7 @@ public class Hero
     static int SkillOpenStar(int index)
     {
         JsonData heros = DataMgr.Config["skillAddOpen"]["hero"];
-        if (index == 2) return (int)heros[0]["skill2"];
-        if (index == 3) return (int)heros[1]["skill3"];
-        return DataMgr.invalidValue;
+        return index >= 1 && index <= heros.Count ? (int)heros[index - 1]["skill" + index] : DataMgr.invalidValue;
     }
 
     public bool IsPet()

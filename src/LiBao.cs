@@ -24,41 +24,10 @@ public class LiBao : MonoBehaviour
 		}
 	}
 
-	static List<LiBaoData> list = new List<LiBaoData>();
-	static Player owner;
-
 	/// <summary>
-	/// The signed-in player's gifts by level. The first look for a player asks the server
-	/// ("getlvlibao"), as NfMercenaryMgr.inst does, and the main screen's button follows the reply.
+	/// The signed-in player's gifts by level; the main screen's button follows it.
 	/// </summary>
-	public static List<LiBaoData> libaoList
-	{
-		get
-		{
-			if (owner != GameMgr.GamePlayer)
-			{
-				owner = GameMgr.GamePlayer;
-				list.Clear();
-				Message.SendAsyn("getlvlibao", Helper.GetNewJsonWithPlayerId(), jsd =>
-				{
-					if (Helper.GetErrorId(jsd) != 0)
-					{
-						return;
-					}
-					foreach (JsonData j in Helper.ListOf(jsd["libao"]))
-					{
-						LiBaoData data = new LiBaoData();
-						data.lv = (int)j["lv"];
-						data.state = (int)j["state"];
-						data.reward = j["reward"];
-						list.Add(data);
-					}
-					TalsaRiaPlayInfoScript.CheckLvLibBao();
-				});
-			}
-			return list;
-		}
-	}
+	public static List<LiBaoData> libaoList = new List<LiBaoData>();
 
 	public UILabel lvLbl;
 	public UIGrid rewardGrid;

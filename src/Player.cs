@@ -292,7 +292,6 @@ public class Player
     int zoneId;
     int zhanChangRefresh;
     int monthCardDay, superMonthCardDay;
-    int guildId;
 
     public int ZoneId { get { return zoneId; } }
     public int RoleID { get { return UID; } }
@@ -346,7 +345,7 @@ public class Player
         buySkillPointCount = Helper.GetInt(jsd, "buyskilltimes", buySkillPointCount);
         buyRobEggCount = Helper.GetInt(jsd, "buyloottimes", buyRobEggCount);
         zhanChangRefresh = Helper.GetInt(jsd, "fightresettimes", zhanChangRefresh);
-        guildId = Helper.GetInt(jsd, "guildid", guildId);
+        GuildManager.GetInstance().guildId = Helper.GetInt(jsd, "guildid", GuildManager.GetInstance().guildId);
         firstLogin = Helper.GetInt(jsd, "firstlogin", 0) == 1;
         doubleReward = Helper.GetInt(jsd, "doublereward", 0) == 1;
         oldrolegift = Helper.GetInt(jsd, "oldrolegift", 0) == 1;

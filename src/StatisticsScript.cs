@@ -53,16 +53,16 @@ public class StatisticsScript
 
 	public static void BeginLevel(string level)
 	{
-		levelStart[level] = Time.realtimeSinceStartup;
+		levelStart[level ?? ""] = Time.realtimeSinceStartup;
 		Record("beginLevel", level);
 	}
 
 	private static float LevelTime(string level)
 	{
 		float start;
-		if (!levelStart.TryGetValue(level, out start))
+		if (!levelStart.TryGetValue(level ?? "", out start))
 			return 0f;
-		levelStart.Remove(level);
+		levelStart.Remove(level ?? "");
 		return Time.realtimeSinceStartup - start;
 	}
 

@@ -37,6 +37,7 @@ public class TalsaRiaArena : MonoBehaviour
     public void PK(Player enemy)
     {
         UiFormation.s_entryScene = UiFormation.entryScene.ARENA_ENEMY_FIGHT;
+        GameMgr.s_fightEggPlayerUID = enemy.UID;
         UiFormation formation = UiFormation.Create().GetComponent<UiFormation>();
         formation.m_arenaObj = gameObject;
         formation.m_enemyPlayer = enemy;

@@ -21,11 +21,6 @@ public class TopMessageScript : MonoBehaviour
 		return inst;
 	}
 
-	void Start()
-	{
-		ReqPubulicPaoMaInfo();
-	}
-
 	public static void Change2Global()
 	{
 		Get().SetParent(GameMgr.globalObj.transform);
