@@ -15,7 +15,8 @@ public class UICenterScale : MonoBehaviour
 	void OnClick()
 	{
 		UICenterOnChild center = GetComponentInParent<UICenterOnChild>();
-		if (center != null && center.centeredObject == gameObject && enterEvent != null)
-			enterEvent(index);
+		if (center == null) return;
+		if (center.centeredObject != gameObject) center.CenterOn(transform);
+		else if (enterEvent != null) enterEvent(index);
 	}
 }
