@@ -563,6 +563,7 @@ public class DataMgr : MonoBehaviour
 		VipinfoDataList vips = new VipinfoDataList();
 		vips.Load(Rows("vipinfo"));
 		VipinfoDatas = ToDict(vips.datas, r => r.vip);
+		VipBuyInfoData.Init();
 		VipBuyInfoData.GetInstance().InitFromJson(Rows("aboutvip"));
 		feedbackList = new List<FeedbackData>(Table<FeedbackData>("feedback"));
 		userewards = JsonTable("userewards", "id");
