@@ -27,6 +27,7 @@ public class ArenaTests
 			StartTests.RunUntil(l => UiFormation.Inst != null);
 			Assert.Equal("Vice", UiFormation.Inst.m_enemyPlayer.NAME);
 			Assert.Equal(18, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
+			Assert.Equal(2, GameMgr.s_fightEggPlayerUID); // pvppkend's otheruid: the rival's uid
 		}
 		finally { server.Stop(); }
 	}

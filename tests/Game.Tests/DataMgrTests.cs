@@ -98,4 +98,34 @@ public class DataMgrTests
 		Assert.Equal(new[] { 69998, 50001 }, DataMgr.GetRewardDataFromJsonGetVersion(reply, false).ConvertAll(r => r.itemid));
 		Assert.Equal(3, DataMgr.GetRewardDataFromJsonGetVersion(reply).Count);
 	}
+
+	// Added helpers answer as their first-commit callers read them: a skill tip's values are
+	// base + perLevel × the quality passed (Tip), skill n opens at hero[n - 1]["skilln"], the -3
+	// link is the portal (its level tip is portal_machine's), the VIP limits table prices stamina,
+	// a fight without a level name (arena, portal) is still recorded, entergame's guildid makes a member.
+	[Fact]
+	public void AddedHelpersAnswerAsTheirCallersRead()
+	{
+		Assert.Equal("Strike: attack + 26", Helper.GetSkillDescMultiParam(DataMgr.GetSkill(100101, 1), 3));
+		Hero hero = new Hero();
+		hero.heroStar = 2;
+		Assert.True(hero.CanAddSkill(3));
+		Assert.False(hero.CanAddSkill(4));
+
+		GameMgr.GamePlayer = new Player();
+		GameMgr.GamePlayer.LV = DataMgr.data_mainCondition.portal_machine - 1;
+		Assert.False(Helper.IsOpenSystem(-3));
+		GameMgr.GamePlayer.LV++;
+		Assert.True(Helper.IsOpenSystem(-3));
+
+		Assert.Equal(2, VipBuyInfoData.GetInstance().GetPowerLimitByVipLv(0));
+		Assert.Equal(50, VipBuyInfoData.GetInstance().GetPowerMoneyByUseCount(0));
+
+		StatisticsScript.BeginLevel(null);
+		StatisticsScript.LoseLevel(null, "dead");
+
+		GameMgr.GamePlayer.createPlayer(JsonMapper.ToObject("{\"guildid\": 101}"));
+		Assert.True(GameMgr.GamePlayer.HaveGuild());
+		GuildManager.GetInstance().guildId = 0;
+	}
 }

@@ -57,4 +57,26 @@ public class NguiTests
 
 		Assert.False(layer.activeSelf);
 	}
+
+	// A page of the portal's activity list: a click on a page not in the centre only centres it,
+	// a click on the centred page enters it.
+	[Fact]
+	public void ClickCentresAPageAndASecondClickEntersIt()
+	{
+		PlayerLoop.Reset();
+		GameObject grid = new GameObject("grid");
+		UICenterOnChild center = grid.AddComponent<UICenterOnChild>();
+		GameObject page = new GameObject("Container2");
+		page.transform.parent = grid.transform;
+		UICenterScale scale = page.AddComponent<UICenterScale>();
+		scale.index = 2;
+		int entered = 0;
+		scale.enterEvent += i => entered = i;
+
+		page.SendMessage("OnClick");
+		Assert.Same(page, center.centeredObject);
+		Assert.Equal(0, entered);
+		page.SendMessage("OnClick");
+		Assert.Equal(2, entered);
+	}
 }
