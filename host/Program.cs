@@ -1,6 +1,7 @@
 // The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
 // runs frames, creates each scene the game loads from the table below, and reads commands on
-// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit.
+// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause,
+// resume, scene, quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +40,7 @@ public static class Program
 		["UIs/Login/InstallWin"] = new[] { ": InstallRes" },
 		["UIs/Main/UI Root"] = new[] { "Camera: Camera",
 			"Initialization: Initialization MianExpandBtn=Anchor/menu/MianExpandBtn roleInfo=Anchor2 MainBtn=Anchor/menu/main_buttons_scrollview/main_background/hero,Anchor/menu/main_buttons_scrollview/main_background/pet,Anchor/menu/main_buttons_scrollview/main_background/task,Anchor/menu/main_buttons_scrollview/main_background/activity,Anchor/menu/main_buttons_scrollview/main_background/bag",
-			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background: TweenPosition", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
+			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background: TweenPosition from=\"76,-18.8,0\" to=\"76,725,0\"", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
 			"Anchor/menu/main_buttons_scrollview/main_background/task", "Anchor/menu/main_buttons_scrollview/main_background/activity", "Anchor/menu/main_buttons_scrollview/main_background/bag",
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
@@ -54,7 +55,9 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
-		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
+		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
+		["UIs/FightResult/Prefab/FightLost"] = new[] { ": UIFightLost" },
+		["UIs/MainScreen/MainIcons"] = new[] { ": TalsaRiaMainIconscripts uilabeltexts=coin,crystal,exp,power,powerMax", "coin", "crystal", "exp", "power", "powerMax" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
@@ -76,7 +79,8 @@ public static class Program
 		["UIs/Level/prefabs/BossLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
 		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 		["UIs/Gallery/HeroGallery"] = new[] { ": Gallery IconPrefabs=IconPrefabs", "IconPrefabs: GalleryIcon" },
-		["UIs/Gallery/HeroViewWindow"] = new[] { "skillIconPrefabs: GallerySkill" },
+		["UIs/Gallery/HeroViewWindow"] = new[] { ": GalleryHeroView attriVals=5 skillIconPrefabs=<UIs/Gallery/SkillIcon>" },
+		["UIs/Gallery/SkillIcon"] = new[] { ": GallerySkill" },
 		["UIs/Level/prefabs/UI Root"] = new[] { ": NfFubenLogic" },
 		["UIs/ZhanChang/Prefabs/ZhanChangMap"] = new[] { ": ZhanChangMapScript hightImage=10 numLabel=10 touchBtn=10" },
 		["UIs/portal/UI Root"] = new[] { "Camera: Camera", ": NfPortalLogic", "activity: TalsaRiaNewActivityScript uicenterScript=activity/grid pages=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 uicenterDelegate=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 newTips=3 tips=3",
@@ -143,9 +147,11 @@ public static class Program
 				case "type": Type(rest); break;
 				case "tap": Tap(rest); break;
 				case "wait": PlayerLoop.Run(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f); break;
+				case "pause": Pause(true); break;
+				case "resume": Pause(false); break;
 				case "scene": Console.WriteLine("scene " + Application.loadedLevelName); break;
 				case "quit": return;
-				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit)"); break;
+				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause, resume, scene, quit)"); break;
 			}
 			PlayerLoop.Step();
 		}
@@ -192,9 +198,9 @@ public static class Program
 
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
 	// adds their scripts and wiring (field=path, an array or list field=path,path or field=N placeholders,
-	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
-	// a dictionary field[key]=number, a field or property="text", a member of an array element of a
-	// [Serializable] class field[i].member=...), then makes them placeholders.
+	// field=<prefab path> another prefab, a dictionary field[key]=number, a field or property="text"
+	// (a Vector3 as "x,y,z"), a member of an array element of a [Serializable] class
+	// field[i].member=...), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
 		List<GameObject> made = new List<GameObject>();
@@ -257,6 +263,7 @@ public static class Program
 			{
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
 				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
+				else if (f.FieldType == typeof(Vector3)) { float[] v = kv[1].Trim('"').Split(',').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray(); f.SetValue(target, new Vector3(v[0], v[1], v[2])); }
 				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
@@ -264,7 +271,7 @@ public static class Program
 			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
 			// An array field=N: that many placeholder children named after the field.
 			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
-			object[] targets = paths.Select(p => MakePath(p, made, root))
+			object[] targets = paths.Select(p => p.StartsWith("<") ? (GameObject)Resources.Load(p.Trim('<', '>')) : MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
 			if (list)
 			{
@@ -353,11 +360,20 @@ public static class Program
 		return c.GetType().GetField(name)?.GetValue(c);
 	}
 
-	// Prints the active objects under each "UI Root" with what NGUI's widgets show.
+	// Prints the active objects under each "UI Root", and the windows put at the scene root (a
+	// LoadControl without a parent), with what NGUI's widgets show.
 	static void Show()
 	{
-		foreach (GameObject root in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == "UI Root" && g.transform.parent == null))
+		foreach (GameObject root in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null && (g.name == "UI Root" || g.name.EndsWith("(Clone)"))))
 			Print(root.transform, 0);
+	}
+
+	// The app sent to the background and back: the scripts hear OnApplicationFocus/Pause; a pause
+	// prints the local notifications then pending.
+	static void Pause(bool paused)
+	{
+		Application.SendPause(paused);
+		if (paused) foreach (KeyValuePair<int, string> n in AndroidJavaObject.notifications) Console.WriteLine("notification " + n.Key + " " + n.Value);
 	}
 
 	static void Print(Transform t, int depth)

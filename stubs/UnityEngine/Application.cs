@@ -70,6 +70,14 @@ namespace UnityEngine
 			foreach (GameObject go in PlayerLoop.AllObjects()) go.Send("OnLevelWasLoaded", loadedLevel);
 			if (op != null) { op.progress = 1f; op.isDone = true; }
 		}
+		// The app sent to the background (paused) or back: every active script hears
+		// OnApplicationFocus(false) then OnApplicationPause(true), or OnApplicationPause(false) then
+		// OnApplicationFocus(true).
+		public static void SendPause(bool paused)
+		{
+			foreach (string message in paused ? new[] { "OnApplicationFocus", "OnApplicationPause" } : new[] { "OnApplicationPause", "OnApplicationFocus" })
+				foreach (GameObject go in PlayerLoop.AllObjects()) go.Send(message, message == "OnApplicationPause" ? paused : !paused);
+		}
 		internal static void Reset() { pending = null; pendingOp = null; loadedLevelName = ""; quit = false; }
 	}
 

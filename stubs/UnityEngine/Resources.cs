@@ -98,13 +98,17 @@ namespace UnityEngine
 		}
 
 		// Fills each null serialized GameObject or Component field with the child named after the
-		// field (a placeholder child made for it if there is none), as the prefab's wiring would; the
-		// children it makes go four levels deep.
+		// field (a placeholder child made for it if there is none), as the prefab's wiring would. A
+		// made child sits in rows of its own, FIELDGroup/FIELDRow/FIELD, as a prefab's widget sits in
+		// a sub-row that the code may hide (field.transform.parent, parent.parent). The children it
+		// makes go four levels deep (three wired objects a level). A field of a script type of the
+		// same assembly that the object or a parent already carries is left to the code to set (a
+		// Character's target, an AnimEvent's chara).
 		internal static void Wire(Component c)
 		{
 			int depth = 0;
 			for (Transform t = c.transform; t != null && t.gameObject.wired; t = t.parent) depth++;
-			if (depth > 3) return;
+			if (depth > 9) return;
 			foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 			{
 				Type ft = f.FieldType;
@@ -114,13 +118,20 @@ namespace UnityEngine
 				if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
 				{ f.SetValue(c, Activator.CreateInstance(ft)); continue; }
 				if (!(ft == typeof(GameObject) || ft == typeof(Transform) || CanSupply(ft))) continue;
-				GameObject child = c.transform.Find(f.Name)?.gameObject;
+				if (ft.Assembly == c.GetType().Assembly && c.GetComponentInParent(ft) != null) continue;
+				string rows = f.Name + "Group/" + f.Name + "Row/";
+				GameObject child = (c.transform.Find(f.Name) ?? c.transform.Find(rows + f.Name))?.gameObject;
 				if (child == null)
 				{
-					child = new GameObject(f.Name, true, true, c.gameObject.asset);
-					child.wired = true;
-					child.transform.SetParentQuiet(c.transform, false);
-					if (c.gameObject.live) child.transform.RefreshActive(false);
+					Transform parent = c.transform;
+					foreach (string name in (rows + f.Name).Split('/'))
+					{
+						child = new GameObject(name, true, true, c.gameObject.asset);
+						child.wired = true;
+						child.transform.SetParentQuiet(parent, false);
+						parent = child.transform;
+					}
+					if (c.gameObject.live) c.transform.Find(f.Name + "Group").RefreshActive(false);
 				}
 				f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)(child.components.Find(ft.IsInstanceOfType) ?? child.AddComponent(ft)));
 			}

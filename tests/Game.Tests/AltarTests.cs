@@ -12,8 +12,8 @@ public class AltarTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("Main Camera/heroGamble");
-			LoginTests.Click("UI Root/GamebleDialog(Clone)/goldOnceBtn");
+			LoginTests.Click("Main Camera/heroGambleGroup/heroGambleRow/heroGamble");
+			LoginTests.Click("UI Root/GamebleDialog(Clone)/goldOnceBtnGroup/goldOnceBtnRow/goldOnceBtn");
 			StartTests.RunUntil(l => GameObject.Find("UI Root/ObtainHero(Clone)") != null);
 			Assert.Equal("Ranger", GameObject.Find("UI Root/OneContainer(Clone)/ten_name0").GetComponent<UILabel>().text);
 			Assert.True(GameMgr.GamePlayer.Bag_heroes.ContainsKey(1002));

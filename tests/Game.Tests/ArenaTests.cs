@@ -14,13 +14,13 @@ public class ArenaTests
 		try
 		{
 			GameMgr.GamePlayer.LV = 10;
-			LoginTests.Click("Main Camera/arenaRank");
+			LoginTests.Click("Main Camera/arenaRankGroup/arenaRankRow/arenaRank");
 			StartTests.RunUntil(l => l.Contains("Vice") && l.Contains("PK 5 left today"));
 			Assert.Equal(5, GameMgr.GamePlayer.RANK);
 
-			LoginTests.Click("ArenaSelectList(Clone)/arenaPK/m_ranking");
+			LoginTests.Click("ArenaSelectList(Clone)/arenaPKGroup/arenaPKRow/arenaPK/m_rankingGroup/m_rankingRow/m_ranking");
 			Assert.Contains("Hiro", StartTests.RunUntil(l => l.Contains("Hiro")));
-			LoginTests.Click("ArenaSelectList(Clone)/arenaPK/m_pkJiLu");
+			LoginTests.Click("ArenaSelectList(Clone)/arenaPKGroup/arenaPKRow/arenaPK/m_pkJiLuGroup/m_pkJiLuRow/m_pkJiLu");
 			Assert.Contains("Rank up 2", StartTests.RunUntil(l => l.Contains("Rank up 2")));
 
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");

@@ -15,8 +15,8 @@ public class BattlefieldTests
 		try
 		{
 			GameMgr.GamePlayer.LV = 20;
-			LoginTests.Click("Main Camera/zhanChang");
-			LoginTests.Click("Battlefield(Clone)/zgBtn");
+			LoginTests.Click("Main Camera/zhanChangGroup/zhanChangRow/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/zgBtnGroup/zgBtnRow/zgBtn");
 			Assert.Contains("Reset (2)", StartTests.RunUntil(l => l.Contains("Reset (2)")));
 			Assert.Equal("ZhanChangZGScene", Application.loadedLevelName);
 			Assert.True(GameMgr.zhanChang.infoList[1].isWin);

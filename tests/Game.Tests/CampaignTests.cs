@@ -15,8 +15,8 @@ public class CampaignTests
 		try
 		{
 			Assert.Contains("Dark Hollow", FormationTests.OpenFormation());
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			PlayerLoop.realTime = false; // the battle runs in game time
 			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
 			PlayerLoop.realTime = true;
@@ -25,17 +25,47 @@ public class CampaignTests
 			Assert.Equal(3, GameMgr.levelInfos[4].easyStar);
 			Assert.Equal(5200, GameMgr.GamePlayer.COIN);
 
-			LoginTests.Click("FightResult(Clone)/btn_nextlevel");
+			LoginTests.Click("FightResult(Clone)/btn_nextlevelGroup/btn_nextlevelRow/btn_nextlevel");
 			StartTests.RunUntil(l => Main.inst != null);
-			LoginTests.Click("Main Camera/yuanZheng");
+			LoginTests.Click("Main Camera/yuanZhengGroup/yuanZhengRow/yuanZheng");
 			Assert.Contains("12/21", StartTests.RunUntil(l => l.Contains("12/21"))); // level 4 adds its three stars
 			LoginTests.Click("levelIcon/LevelIcon(Clone)");
-			LoginTests.Click("EasyLevelWindow/saoDangBtn");
+			LoginTests.Click("EasyLevelWindow/saoDangBtnGroup/saoDangBtnRow/saoDangBtn");
 			string[] sweep = StartTests.RunUntil(l => l.Contains("Sweep 1") && l.Contains("Sweeps left: 4"));
 			Assert.Contains("Sweep 1", sweep);
 			Assert.Equal(4, GameMgr.GamePlayer.FIGHTSWEEPTIMES);
 			Assert.Equal(5400, GameMgr.GamePlayer.COIN);
 		}
 		finally { server.Stop(); }
+	}
+
+	// A player of level 14 with nine levels passed fights the tenth's stronger enemies: the battle,
+	// logging no exception, is lost, FightLost shows and its close button returns to the main city.
+	[Fact]
+	public void LoseAStrongerLevelAndReturnToTheCity()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		System.IO.TextWriter log = Debug.output;
+		try
+		{
+			GameMgr.GamePlayer.LV = 14;
+			for (int i = 1; i <= 9; i++) GameMgr.levelInfos[i] = new GameMgr.Level { levelId = i, easyStar = 3 };
+			LoginTests.Click("Main Camera/yuanZhengGroup/yuanZhengRow/yuanZheng");
+			LoginTests.Click("EasyLevelWindow/enterBtnGroup/enterBtnRow/enterBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
+			StartTests.RunUntil(l => Fight.Inst != null);
+			Debug.output = new System.IO.StringWriter();
+			PlayerLoop.realTime = false; // the battle runs in game time
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightLost>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
+			Assert.DoesNotContain("Exception", Debug.output.ToString());
+			Assert.True(Fight.Inst.teams[0].TrueForAll(c => c.IsDead));
+
+			LoginTests.Click("FightLost(Clone)/closed_lostGroup/closed_lostRow/closed_lost");
+			StartTests.RunUntil(l => Main.inst != null);
+			Assert.Equal("zhucheng", Application.loadedLevelName);
+		}
+		finally { Debug.output = log; server.Stop(); }
 	}
 }

@@ -24,8 +24,8 @@ public class DungeonTests
 			Assert.Contains("Opens at level 20", StartTests.RunUntil(l => l.Contains("Opens at level 20")));
 			Assert.False(GameObject.Find("UI Root").GetComponent<NfPortalLogic>().close.gameObject.activeSelf);
 
-			LoginTests.Click("SelectDiffPanel(Clone)/diffGrid/SelecImage(Clone)/touchBtn");
-			LoginTests.Click("SelectDiffPanel(Clone)/enterBtn");
+			LoginTests.Click("SelectDiffPanel(Clone)/diffGridGroup/diffGridRow/diffGrid/SelecImage(Clone)/touchBtnGroup/touchBtnRow/touchBtn");
+			LoginTests.Click("SelectDiffPanel(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
 			StartTests.RunUntil(l => Object.FindObjectOfType<TalsaRiaActivityChildScript>() != null);
 			Assert.Equal(32001, Object.FindObjectOfType<TalsaRiaActivityChildScript>().LevelId);
 		}

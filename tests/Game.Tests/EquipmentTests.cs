@@ -17,7 +17,7 @@ public class EquipmentTests
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
 			LoginTests.Click("NewShowRoles(Clone)/m/e0");
 			Assert.Contains("Lv.1 > Lv.2", StartTests.RunUntil(l => l.Contains("Lv.1 > Lv.2")));
-			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghPanel(Clone)/updateItemLvlBtn");
+			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghPanel(Clone)/updateItemLvlBtnGroup/updateItemLvlBtnRow/updateItemLvlBtn");
 			Assert.Contains("Lv.2 > Lv.3", StartTests.RunUntil(l => l.Contains("Lv.2 > Lv.3")));
 			Assert.Equal(2, GameMgr.GamePlayer.Bag_heroes[1001].GetEquipItem(EquipType.WEAPON).LV);
 			Assert.Equal(4900, GameMgr.GamePlayer.COIN);
@@ -36,8 +36,8 @@ public class EquipmentTests
 			StartTests.RunUntil(l => l.Contains("Knight"));
 			GameMgr.GamePlayer.LV = 12;
 			LoginTests.Click("NewShowRoles(Clone)/m/e4");
-			LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
-			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+			LoginTests.Click("DecorationPanel(Clone)/itemsGridListGroup/itemsGridListRow/itemsGridList/SelectSingleEquip(Clone)");
+			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtnGroup/equipBtnRow/equipBtn");
 			StartTests.RunUntil(l => GameObject.Find("DecorationDetailPanel(Clone)") == null);
 			Assert.Equal(1001, GameMgr.GamePlayer.Bag_Ornament[7].bding);
 			Assert.Same(GameMgr.GamePlayer.Bag_Ornament[7], GameMgr.GamePlayer.GetOrnament(1001));

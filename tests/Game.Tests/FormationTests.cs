@@ -12,9 +12,9 @@ public class FormationTests
 	internal static string[] OpenFormation()
 	{
 		for (int i = 1; i <= 3; i++) GameMgr.levelInfos[i] = new GameMgr.Level { levelId = i, easyStar = 3 };
-		LoginTests.Click("Main Camera/yuanZheng");
+		LoginTests.Click("Main Camera/yuanZhengGroup/yuanZhengRow/yuanZheng");
 		string[] map = StartTests.RunUntil(l => l.Contains("The Forest") && l.Contains("9/21"));
-		LoginTests.Click("EasyLevelWindow/enterBtn");
+		LoginTests.Click("EasyLevelWindow/enterBtnGroup/enterBtnRow/enterBtn");
 		StartTests.RunUntil(l => l.Contains("Place your heroes and start the fight."));
 		return map;
 	}
@@ -29,10 +29,10 @@ public class FormationTests
 			LoginTests.Click("m_UiCreatePlaceScript/Place_1");
 			LoginTests.Click("m_heroScrollView/grid/singleRole(Clone)");
 			Assert.Equal(1001, UiFormation.m_formationList[1].roleId);
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
 			Assert.Equal(new[] { 1001, -1, -1, -1, 2001 }, UiFormation.m_formationList.Values.Take(5).Select(g => g.roleId));
 
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			StartTests.RunUntil(l => Application.loadedLevelName.StartsWith("zhenxing"));
 			Assert.Equal(new[] { 1001, 2001 }, GameMgr.gameData.myTeam.Select(s => s.hero.ID));
 			Assert.Equal(1, UiFormation.dropNum);

@@ -15,15 +15,15 @@ public class FriendJobTests
 		{
 			GameMgr.GamePlayer.LV = 8;
 			GameObject.Find("UI Root/Anchor2").GetComponent<TalsaRiaPlayInfoScript>().RefreshLvTiShi(8);
-			LoginTests.Click("UI Root/Anchor2/firendBtn");
+			LoginTests.Click("UI Root/Anchor2/firendBtnGroup/firendBtnRow/firendBtn");
 			StartTests.RunUntil(l => l.Contains("Friends 1/50") && l.Contains("Vice"));
-			LoginTests.Click("GongGuiFriendPanel(Clone)/parent/friendList(Clone)/grid/GongHuifriendCell(Clone)/present");
+			LoginTests.Click("GongGuiFriendPanel(Clone)/parentGroup/parentRow/parent/friendList(Clone)/gridGroup/gridRow/grid/GongHuifriendCell(Clone)/presentGroup/presentRow/present");
 			StartTests.RunUntil(l => Friend.GetInstance().GetFriendList()[0].powerType == 1);
 			Assert.Equal(1, Friend.GetInstance().GetFriendList()[0].powerType);
 
 			LoginTests.Click("GongGuiFriendPanel(Clone)/addFriendSelect");
-			LoginTests.Click("GongGuiFriendPanel(Clone)/parent/AddFriendControl(Clone)/rigth/GongHuiShortFriendCell(Clone)/addFriendBtn");
-			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			LoginTests.Click("GongGuiFriendPanel(Clone)/parentGroup/parentRow/parent/AddFriendControl(Clone)/rigthGroup/rigthRow/rigth/GongHuiShortFriendCell(Clone)/addFriendBtnGroup/addFriendBtnRow/addFriendBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Sent 1/30"));
 			Assert.Contains("Sent 1/30", labels);
 			Assert.Equal(6, Friend.GetInstance().GetSendAccept()[0].playerUID);

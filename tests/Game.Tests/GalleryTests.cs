@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 21: the gallery from the main city's HUD: the combo-skill list over it, then a hero's page
-// with its level-1 stats, and stepping to the next hero in the gallery's race order (elf, undead).
+// with its level-1 stats and skills, and stepping to the next hero in the gallery's race order (elf, undead).
 public class GalleryTests
 {
 	[Fact]
@@ -13,15 +13,16 @@ public class GalleryTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("UI Root/Anchor2/galleryBtn");
-			LoginTests.Click("HeroGallery(Clone)/comboSkillBtn");
+			LoginTests.Click("UI Root/Anchor2/galleryBtnGroup/galleryBtnRow/galleryBtn");
+			LoginTests.Click("HeroGallery(Clone)/comboSkillBtnGroup/comboSkillBtnRow/comboSkillBtn");
 			Assert.Contains("Twin Strike", StartTests.RunUntil(l => l.Contains("Twin Strike")));
 			Assert.False(Gallery.inst.gameObject.activeSelf);
-			LoginTests.Click("CombSkill(Clone)/closeBtn");
+			LoginTests.Click("CombSkill(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 
-			LoginTests.Click("HeroGallery(Clone)/iceGrid/IconPrefabs(Clone)/btn");
+			LoginTests.Click("HeroGallery(Clone)/iceGridGroup/iceGridRow/iceGrid/IconPrefabs(Clone)/btnGroup/btnRow/btn");
 			Assert.Contains("HP: 1340", StartTests.RunUntil(l => l.Contains("Ranger")));
-			LoginTests.Click("HeroViewWindow(Clone)/rightBtn");
+			Assert.NotEmpty(GalleryHeroView.inst.skillGrid.GetComponentsInChildren<GallerySkill>());
+			LoginTests.Click("HeroViewWindow(Clone)/rightBtnGroup/rightBtnRow/rightBtn");
 			Assert.DoesNotContain("Ranger", StartTests.RunUntil(l => l.Contains("Warlock")));
 		}
 		finally { server.Stop(); }

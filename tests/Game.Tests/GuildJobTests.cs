@@ -16,7 +16,7 @@ public class GuildJobTests
 		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
 		HttpListener server = LoginTests.EnterGame(replies.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
 		GameMgr.GamePlayer.LV = 20;
-		LoginTests.Click("Main Camera/gongHui");
+		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
 		PlayerLoop.Step();
 		Program.Tap("640 360"); // the hall, under the screen's centre
@@ -29,16 +29,16 @@ public class GuildJobTests
 		HttpListener server = EnterHall();
 		try
 		{
-			LoginTests.Click("UI Root/GongHuiPanel(Clone)/grid/gonghuiCell(Clone)/joinBtn");
+			LoginTests.Click("UI Root/GongHuiPanel(Clone)/gridGroup/gridRow/grid/gonghuiCell(Clone)/joinBtnGroup/joinBtnRow/joinBtn");
 			StartTests.RunUntil(l => l.Contains("Vice"));
 			Assert.Equal(101, GuildManager.GetInstance().guildId);
 
-			LoginTests.Click("UI Root/GongHuiListPanel(Clone)/checkinBtn");
+			LoginTests.Click("UI Root/GongHuiListPanel(Clone)/checkinBtnGroup/checkinBtnRow/checkinBtn");
 			StartTests.RunUntil(l => GuildManager.GetInstance().ownSignputState);
-			Assert.Equal("3", GameObject.Find("UI Root/GongHuiListPanel(Clone)/gongHuiCheckinNumLbl").GetComponent<UILabel>().text);
+			Assert.Equal("3", GameObject.Find("UI Root/GongHuiListPanel(Clone)/gongHuiCheckinNumLblGroup/gongHuiCheckinNumLblRow/gongHuiCheckinNumLbl").GetComponent<UILabel>().text);
 
-			LoginTests.Click("UI Root/GongHuiListPanel(Clone)/gongXianBtn");
-			LoginTests.Click("UI Root/GongHuiDonate(Clone)/donateBtn");
+			LoginTests.Click("UI Root/GongHuiListPanel(Clone)/gongXianBtnGroup/gongXianBtnRow/gongXianBtn");
+			LoginTests.Click("UI Root/GongHuiDonate(Clone)/donateBtnGroup/donateBtnRow/donateBtn");
 			StartTests.RunUntil(l => GuildManager.GetInstance().ownguildpresent);
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
 			Assert.Equal(30, GuildManager.GetInstance().GetMember(1).gongXianValue);
@@ -52,8 +52,8 @@ public class GuildJobTests
 		HttpListener server = EnterHall();
 		try
 		{
-			LoginTests.Click("UI Root/GongHuiPanel(Clone)/createGongHuiBtn");
-			LoginTests.Click("UI Root/GongHuiPanel(Clone)/GongHuiInfo(Clone)/createGongHuiBtn");
+			LoginTests.Click("UI Root/GongHuiPanel(Clone)/createGongHuiBtnGroup/createGongHuiBtnRow/createGongHuiBtn");
+			LoginTests.Click("UI Root/GongHuiPanel(Clone)/GongHuiInfo(Clone)/createGongHuiBtnGroup/createGongHuiBtnRow/createGongHuiBtn");
 			StartTests.RunUntil(l => l.Contains("New Guild"));
 			Assert.Equal(102, GuildManager.GetInstance().guildId);
 			Assert.Equal(100, GameMgr.GamePlayer.CRYSTAL);

@@ -17,10 +17,10 @@ public class HeroJobTests
 			string[] labels = StartTests.RunUntil(l => l.Contains("Knight"));
 			Assert.Contains("Lv.5", labels);
 			Assert.Contains("0/500", labels);
-			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClick");
+			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClickGroup/m_shengjiButtonClickRow/m_shengjiButtonClick");
 			labels = StartTests.RunUntil(l => l.Contains("Lv.6"));
 			Assert.Contains("0/600", labels);
-			LoginTests.Click("NewShowRoles(Clone)/m_closeButtonClick");
+			LoginTests.Click("NewShowRoles(Clone)/m_closeButtonClickGroup/m_closeButtonClickRow/m_closeButtonClick");
 			StartTests.RunUntil(l => GameObject.Find("NewShowRoles(Clone)") == null);
 			Assert.Equal(6, GameMgr.GamePlayer.Bag_heroes[1001].LV);
 			Assert.Equal(500, GameMgr.GamePlayer.ADDEXP);
@@ -37,9 +37,9 @@ public class HeroJobTests
 		{
 			GameMgr.GamePlayer.ADDEXP = 100;
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
-			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiBlackButtonClick");
+			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiBlackButtonClickGroup/m_shengjiBlackButtonClickRow/m_shengjiBlackButtonClick");
 			Assert.Contains(DataMgr.GetString(20), StartTests.RunUntil(l => l.Contains(DataMgr.GetString(20))));
-			Assert.Null(GameObject.Find("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClick"));
+			Assert.Null(GameObject.Find("NewShowRoles(Clone)/m_newUiRoleMsgWindowScript/m_shengjiButtonClickGroup/m_shengjiButtonClickRow/m_shengjiButtonClick"));
 			Assert.Equal(5, GameMgr.GamePlayer.Bag_heroes[1001].LV);
 		}
 		finally { server.Stop(); }

@@ -22,12 +22,12 @@ public class LoginTests
 	internal static HttpListener EnterGame(string replies = null)
 	{
 		HttpListener server = StartTests.Launch(replies ?? File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")));
-		Click("PublicInfoPanel(Clone)/goBtn");
-		StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/user") != null);
-		GameObject.Find("LoginUserPanel(Clone)/user").GetComponent<UIInput>().value = "tester";
-		GameObject.Find("LoginUserPanel(Clone)/passwd").GetComponent<UIInput>().value = "secret";
-		Click("LoginUserPanel(Clone)/enterBtn");
-		Click("LoginAreaSelectPanel(Clone)/EnterBtn");
+		Click("PublicInfoPanel(Clone)/goBtnGroup/goBtnRow/goBtn");
+		StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/userGroup/userRow/user") != null);
+		GameObject.Find("LoginUserPanel(Clone)/userGroup/userRow/user").GetComponent<UIInput>().value = "tester";
+		GameObject.Find("LoginUserPanel(Clone)/passwdGroup/passwdRow/passwd").GetComponent<UIInput>().value = "secret";
+		Click("LoginUserPanel(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
+		Click("LoginAreaSelectPanel(Clone)/EnterBtnGroup/EnterBtnRow/EnterBtn");
 		StartTests.RunUntil(l => l.Contains("Player1"));
 		return server;
 	}
@@ -39,7 +39,23 @@ public class LoginTests
 		try
 		{
 			Assert.Equal("zhucheng", Application.loadedLevelName);
-			Assert.Equal("Player1", GameObject.Find("UI Root/Anchor2/uilabelName").GetComponent<UILabel>().text);
+			Assert.Equal("Player1", GameObject.Find("UI Root/Anchor2/uilabelNameGroup/uilabelNameRow/uilabelName").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The app sent to the background in game with stamina not full: Global schedules the
+	// stamina-full notification in the receiver; back in the app, it is cleared.
+	[Fact]
+	public void PauseSchedulesTheStaminaNotification()
+	{
+		HttpListener server = EnterGame();
+		try
+		{
+			Application.SendPause(true);
+			Assert.Single(AndroidJavaObject.notifications);
+			Application.SendPause(false);
+			Assert.Empty(AndroidJavaObject.notifications);
 		}
 		finally { server.Stop(); }
 	}

@@ -29,7 +29,7 @@ public class NetworkTests
 			silent.Stop();
 			string root = StartTests.Root();
 			server = GameServer.Start(port, Path.Combine(root, "stubs/GameServer/replies.json"), Path.Combine(root, "stubs/GameServer/update"));
-			LoginTests.Click("TimeOut(Clone)/btn");
+			LoginTests.Click("TimeOut(Clone)/btnGroup/btnRow/btn");
 			Assert.Contains("First Victory", StartTests.RunUntil(l => l.Contains("First Victory")));
 			Assert.Null(GameObject.Find("TimeOut(Clone)"));
 		}

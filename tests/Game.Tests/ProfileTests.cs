@@ -12,21 +12,21 @@ public class ProfileTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("UI Root/Anchor2/playerBtn");
-			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_change");
+			LoginTests.Click("UI Root/Anchor2/playerBtnGroup/playerBtnRow/playerBtn");
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_changeGroup/m_changeRow/m_change");
 			StartTests.RunUntil(l => Object.FindObjectsOfType<SelectHeadIconScript>().Length == 4);
 			PlayerLoop.Step();
 			Object.FindObjectsOfType<SelectHeadIconScript>()[1].selectBtn.SendMessage("OnClick");
-			LoginTests.Click("UI Root/HeadIconSelect(Clone)/ensureBtn");
+			LoginTests.Click("UI Root/HeadIconSelect(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
 			StartTests.RunUntil(l => GameMgr.GamePlayer.HEADID == 1002);
-			Assert.Equal("1002", GameObject.Find("UI Root/PlayerMsg(Clone)/m_icon").GetComponent<UISprite>().spriteName);
-			Assert.Equal("1002", GameObject.Find("UI Root/Anchor2/playerHead").GetComponent<UISprite>().spriteName);
+			Assert.Equal("1002", GameObject.Find("UI Root/PlayerMsg(Clone)/m_iconGroup/m_iconRow/m_icon").GetComponent<UISprite>().spriteName);
+			Assert.Equal("1002", GameObject.Find("UI Root/Anchor2/playerHeadGroup/playerHeadRow/playerHead").GetComponent<UISprite>().spriteName);
 
-			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_setting");
-			LoginTests.Click("UI Root/SystemSettingWin(Clone)/musicBtn");
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/m_settingGroup/m_settingRow/m_setting");
+			LoginTests.Click("UI Root/SystemSettingWin(Clone)/musicBtnGroup/musicBtnRow/musicBtn");
 			Assert.Equal(0, PlayerPrefs.GetInt("openmusic", 1));
 
-			LoginTests.Click("UI Root/PlayerMsg(Clone)/logoutBtn");
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/logoutBtnGroup/logoutBtnRow/logoutBtn");
 			StartTests.RunUntil(l => Application.loadedLevelName == "LoginScene");
 			Assert.Equal("LoginScene", Application.loadedLevelName);
 		}

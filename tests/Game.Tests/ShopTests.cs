@@ -13,17 +13,17 @@ public class ShopTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("Main Camera/shop");
+			LoginTests.Click("Main Camera/shopGroup/shopRow/shop");
 			StartTests.RunUntil(l => l.Any(t => t.Contains("Stamina Potion")));
-			LoginTests.Click("BlackShopBackground(Clone)/shopShowGrid/BlackShopSprite(Clone)/ButtonBuy");
-			LoginTests.Click("UI Root/SingalGoodPanel(Clone)/ButtonBuy");
+			LoginTests.Click("BlackShopBackground(Clone)/shopShowGrid/BlackShopSprite(Clone)/ButtonBuyGroup/ButtonBuyRow/ButtonBuy");
+			LoginTests.Click("UI Root/SingalGoodPanel(Clone)/ButtonBuyGroup/ButtonBuyRow/ButtonBuy");
 			StartTests.RunUntil(l => l.Contains("4500"));
 			Assert.Equal(1, GameMgr.GamePlayer.GetNumByBags(50001));
 			Assert.Null(GameObject.Find("UI Root/SingalGoodPanel(Clone)"));
 
-			LoginTests.Click("UI Root/MainIcons/addMoneyBtn");
+			LoginTests.Click("UI Root/MainIcons/addMoneyBtnGroup/addMoneyBtnRow/addMoneyBtn");
 			StartTests.RunUntil(l => l.Contains("10000")); // 10 crystal for 10000 coin
-			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtn");
+			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtnGroup/exchangeBtnRow/exchangeBtn");
 			StartTests.RunUntil(l => l.Contains("30000"));
 			Assert.Equal("990", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
 		}

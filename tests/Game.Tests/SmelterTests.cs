@@ -15,10 +15,10 @@ public class SmelterTests
 		{
 			GameMgr.GamePlayer.LV = 15;
 			GameMgr.GamePlayer.InitSouls("[{\"id\": 31001, \"num\": 5}]");
-			LoginTests.Click("Main Camera/tieJiangPu");
-			LoginTests.Click("SmelterPanel(Clone)/selectItemGrid/SubItemSingleEquip(Clone)");
+			LoginTests.Click("Main Camera/tieJiangPuGroup/tieJiangPuRow/tieJiangPu");
+			LoginTests.Click("SmelterPanel(Clone)/selectItemGridGroup/selectItemGridRow/selectItemGrid/SubItemSingleEquip(Clone)");
 			Assert.Contains("1/5", StartTests.RunUntil(l => l.Contains("1/5")));
-			LoginTests.Click("SmelterPanel(Clone)/splitBtn");
+			LoginTests.Click("SmelterPanel(Clone)/splitBtnGroup/splitBtnRow/splitBtn");
 			Assert.Contains("Smelting done", StartTests.RunUntil(l => l.Contains("Smelting done")));
 			Assert.Equal(4, GameMgr.GamePlayer.Bag_souls[31001].NUM);
 			Assert.Equal(5, GameMgr.GamePlayer.RCoin);

@@ -15,7 +15,7 @@ public class TaskTests
 		{
 			LoginTests.Click("main_background/task");
 			Assert.Contains("Into the Camp", StartTests.RunUntil(l => l.Contains("First Victory") && l.Contains("Into the Camp")));
-			LoginTests.Click("Grid/singleTaskCell(Clone)/uibutton_background");
+			LoginTests.Click("Grid/singleTaskCell(Clone)/uibutton_backgroundGroup/uibutton_backgroundRow/uibutton_background");
 			Assert.Contains("Task done: First Victory", StartTests.RunUntil(l => l.Contains("Task done: First Victory")));
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
 			Assert.Equal(2, GameMgr.GamePlayer.taskGameTask.Single().t_id);
@@ -23,7 +23,7 @@ public class TaskTests
 			GameMgr.GamePlayer.LV = 10;
 			LoginTests.Click("main_background/activity");
 			Assert.Contains("Activity 20/100", StartTests.RunUntil(l => l.Contains("Fight a level")));
-			LoginTests.Click("EveryActivityCell(Clone)/getRewardBtn");
+			LoginTests.Click("EveryActivityCell(Clone)/getRewardBtnGroup/getRewardBtnRow/getRewardBtn");
 			Assert.Contains("Activity 30/90", StartTests.RunUntil(l => l.Contains("Activity 30/90")));
 			Assert.Equal(6000, GameMgr.GamePlayer.COIN);
 		}
