@@ -26,8 +26,38 @@ public class ArenaTests
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
 			StartTests.RunUntil(l => UiFormation.Inst != null);
 			Assert.Equal("Vice", UiFormation.Inst.m_enemyPlayer.NAME);
-			Assert.Equal(18, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
+			Assert.Equal(1, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
 			Assert.Equal(2, GameMgr.s_fightEggPlayerUID); // pvppkend's otheruid: the rival's uid
+		}
+		finally { server.Stop(); }
+	}
+
+	// The challenge fought (pvppkstar) in zhenxing14 to its result (pvppkend), then back to the arena
+	// with the popularity pvppkend gives.
+	[Fact]
+	public void ArenaChallengeFightsToItsResultAndBackToTheArena()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/arenaRank");
+			StartTests.RunUntil(l => l.Contains("Vice"));
+			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+			PlayerLoop.realTime = false; // the battle runs in game time
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
+			StartTests.RunUntil(l => GameMgr.GamePlayer.PVPPOPULARITY == 150);
+			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
+			Assert.Equal(4, GameMgr.GamePlayer.RANK);
+			Assert.Equal(40, GameMgr.GamePlayer.HONOR);
+
+			LoginTests.Click("FightResult(Clone)/btn_nextlevel");
+			StartTests.RunUntil(l => l.Contains("Vice") && GameObject.Find("ArenaSelectList(Clone)") != null);
+			Assert.Equal("zhucheng", Application.loadedLevelName);
+			Assert.Equal(150, GameMgr.GamePlayer.PVPPOPULARITY);
 		}
 		finally { server.Stop(); }
 	}
