@@ -98,6 +98,11 @@ public static class Program
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
+		// The ladder: three rival tiles, each with the hero heads its reveal shuffles (the atlas's sprites).
+		["UIs/ZhanChang/Prefabs/LadderPVP"] = new[] { 1, 2, 3 }.SelectMany(i => new[] { "Boss" + i + "/heroHeadAtlas: UIAtlas mSprites[0].name=\"1001\" mSprites[1].name=\"1002\" mSprites[2].name=\"1003\"",
+			"Boss" + i + "/info/bg/battleValue: UILabel", "Boss" + i + ": LadderPVPIconScript heroHeadAtlas=Boss" + i + "/heroHeadAtlas battleValue=Boss" + i + "/info/bg/battleValue" })
+			.Concat(new[] { ": LadderPVPPanelScript Boss1=Boss1 Boss2=Boss2 Boss3=Boss3" }).ToArray(),
+		["UIs/Formation/Prefabs/SeeFormation"] = new[] { "winBg: UISprite", "winBg/winCount: UILabel", ": TalsaRiaSeeFormationScriopt winCount=winBg/winCount" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -193,7 +198,7 @@ public static class Program
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
 	// adds their scripts and wiring (field=path, an array or list field=path,path or field=N placeholders,
 	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
-	// a dictionary field[key]=number, a field or property="text", a member of an array element of a
+	// a dictionary field[key]=number, a field or property="text", a member of an array or list element of a
 	// [Serializable] class field[i].member=...), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
@@ -218,22 +223,32 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			// field[i].member=value: a member of element i of an array of [Serializable] class.
+			// field[i].member=value: a member of element i of an array or list of [Serializable] class.
 			object target = w.Key;
 			Match e = Regex.Match(kv[0], "^(\\w+)\\[(\\d+)\\]\\.(\\w+)$");
 			if (e.Success)
 			{
-				FieldInfo af = target.GetType().GetField(e.Groups[1].Value);
-				Array items = (Array)af.GetValue(target);
+				FieldInfo af = target.GetType().GetField(e.Groups[1].Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				int n = int.Parse(e.Groups[2].Value);
-				if (items == null || items.Length <= n)
+				if (!af.FieldType.IsArray)
 				{
-					Array grown = Array.CreateInstance(af.FieldType.GetElementType(), n + 1);
-					items?.CopyTo(grown, 0);
-					af.SetValue(target, items = grown);
+					// a list (an atlas's sprites): grown with new elements
+					System.Collections.IList elements = (System.Collections.IList)af.GetValue(target);
+					while (elements.Count <= n) elements.Add(Activator.CreateInstance(af.FieldType.GetGenericArguments()[0]));
+					target = elements[n];
 				}
-				if (items.GetValue(n) == null) items.SetValue(Activator.CreateInstance(af.FieldType.GetElementType()), n);
-				target = items.GetValue(n);
+				else
+				{
+					Array items = (Array)af.GetValue(target);
+					if (items == null || items.Length <= n)
+					{
+						Array grown = Array.CreateInstance(af.FieldType.GetElementType(), n + 1);
+						items?.CopyTo(grown, 0);
+						af.SetValue(target, items = grown);
+					}
+					if (items.GetValue(n) == null) items.SetValue(Activator.CreateInstance(af.FieldType.GetElementType()), n);
+					target = items.GetValue(n);
+				}
 				kv[0] = e.Groups[3].Value;
 			}
 			string[] key = kv[0].TrimEnd('+').TrimEnd(']').Split('[');

@@ -2,13 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// Arena window. It hosts the opponent list (TalsaRiaArenaPK), whose cards call back here to
-/// challenge an opponent or to edit the own defence lineup, plus the rank rewards.
+/// challenge an opponent or to edit the own defence lineup, plus the rank rewards and the ladder.
 /// </summary>
 public class TalsaRiaArena : MonoBehaviour
 {
     public TalsaRiaArenaPK arenaPK;
     public UIButton closeBtn;
     public UIButton rewardBtn;
+    public UIButton ladderBtn;
     public UILabel totalWinLbl;
     public UILabel winComboLbl;
 
@@ -25,6 +26,7 @@ public class TalsaRiaArena : MonoBehaviour
     {
         EventDelegate.Add(closeBtn.onClick, Close);
         EventDelegate.Add(rewardBtn.onClick, OnRewardBtn);
+        EventDelegate.Add(ladderBtn.onClick, OnLadderBtn);
         // The list must know this window before its entries are filled.
         arenaPK.AwakeInit(this);
         arenaPK.StartHandle();
@@ -59,6 +61,14 @@ public class TalsaRiaArena : MonoBehaviour
     void OnRewardBtn()
     {
         TalsaRiaJJCRewardInfoPanel.Create(GameMgr.GamePlayer.RANK);
+    }
+
+    /// <summary>
+    /// The ladder opens from the arena: its reward tip ("is_world_reward") sits on the arena building.
+    /// </summary>
+    void OnLadderBtn()
+    {
+        LadderPVPPanelScript.Create();
     }
 
     void Close()
