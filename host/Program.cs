@@ -25,8 +25,11 @@ public static class Program
 		["zhenxing4"] = Battle(),
 		["zhenxing9"] = Battle(),
 		["zhenxing14"] = Battle(),
-		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "gonghui/gongHuiWindow: BoxCollider", "gonghui: TalsaRiaGongHuiScenceScript" },
-		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
+		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "gonghui/gongHuiWindow: BoxCollider", "gonghui: TalsaRiaGongHuiScenceScript",
+			"Main Camera: Transform localPosition=\"0,0,-10\"",
+			"gonghui/gongHuiZhiHuiGuan: BoxCollider Transform localPosition=\"3,0,0\"",
+			"gonghui/gongHuiMen: BoxCollider Transform localPosition=\"-3,0,0\"" },
+		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" }.Concat(GuildWar()).ToArray(),
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["portal"] = new[] { "portal: NfPortal" },
@@ -97,6 +100,12 @@ public static class Program
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelNow"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
+		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelPast"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
+		["UIs/gonghui/gongHuiBattle/EncourageFightPanel"] = new[] { "panel" },
+		["UIs/gonghui/gongHuiBattle/GongHuiBattleShuoMingPanel"] = new[] { "shuoMingBtn/Hight: UISprite", "readyBtn/Hight: UISprite", "battleBtn/Hight: UISprite", "battleResultBtn/Hight: UISprite" },
+		["UIs/gonghui/gongHuiBattle/SingleInfoUi/GongHuiZhanSingleInfoPanel"] = new[] { ": TalsaRiaSingleInfoUIPanel pFightValue=fight/pFightValue", "fight: UIWidget" },
+		["UIs/Level/prefabs/QianChengLevelIcon"] = new[] { ": NfQianChengLevelIcon", "starParent/star0: UISprite", "starParent/star1: UISprite", "starParent/star2: UISprite" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
@@ -118,6 +127,15 @@ public static class Program
 				"m_UiHeroWindowScript/m_friendScrollView/grid: UIGrid UiMercenaryGrid m_GridScript=m_UiHeroWindowScript/m_friendScrollView/grid m_UiHeroWindowScript=m_UiHeroWindowScript bar=m_UiHeroWindowScript/m_friendScrollView/bar singleGridPrefrabs=m_UiHeroWindowScript/cell zhanChangGridPrefrabs=m_UiHeroWindowScript/cell",
 				"m_UiHeroWindowScript: UiHeroWindow m_UiRoleGridScript=m_UiHeroWindowScript/m_heroScrollView/grid m_UiPetGridScript=m_UiHeroWindowScript/m_petScrollView/grid m_UiMercenaryGridScript=m_UiHeroWindowScript/m_friendScrollView/grid",
 				": UIPanel UiFormation" }).ToArray();
+	}
+	// The guild war scene: its header, a camera on each side's line and the 50 places of each line
+	// (a base to tap, 2 apart along the line, and its flag).
+	static string[] GuildWar()
+	{
+		return new[] { "UI Root/GHFightMemberIntroduce: TalsaRiaGHFightMemberIntroduceScript", "gonghuizhan/PosSelf/Main Camera: Camera", "gonghuizhan/PosEnemy/Main Camera: Camera" }
+			.Concat(new[] { "xuanwanjiaRoot_self", "xuanwanjiaRoot_enemy" }.SelectMany(side => Enumerable.Range(0, 50).SelectMany(i => new[] {
+				"gonghuizhan/" + side + "/place" + i + ": Transform localPosition=\"0,0," + 2 * i + "\"",
+				"gonghuizhan/" + side + "/place" + i + "/xuanwanjia_dizuo: BoxCollider", "gonghuizhan/" + side + "/place" + i + "/zc_qi: SkinnedMeshRenderer" }))).ToArray();
 	}
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
@@ -257,6 +275,7 @@ public static class Program
 			{
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
 				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
+				else if (f.FieldType == typeof(Vector3)) { float[] v = kv[1].Trim('"').Split(',').Select(float.Parse).ToArray(); f.SetValue(target, new Vector3(v[0], v[1], v[2])); }
 				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}

@@ -603,7 +603,7 @@ public class TalsaRiaGongHuiZhanScenceScript : MonoBehaviour
                 m_player.HEADID = headid;
                 m_player.InitPlayerData(jsd);
                 // The shown name is prefixed with the 1-based position, selectIndex + 1.
-                m_player.NAME = string.Format(DataMgr.GetString(-2180), selectIndex + 1, name);
+                m_player.NAME = string.Format(DataMgr.GetString(-2180), selectIndex + 1, name, lv);
 
                 if (selfPanel == null)
                 {

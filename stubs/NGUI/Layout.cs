@@ -1,5 +1,5 @@
 // Stands in for NGUI (not NGUI itself): layout and scrolling with no drawing — UIGrid lays its
-// active children out in cells, UIScrollView moves its content when dragged, UICenterOnChild and
+// children out in cells, UIScrollView moves its content when dragged, UICenterOnChild and
 // UICenterOnClick centre a child, UIDragDropItem/UIDragDropRoot move an item while it is dragged.
 using System;
 using System.Collections.Generic;
@@ -27,12 +27,11 @@ public class UIGrid : MonoBehaviour
 		Reposition();
 	}
 
-	// The active children, in the grid's order.
+	// The children, hidden ones too (NGUI's hideInactive is off unless a prefab sets it), in the grid's order.
 	public List<Transform> GetChildList()
 	{
 		List<Transform> list = new List<Transform>();
-		foreach (Transform t in transform)
-			if (t.gameObject.activeSelf) list.Add(t);
+		foreach (Transform t in transform) list.Add(t);
 		if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
 		else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
 		else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));

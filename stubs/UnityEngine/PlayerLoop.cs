@@ -37,6 +37,8 @@ namespace UnityEngine
 				frameEnd = clock.Elapsed.TotalSeconds + frameTime;
 			}
 			Time.Advance(frameTime);
+			// New objects get their Start before the frame's FixedUpdate, as in Unity's order.
+			StartNew();
 			if (Time.timeScale > 0f)
 			{
 				Phase();
@@ -44,9 +46,7 @@ namespace UnityEngine
 				Resume(Coroutine.Phase.Fixed);
 			}
 			Phase();
-			// Objects made by a Start get their own Start in the same frame, before any Update.
-			while (behaviours.Exists(mb => mb.running && !mb.destroyed && !mb.started))
-				ForEach(mb => { if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); } });
+			StartNew();
 			ForEach(mb => { if (mb.started) Call(mb, "Update", null, false); });
 			foreach (Invocation i in invokes.ToArray())
 			{
@@ -89,6 +89,13 @@ namespace UnityEngine
 			realTime = false;
 			Application.Reset();
 			PlayerPrefs.Reload();
+		}
+
+		// Objects made by a Start get their own Start in the same frame, before any Update.
+		static void StartNew()
+		{
+			while (behaviours.Exists(mb => mb.running && !mb.destroyed && !mb.started))
+				ForEach(mb => { if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); } });
 		}
 
 		static void Phase() { phaseStamp = ++stamp; }
