@@ -102,10 +102,11 @@ public static class Program
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
 		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelNow"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
 		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelPast"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
+		["UIs/FightResult/Prefab/qianchengkaresultPanel"] = new[] { ": UIFightResult stars=3 qiancengtaTotalDkp=totalDkp/qiancengtaTotalDkp" },
 		["UIs/gonghui/gongHuiBattle/EncourageFightPanel"] = new[] { "panel" },
 		["UIs/gonghui/gongHuiBattle/GongHuiBattleShuoMingPanel"] = new[] { "shuoMingBtn/Hight: UISprite", "readyBtn/Hight: UISprite", "battleBtn/Hight: UISprite", "battleResultBtn/Hight: UISprite" },
 		["UIs/gonghui/gongHuiBattle/SingleInfoUi/GongHuiZhanSingleInfoPanel"] = new[] { ": TalsaRiaSingleInfoUIPanel pFightValue=fight/pFightValue", "fight: UIWidget" },
-		["UIs/Level/prefabs/QianChengLevelIcon"] = new[] { ": NfQianChengLevelIcon", "starParent/star0: UISprite", "starParent/star1: UISprite", "starParent/star2: UISprite" },
+		["UIs/Level/prefabs/QianChengLevelIcon"] = new[] { "starParent/star0: UISprite", "starParent/star1: UISprite", "starParent/star2: UISprite", ": NfQianChengLevelIcon" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,

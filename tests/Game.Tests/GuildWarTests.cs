@@ -1,0 +1,125 @@
+using System.IO;
+using System.Linq;
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Job 14: from the guild scene as a guild member: the guild war's line-up and a base supported
+// (guildfightsearch, getguildfightinfo, showplayerinfor, guildfightsupport), the squad battle's
+// players (smallguildshow), a tower floor fought to its result (towerfightstate, towerfightstart,
+// towerfightresult), the mine war (enterworldguild) and the guild rankings (smallguildrank).
+public class GuildWarTests
+{
+	// Enters the game as a member of guild 101 (entergame with a guildid) and goes to the guild scene.
+	static HttpListener EnterGuild()
+	{
+		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
+		HttpListener server = LoginTests.EnterGame(replies.Replace("\"firstlogin\": 1}", "\"firstlogin\": 1, \"guildid\": 101}"));
+		LoginTests.Click("Main Camera/gongHui");
+		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
+		PlayerLoop.Step();
+		return server;
+	}
+
+	// Stops the server and leaves the guild (a later entergame without a guildid keeps the last one).
+	static void Leave(HttpListener server)
+	{
+		server.Stop();
+		GuildManager.GetInstance().DisGuild();
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void GuildWarShowsTheLineUpAndABaseIsSupported()
+	{
+		HttpListener server = EnterGuild();
+		try
+		{
+			LoginTests.Click("gonghui/gongHuiSomethingScript/battleBtn");
+			string[] labels = StartTests.RunUntil(l => l.Contains("Member"));
+			Assert.Equal("gonghuizhanScence", Application.loadedLevelName);
+			Assert.Contains("Vice", labels);
+			Assert.Contains("Player1", labels);
+			PlayerLoop.Step();
+			Program.Tap("640 360"); // the first base of the line, the vice master's
+			LoginTests.Click("UI Root/GongHuiZhanSingleInfoPanel(Clone)/changeBtn");
+			Assert.Equal("Team 1: Vice Lv.18", Label("UI Root/GongHuiZhanSingleInfoPanel(Clone)/pName"));
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/glodGuWUBtn");
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/EncourageFightPanelAdd(Clone)/encourageBtn");
+			StartTests.RunUntil(l => l.Contains("Cheered 1 times (max 3)"));
+			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCount"));
+			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
+		}
+		finally { Leave(server); }
+	}
+
+	[Fact]
+	public void SquadPanelListsItsPlayers()
+	{
+		HttpListener server = EnterGuild();
+		try
+		{
+			Program.Tap("827 360"); // the commander, right of the hall
+			LoginTests.Click("UI Root/GonghuiBattlePanel(Clone)/xiaoduiBattleBtn");
+			string[] labels = StartTests.RunUntil(l => l.Contains("Squad 2/5"));
+			Assert.Contains("Vice", labels);
+			Assert.Equal(2, GameObject.Find("UI Root/GhXiaoBattlePanel(Clone)/baoMingGrid").transform.childCount);
+		}
+		finally { Leave(server); }
+	}
+
+	[Fact]
+	public void TowerFloorIsFoughtToItsResult()
+	{
+		HttpListener server = EnterGuild();
+		try
+		{
+			Main.autoEnterLongZhu = true; // as the guild's daily wanted list sets it before loading the city
+			LoginTests.Click("gonghui/closeBtn");
+			LoginTests.Click("UI Root/GongChengBaoTa(Clone)/battleBtn");
+			Assert.Equal("1", Label("UI Root/GongChengBaoTa(Clone)/levelIcons/QianChengLevelIcon(Clone)/numLbl"));
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			PlayerLoop.realTime = false; // the battle runs in game time
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
+			StartTests.RunUntil(l => l.Contains("Cleared Tower Floor 1"));
+			Assert.Equal("10", Label("UI Root/qianchengkaresultPanel(Clone)/totalDkp/qiancengtaTotalDkp"));
+			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
+		}
+		finally { Leave(server); }
+	}
+
+	[Fact]
+	public void MineWarShowsBothGuilds()
+	{
+		HttpListener server = EnterGuild();
+		try
+		{
+			Program.Tap("453 360"); // the gate, left of the hall
+			string[] labels = StartTests.RunUntil(l => l.Contains("Rival Guild (Zone 2)"));
+			Assert.Equal("Local Guild", Label("UI Root/MineBattleFightPanel(Clone)/selfNameLbl"));
+			Assert.Contains("80", labels);
+		}
+		finally { Leave(server); }
+	}
+
+	[Fact]
+	public void RankingsListWithThePlayersOwnRank()
+	{
+		HttpListener server = EnterGuild();
+		try
+		{
+			LoginTests.Click("gonghui/paihangBtn");
+			StartTests.RunUntil(l => l.Contains("Top Guild"));
+			Assert.Equal(2, GameObject.Find("UI Root/XDZPaiMingInfoPanelNow(Clone)/list").transform.childCount);
+			Assert.Equal("2", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/SelfInfo/paiMing"));
+			Assert.Equal("25", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/rewards1/m_num")); // rank 2's crystal
+		}
+		finally { Leave(server); }
+	}
+}
