@@ -15,13 +15,13 @@ public class DungeonTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("Main Camera/fuBen");
+			LoginTests.Click("Main Camera/fuBenGroup/fuBenRow/fuBen");
 			StartTests.RunUntil(l => GameObject.Find("fuben/map/caves") != null);
 			Program.Tap(Screen.width / 2 + " " + Screen.height / 2); // where the map camera looks at the caves' model
 			Assert.Contains("Tries 3/3", StartTests.RunUntil(l => l.Contains("Goblin Caves")));
 
-			LoginTests.Click("FubenWindow(Clone)/levelIcon/FubenIcon(Clone)/btn");
-			LoginTests.Click("FubenWindow(Clone)/saoDangBtn");
+			LoginTests.Click("FubenWindow(Clone)/levelIconGroup/levelIconRow/levelIcon/FubenIcon(Clone)/btnGroup/btnRow/btn");
+			LoginTests.Click("FubenWindow(Clone)/saoDangBtnGroup/saoDangBtnRow/saoDangBtn");
 			Assert.Contains("Tries 2/3", StartTests.RunUntil(l => l.Contains("Sweep 1")));
 			Assert.Equal(5300, GameMgr.GamePlayer.COIN);
 		}

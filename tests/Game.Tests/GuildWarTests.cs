@@ -39,19 +39,19 @@ public class GuildWarTests
 		HttpListener server = EnterGuild();
 		try
 		{
-			LoginTests.Click("gonghui/gongHuiSomethingScript/battleBtn");
+			LoginTests.Click("gonghui/gongHuiSomethingScriptGroup/gongHuiSomethingScriptRow/gongHuiSomethingScript/battleBtnGroup/battleBtnRow/battleBtn");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Member"));
 			Assert.Equal("gonghuizhanScence", Application.loadedLevelName);
 			Assert.Contains("Vice", labels);
 			Assert.Contains("Player1", labels);
 			PlayerLoop.Step();
 			Program.Tap("640 360"); // the first base of the line, the vice master's
-			LoginTests.Click("UI Root/GongHuiZhanSingleInfoPanel(Clone)/changeBtn");
-			Assert.Equal("Team 1: Vice Lv.18", Label("UI Root/GongHuiZhanSingleInfoPanel(Clone)/pName"));
-			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/glodGuWUBtn");
-			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/EncourageFightPanelAdd(Clone)/encourageBtn");
+			LoginTests.Click("UI Root/GongHuiZhanSingleInfoPanel(Clone)/changeBtnGroup/changeBtnRow/changeBtn");
+			Assert.Equal("Team 1: Vice Lv.18", Label("UI Root/GongHuiZhanSingleInfoPanel(Clone)/pNameGroup/pNameRow/pName"));
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/glodGuWUBtnGroup/glodGuWUBtnRow/glodGuWUBtn");
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/EncourageFightPanelAdd(Clone)/encourageBtnGroup/encourageBtnRow/encourageBtn");
 			StartTests.RunUntil(l => l.Contains("Cheered 1 times (max 3)"));
-			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCount"));
+			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCountGroup/addHpCountRow/addHpCount"));
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
 		}
 		finally { Leave(server); }
@@ -64,10 +64,10 @@ public class GuildWarTests
 		try
 		{
 			Program.Tap("827 360"); // the commander, right of the hall
-			LoginTests.Click("UI Root/GonghuiBattlePanel(Clone)/xiaoduiBattleBtn");
+			LoginTests.Click("UI Root/GonghuiBattlePanel(Clone)/xiaoduiBattleBtnGroup/xiaoduiBattleBtnRow/xiaoduiBattleBtn");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Squad 2/5"));
 			Assert.Contains("Vice", labels);
-			Assert.Equal(2, GameObject.Find("UI Root/GhXiaoBattlePanel(Clone)/baoMingGrid").transform.childCount);
+			Assert.Equal(2, GameObject.Find("UI Root/GhXiaoBattlePanel(Clone)/baoMingGridGroup/baoMingGridRow/baoMingGrid").transform.childCount);
 		}
 		finally { Leave(server); }
 	}
@@ -80,8 +80,8 @@ public class GuildWarTests
 		{
 			Main.autoEnterLongZhu = true; // as the guild's daily wanted list sets it before loading the city
 			LoginTests.Click("gonghui/closeBtnGroup/closeBtnRow/closeBtn");
-			LoginTests.Click("UI Root/GongChengBaoTa(Clone)/battleBtn");
-			Assert.Equal("1", Label("UI Root/GongChengBaoTa(Clone)/levelIcons/QianChengLevelIcon(Clone)/numLbl"));
+			LoginTests.Click("UI Root/GongChengBaoTa(Clone)/battleBtnGroup/battleBtnRow/battleBtn");
+			Assert.Equal("1", Label("UI Root/GongChengBaoTa(Clone)/levelIconsGroup/levelIconsRow/levelIcons/QianChengLevelIcon(Clone)/numLblGroup/numLblRow/numLbl"));
 			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
 			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			PlayerLoop.realTime = false; // the battle runs in game time
@@ -102,7 +102,7 @@ public class GuildWarTests
 		{
 			Program.Tap("453 360"); // the gate, left of the hall
 			string[] labels = StartTests.RunUntil(l => l.Contains("Rival Guild (Zone 2)"));
-			Assert.Equal("Local Guild", Label("UI Root/MineBattleFightPanel(Clone)/selfNameLbl"));
+			Assert.Equal("Local Guild", Label("UI Root/MineBattleFightPanel(Clone)/selfNameLblGroup/selfNameLblRow/selfNameLbl"));
 			Assert.Contains("80", labels);
 		}
 		finally { Leave(server); }
@@ -114,11 +114,11 @@ public class GuildWarTests
 		HttpListener server = EnterGuild();
 		try
 		{
-			LoginTests.Click("gonghui/paihangBtn");
+			LoginTests.Click("gonghui/paihangBtnGroup/paihangBtnRow/paihangBtn");
 			StartTests.RunUntil(l => l.Contains("Top Guild"));
-			Assert.Equal(2, GameObject.Find("UI Root/XDZPaiMingInfoPanelNow(Clone)/list").transform.childCount);
-			Assert.Equal("2", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/SelfInfo/paiMing"));
-			Assert.Equal("25", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/rewards1/m_num")); // rank 2's crystal
+			Assert.Equal(2, GameObject.Find("UI Root/XDZPaiMingInfoPanelNow(Clone)/listGroup/listRow/list").transform.childCount);
+			Assert.Equal("2", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/SelfInfoGroup/SelfInfoRow/SelfInfo/paiMingGroup/paiMingRow/paiMing"));
+			Assert.Equal("25", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/rewards1/m_numGroup/m_numRow/m_num")); // rank 2's crystal
 		}
 		finally { Leave(server); }
 	}
