@@ -25,7 +25,17 @@ public static class Program
 		["zhenxing4"] = Battle(),
 		["zhenxing9"] = Battle(),
 		["zhenxing14"] = Battle(),
-		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "gonghui/gongHuiWindow: BoxCollider", "gonghui: TalsaRiaGongHuiScenceScript" },
+		// The guild's buildings stand before the camera, each at a place of its own (tap X Y: the hall
+		// 640 360, gate 640 180, commander 640 540, shop 320 360, sign-in 960 360, DKP 320 540, mercenaries 960 540).
+		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera",
+			"gonghui/gongHuiWindow: BoxCollider Transform localPosition=\"0 0 10\"",
+			"gonghui/gongHuiMen: BoxCollider Transform localPosition=\"0 -2.89 10\"",
+			"gonghui/gongHuiZhiHuiGuan: BoxCollider Transform localPosition=\"0 2.89 10\"",
+			"gonghui/gongHuiShop: BoxCollider Transform localPosition=\"-5.13 0 10\"",
+			"gonghui/gongHuiSign: BoxCollider Transform localPosition=\"5.13 0 10\"",
+			"gonghui/gongHuiDkp: BoxCollider Transform localPosition=\"-5.13 2.89 10\"",
+			"gonghui/gongHuiMercenary: BoxCollider Transform localPosition=\"5.13 2.89 10\"",
+			"gonghui: TalsaRiaGongHuiScenceScript" },
 		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
@@ -54,6 +64,11 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
+		["UIs/gonghui/GongHuiManage"] = new[] { "gonghuiUp/Sprite" },
+		["UIs/gonghui/GongHuiModify"] = new[] { ": TalsaRiaGongHuiModifyScript" },
+		["UIs/gonghui/mercenary/MercenaryCampPanel"] = new[] {
+			"myMercenary: UiTabLabel target= tabs=myMercenary,allMercenary startTab=myMercenary thisTab=myMercenary",
+			"allMercenary: UiTabLabel target= tabs=myMercenary,allMercenary startTab=myMercenary thisTab=allMercenary" },
 		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
@@ -256,8 +271,8 @@ public static class Program
 			if (kv[1].StartsWith("\""))
 			{
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
-				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
-				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
+				if (p != null) p.SetValue(target, Value(kv[1].Trim('"'), p.PropertyType));
+				else f.SetValue(target, Value(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
 			bool list = f.FieldType.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(f.FieldType);
@@ -282,6 +297,14 @@ public static class Program
 		return made;
 	}
 
+	// A text as the member's type: "x y z" for a Vector3 (a position), else converted.
+	static object Value(string text, System.Type type)
+	{
+		if (type != typeof(Vector3)) return Convert.ChangeType(text, type);
+		float[] v = text.Split(' ').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+		return new Vector3(v[0], v[1], v[2]);
+	}
+
 	static GameObject MakePath(string path, List<GameObject> made, Transform root)
 	{
 		GameObject go = made.Find(g => PathOf(g, root) == path);
@@ -302,10 +325,13 @@ public static class Program
 		return parent == null || parent == root ? go.name : PathOf(parent.gameObject, root) + "/" + go.name;
 	}
 
-	// Sends OnClick to the object, as NGUI's camera does.
+	// Sends OnClick to the object, as NGUI's camera does; PATH#N: the N-th active object at PATH
+	// (the rows of a list share their names).
 	static void Click(string path)
 	{
-		GameObject go = GameObject.Find(path);
+		Match nth = Regex.Match(path, "^(.*)#(\\d+)$");
+		GameObject go = !nth.Success ? GameObject.Find(path) : Object.FindObjectsOfType<GameObject>()
+			.Where(g => ("/" + PathOf(g, null)).EndsWith("/" + nth.Groups[1].Value.Trim('/'))).Skip(int.Parse(nth.Groups[2].Value) - 1).FirstOrDefault();
 		if (go == null) Console.WriteLine("no active object " + path);
 		else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}

@@ -6,7 +6,11 @@ using Xunit;
 
 // Job 13: from the main city into the guild scene; a player without a guild taps the hall (openguild
 // answers with the guilds to join), joins one (joinguild), signs in (guildsignput) and donates
-// (guildpresent), or creates a guild (createguild), against the server stand-in's replies.
+// (guildpresent), or creates a guild (createguild); the master of a guild looks at a member
+// (showguildpoint), the log (showguildnote), changes a rank and kicks (guildsetpermissions), accepts an
+// applicant (guildaccept), changes the settings and motto (updateguild), levels the guild up
+// (guildlvup), claims a DKP task (dkpshowinfo, dkpgetdailyreward) and opens the mercenary camp's lists
+// (showputlansquenet, showguildlansquenet), against the server stand-in's replies.
 public class GuildJobTests
 {
 	// Enters the game as a player without a guild (openguild answers as a guild search does: error
@@ -58,6 +62,116 @@ public class GuildJobTests
 			Assert.Equal(102, GuildManager.GetInstance().guildId);
 			Assert.Equal(100, GameMgr.GamePlayer.CRYSTAL);
 			Assert.Null(GameObject.Find("UI Root/GongHuiPanel(Clone)"));
+		}
+		finally { server.Stop(); }
+	}
+
+	const string List = "UI Root/GongHuiListPanel(Clone)", Manage = List + "/GongHuiManage(Clone)";
+
+	// Enters the game as the master of guild 101 (entergame with its guildid) and goes to the guild
+	// scene, which asks for the mercenary lists as a member's visit does.
+	static HttpListener EnterAsMaster()
+	{
+		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
+		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0,", "\"entergame\": {\"error\": 0, \"guildid\": 101,"));
+		LoginTests.Click("Main Camera/gongHui");
+		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
+		PlayerLoop.Step();
+		return server;
+	}
+
+	// Taps the button of the member list's row i (the rows share their names).
+	static void ClickMember(int i)
+	{
+		StartTests.RunUntil(l => GameObject.Find(List + "/UIGridList")?.transform.childCount > i);
+		PlayerLoop.Step();
+		GameObject.Find(List + "/UIGridList").transform.GetChild(i).Find("touchBtn").gameObject.SendMessage("OnClick");
+	}
+
+	[Fact]
+	public void AMembersDetailsARankChangeAKickAndTheLog()
+	{
+		HttpListener server = EnterAsMaster();
+		try
+		{
+			Program.Tap("640 360");
+			ClickMember(1);
+			StartTests.RunUntil(l => l.Contains("Contribution: 120"));
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/changeMemberTypeBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/rightBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/sureBtn");
+			Assert.Contains("(Elder)", StartTests.RunUntil(l => l.Contains("Saved.")));
+			Assert.Equal(GuildManager.Permissions.Permissions_hight, GuildManager.GetInstance().GetMember(2).type);
+
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/closeBtn");
+			ClickMember(2);
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/kickBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			StartTests.RunUntil(l => l.Contains("Member kicked."));
+			Assert.Null(GuildManager.GetInstance().GetMember(3));
+
+			LoginTests.Click(List + "/gongHuiDailyRecord");
+			Assert.Contains("12-12", StartTests.RunUntil(l => l.Contains("Member joined the guild.")));
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void ManageAcceptAnApplicantChangeTheSettingsAndMottoAndLevelUp()
+	{
+		HttpListener server = EnterAsMaster();
+		try
+		{
+			Program.Tap("640 360");
+			LoginTests.Click(List + "/gongHuiManagerInfoBtn");
+			LoginTests.Click(Manage + "/applyJoin");
+			LoginTests.Click(Manage + "/GongHuiApply(Clone)/grid/GongHuiApplyCell(Clone)/okBtn");
+			StartTests.RunUntil(l => l.Contains("Applications: 0"));
+			Assert.Null(GameObject.Find(Manage + "/GongHuiApply(Clone)/grid/GongHuiApplyCell(Clone)"));
+			LoginTests.Click(Manage + "/GongHuiApply(Clone)/closeBtn");
+
+			LoginTests.Click(Manage + "/gonghuiSet");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/typt_rightBtn");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/limit_rightBtn");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/ensureBtn");
+			StartTests.RunUntil(l => GuildManager.GetInstance().guildLimitLv == 11);
+			Assert.Equal(GuildManager.GuildType.Apply, GuildManager.GetInstance().type);
+
+			LoginTests.Click(List + "/editGonghuiInfoBtn");
+			StartTests.RunUntil(l => GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControl") != null);
+			PlayerLoop.Step(); // its Start fills the input with the motto
+			GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControl").GetComponent<UIInput>().value = "Stronger together.";
+			LoginTests.Click(List + "/GongHuiXuanYanModify(Clone)/modifyBtn");
+			StartTests.RunUntil(l => GameObject.Find(List + "/GongHuiXuanYanModify(Clone)") == null);
+			Assert.Equal("Stronger together.", GameObject.Find(List + "/gongHuiXuanYanLbl").GetComponent<UILabel>().text);
+
+			LoginTests.Click(Manage + "/gonghuiUp");
+			LoginTests.Click("UI Root/GonghuiLvUpPanel(Clone)/shenjiBtn");
+			StartTests.RunUntil(l => l.Contains("Guild upgraded!"));
+			Assert.Equal(2, GuildManager.GetInstance().guildLv);
+			Assert.Equal(3000, GameMgr.GamePlayer.COIN);
+			Assert.Equal("3/20", GameObject.Find(List + "/gongHuiMemberNumLbl").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void ClaimADkpTaskAndOpenTheMercenaryCampsLists()
+	{
+		HttpListener server = EnterAsMaster();
+		try
+		{
+			Program.Tap("320 540"); // the DKP board
+			LoginTests.Click("UI Root/DKPdaily(Clone)/listGrid/DKPdaliyCell(Clone)/rewardBtn");
+			LoginTests.Click("UI Root/taskdone(Clone)/ensureBtn");
+			StartTests.RunUntil(l => GameObject.Find("UI Root/DKPdaily(Clone)/lblDKP").GetComponent<UILabel>().text == "110");
+			Assert.Equal(110, GuildManager.GetInstance().guildCoin);
+			LoginTests.Click("UI Root/DKPdaily(Clone)/closeBtn");
+
+			Program.Tap("960 540"); // the mercenary camp
+			Assert.Contains("300", StartTests.RunUntil(l => l.Contains("1/2")));
+			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/allMercenary");
+			Assert.Contains("Player1", StartTests.RunUntil(l => l.Contains("Vice")));
 		}
 		finally { server.Stop(); }
 	}
