@@ -9,8 +9,9 @@ using Xunit;
 // (guildpresent), or creates a guild (createguild); the master of a guild looks at a member
 // (showguildpoint), the log (showguildnote), changes a rank and kicks (guildsetpermissions), accepts an
 // applicant (guildaccept), changes the settings and motto (updateguild), levels the guild up
-// (guildlvup), claims a DKP task (dkpshowinfo, dkpgetdailyreward) and opens the mercenary camp's lists
-// (showputlansquenet, showguildlansquenet), against the server stand-in's replies.
+// (guildlvup), claims a DKP task (dkpshowinfo, dkpgetdailyreward), opens the mercenary camp's lists
+// (showputlansquenet, showguildlansquenet) and the sign-in rewards (guildshowsignreward), against the
+// server stand-in's replies.
 public class GuildJobTests
 {
 	// Enters the game as a player without a guild (openguild answers as a guild search does: error
@@ -156,7 +157,7 @@ public class GuildJobTests
 	}
 
 	[Fact]
-	public void ClaimADkpTaskAndOpenTheMercenaryCampsLists()
+	public void ClaimADkpTaskOpenTheMercenaryCampsListsAndTheSignInRewards()
 	{
 		HttpListener server = EnterAsMaster();
 		try
@@ -172,6 +173,10 @@ public class GuildJobTests
 			Assert.Contains("300", StartTests.RunUntil(l => l.Contains("1/2")));
 			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/allMercenary");
 			Assert.Contains("Player1", StartTests.RunUntil(l => l.Contains("Vice")));
+			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/closeBtn");
+
+			Program.Tap("960 360"); // the sign-in board
+			Assert.Contains("Sign in 10 times", StartTests.RunUntil(l => l.Contains("Sign in 5 times")));
 		}
 		finally { server.Stop(); }
 	}
