@@ -75,7 +75,7 @@ public class GuildJobTests
 	{
 		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
 		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0,", "\"entergame\": {\"error\": 0, \"guildid\": 101,"));
-		LoginTests.Click("Main Camera/gongHui");
+		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
 		PlayerLoop.Step();
 		return server;
@@ -84,9 +84,9 @@ public class GuildJobTests
 	// Taps the button of the member list's row i (the rows share their names).
 	static void ClickMember(int i)
 	{
-		StartTests.RunUntil(l => GameObject.Find(List + "/UIGridList")?.transform.childCount > i);
+		StartTests.RunUntil(l => GameObject.Find(List + "/UIGridListGroup/UIGridListRow/UIGridList")?.transform.childCount > i);
 		PlayerLoop.Step();
-		GameObject.Find(List + "/UIGridList").transform.GetChild(i).Find("touchBtn").gameObject.SendMessage("OnClick");
+		GameObject.Find(List + "/UIGridListGroup/UIGridListRow/UIGridList").transform.GetChild(i).Find("touchBtnGroup/touchBtnRow/touchBtn").gameObject.SendMessage("OnClick");
 	}
 
 	[Fact]
@@ -98,20 +98,20 @@ public class GuildJobTests
 			Program.Tap("640 360");
 			ClickMember(1);
 			StartTests.RunUntil(l => l.Contains("Contribution: 120"));
-			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/changeMemberTypeBtn");
-			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/rightBtn");
-			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/sureBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/changeMemberTypeBtnGroup/changeMemberTypeBtnRow/changeMemberTypeBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/rightBtnGroup/rightBtnRow/rightBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/GongHuiChangeType(Clone)/sureBtnGroup/sureBtnRow/sureBtn");
 			Assert.Contains("(Elder)", StartTests.RunUntil(l => l.Contains("Saved.")));
 			Assert.Equal(GuildManager.Permissions.Permissions_hight, GuildManager.GetInstance().GetMember(2).type);
 
-			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/closeBtn");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 			ClickMember(2);
-			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/kickBtn");
-			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			LoginTests.Click(List + "/GongHuiMemberInfoPanel(Clone)/kickBtnGroup/kickBtnRow/kickBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			StartTests.RunUntil(l => l.Contains("Member kicked."));
 			Assert.Null(GuildManager.GetInstance().GetMember(3));
 
-			LoginTests.Click(List + "/gongHuiDailyRecord");
+			LoginTests.Click(List + "/gongHuiDailyRecordGroup/gongHuiDailyRecordRow/gongHuiDailyRecord");
 			Assert.Contains("12-12", StartTests.RunUntil(l => l.Contains("Member joined the guild.")));
 		}
 		finally { server.Stop(); }
@@ -124,34 +124,34 @@ public class GuildJobTests
 		try
 		{
 			Program.Tap("640 360");
-			LoginTests.Click(List + "/gongHuiManagerInfoBtn");
-			LoginTests.Click(Manage + "/applyJoin");
-			LoginTests.Click(Manage + "/GongHuiApply(Clone)/grid/GongHuiApplyCell(Clone)/okBtn");
+			LoginTests.Click(List + "/gongHuiManagerInfoBtnGroup/gongHuiManagerInfoBtnRow/gongHuiManagerInfoBtn");
+			LoginTests.Click(Manage + "/applyJoinGroup/applyJoinRow/applyJoin");
+			LoginTests.Click(Manage + "/GongHuiApply(Clone)/gridGroup/gridRow/grid/GongHuiApplyCell(Clone)/okBtnGroup/okBtnRow/okBtn");
 			StartTests.RunUntil(l => l.Contains("Applications: 0"));
-			Assert.Null(GameObject.Find(Manage + "/GongHuiApply(Clone)/grid/GongHuiApplyCell(Clone)"));
-			LoginTests.Click(Manage + "/GongHuiApply(Clone)/closeBtn");
+			Assert.Null(GameObject.Find(Manage + "/GongHuiApply(Clone)/gridGroup/gridRow/grid/GongHuiApplyCell(Clone)"));
+			LoginTests.Click(Manage + "/GongHuiApply(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 
-			LoginTests.Click(Manage + "/gonghuiSet");
-			LoginTests.Click(Manage + "/GongHuiModify(Clone)/typt_rightBtn");
-			LoginTests.Click(Manage + "/GongHuiModify(Clone)/limit_rightBtn");
-			LoginTests.Click(Manage + "/GongHuiModify(Clone)/ensureBtn");
+			LoginTests.Click(Manage + "/gonghuiSetGroup/gonghuiSetRow/gonghuiSet");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/typt_rightBtnGroup/typt_rightBtnRow/typt_rightBtn");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/limit_rightBtnGroup/limit_rightBtnRow/limit_rightBtn");
+			LoginTests.Click(Manage + "/GongHuiModify(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
 			StartTests.RunUntil(l => GuildManager.GetInstance().guildLimitLv == 11);
 			Assert.Equal(GuildManager.GuildType.Apply, GuildManager.GetInstance().type);
 
-			LoginTests.Click(List + "/editGonghuiInfoBtn");
-			StartTests.RunUntil(l => GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControl") != null);
+			LoginTests.Click(List + "/editGonghuiInfoBtnGroup/editGonghuiInfoBtnRow/editGonghuiInfoBtn");
+			StartTests.RunUntil(l => GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControlGroup/inputControlRow/inputControl") != null);
 			PlayerLoop.Step(); // its Start fills the input with the motto
-			GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControl").GetComponent<UIInput>().value = "Stronger together.";
-			LoginTests.Click(List + "/GongHuiXuanYanModify(Clone)/modifyBtn");
+			GameObject.Find(List + "/GongHuiXuanYanModify(Clone)/inputControlGroup/inputControlRow/inputControl").GetComponent<UIInput>().value = "Stronger together.";
+			LoginTests.Click(List + "/GongHuiXuanYanModify(Clone)/modifyBtnGroup/modifyBtnRow/modifyBtn");
 			StartTests.RunUntil(l => GameObject.Find(List + "/GongHuiXuanYanModify(Clone)") == null);
-			Assert.Equal("Stronger together.", GameObject.Find(List + "/gongHuiXuanYanLbl").GetComponent<UILabel>().text);
+			Assert.Equal("Stronger together.", GameObject.Find(List + "/gongHuiXuanYanLblGroup/gongHuiXuanYanLblRow/gongHuiXuanYanLbl").GetComponent<UILabel>().text);
 
 			LoginTests.Click(Manage + "/gonghuiUp");
-			LoginTests.Click("UI Root/GonghuiLvUpPanel(Clone)/shenjiBtn");
+			LoginTests.Click("UI Root/GonghuiLvUpPanel(Clone)/shenjiBtnGroup/shenjiBtnRow/shenjiBtn");
 			StartTests.RunUntil(l => l.Contains("Guild upgraded!"));
 			Assert.Equal(2, GuildManager.GetInstance().guildLv);
 			Assert.Equal(3000, GameMgr.GamePlayer.COIN);
-			Assert.Equal("3/20", GameObject.Find(List + "/gongHuiMemberNumLbl").GetComponent<UILabel>().text);
+			Assert.Equal("3/20", GameObject.Find(List + "/gongHuiMemberNumLblGroup/gongHuiMemberNumLblRow/gongHuiMemberNumLbl").GetComponent<UILabel>().text);
 		}
 		finally { server.Stop(); }
 	}
@@ -163,17 +163,17 @@ public class GuildJobTests
 		try
 		{
 			Program.Tap("320 540"); // the DKP board
-			LoginTests.Click("UI Root/DKPdaily(Clone)/listGrid/DKPdaliyCell(Clone)/rewardBtn");
-			LoginTests.Click("UI Root/taskdone(Clone)/ensureBtn");
-			StartTests.RunUntil(l => GameObject.Find("UI Root/DKPdaily(Clone)/lblDKP").GetComponent<UILabel>().text == "110");
+			LoginTests.Click("UI Root/DKPdaily(Clone)/listGridGroup/listGridRow/listGrid/DKPdaliyCell(Clone)/rewardBtnGroup/rewardBtnRow/rewardBtn");
+			LoginTests.Click("UI Root/taskdone(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
+			StartTests.RunUntil(l => GameObject.Find("UI Root/DKPdaily(Clone)/lblDKPGroup/lblDKPRow/lblDKP").GetComponent<UILabel>().text == "110");
 			Assert.Equal(110, GuildManager.GetInstance().guildCoin);
-			LoginTests.Click("UI Root/DKPdaily(Clone)/closeBtn");
+			LoginTests.Click("UI Root/DKPdaily(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 
 			Program.Tap("960 540"); // the mercenary camp
 			Assert.Contains("300", StartTests.RunUntil(l => l.Contains("1/2")));
 			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/allMercenary");
 			Assert.Contains("Player1", StartTests.RunUntil(l => l.Contains("Vice")));
-			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/closeBtn");
+			LoginTests.Click("UI Root/MercenaryCampPanel(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 
 			Program.Tap("960 360"); // the sign-in board
 			Assert.Contains("Sign in 10 times", StartTests.RunUntil(l => l.Contains("Sign in 5 times")));
