@@ -63,7 +63,7 @@ public class GuildWarTests
 		HttpListener server = EnterGuild();
 		try
 		{
-			Program.Tap("827 360"); // the commander, right of the hall
+			Program.Tap("640 540"); // the commander, above the hall
 			LoginTests.Click("UI Root/GonghuiBattlePanel(Clone)/xiaoduiBattleBtnGroup/xiaoduiBattleBtnRow/xiaoduiBattleBtn");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Squad 2/5"));
 			Assert.Contains("Vice", labels);
@@ -100,7 +100,7 @@ public class GuildWarTests
 		HttpListener server = EnterGuild();
 		try
 		{
-			Program.Tap("453 360"); // the gate, left of the hall
+			Program.Tap("640 180"); // the gate, below the hall
 			string[] labels = StartTests.RunUntil(l => l.Contains("Rival Guild (Zone 2)"));
 			Assert.Equal("Local Guild", Label("UI Root/MineBattleFightPanel(Clone)/selfNameLblGroup/selfNameLblRow/selfNameLbl"));
 			Assert.Contains("80", labels);
