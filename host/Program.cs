@@ -30,6 +30,11 @@ public static class Program
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["portal"] = new[] { "portal: NfPortal" },
+		["shoulan"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "UI Root/TopRight/Close: UIButton onClick+=NfShoulanLogic.clickClose",
+			"UI Root/fuhuaPanel/qiangdanguizhe: UIButton", "UI Root/fuhuaPanel/fangshou: UIButton", "UI Root/redpoint0", "UI Root/redpoint1", "UI Root/redpoint2",
+			"UI Root/lottery: TweenPosition", "UI Root/lottery/buttons/btnOne: UIButton", "UI Root/lottery/buttons/btnTen: UIButton", "UI Root/lottery/free", "UI Root/lottery/spent", "UI Root/lottery/time: UILabel", "UI Root/lottery/count: UILabel", "UI Root/lottery/countTip: UILabel",
+			"shoulan_fuhua: BoxCollider Transform localPosition=\"0,0,5\"", "shoulan_renzaoFBX: Transform localPosition=\"-2.5,0,5\"", "shoulan_renzaoFBX/choujiang: BoxCollider", "shoulan_lueduo: BoxCollider Transform localPosition=\"2.5,0,5\"",
+			"NfShoulanLogic: NfShoulanLogic m_mainCanera='Main Camera' m_fuhua=shoulan_fuhua m_choujiang=shoulan_renzaoFBX/choujiang m_lueduo=shoulan_lueduo showRedpoint='UI Root/redpoint0,UI Root/redpoint1,UI Root/redpoint2' UIlottery='UI Root/lottery' btnOne='UI Root/lottery/buttons/btnOne' btnTen='UI Root/lottery/buttons/btnTen' freeOne='UI Root/lottery/free' GspentOne='UI Root/lottery/spent' _time='UI Root/lottery/time' _count='UI Root/lottery/count' _countTishiStr='UI Root/lottery/countTip'" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
@@ -55,6 +60,7 @@ public static class Program
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
 		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
+		["UIs/FightResult/Prefab/qiangdanResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
@@ -97,6 +103,14 @@ public static class Program
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/EggPanel/Prefabs/SelectEggButton"] = new[] { ": UiSelectEggButton" },
+		["UIs/EggPanel/Prefabs/SelectEggWindow"] = new[] { "m_scrollView: UIScrollView", "m_scrollView/grid: UIGrid", "m_scrollView/tween: TweenPosition", ": UiSelectEggWindow" },
+		["UIs/EggPanel/Prefabs/singleEgg"] = new[] { ": UiSingleEgg UIDragScrollView" },
+		["UIs/EggPanel/Prefabs/InEgging"] = new[] { "m_downCount/m_downCountLabel: UILabel", "m_failed/m_ReFuhuaButton: UIButton", "m_finish/m_FinishButton: UIButton",
+			": UiInEgging m_downCountLabel=m_downCount/m_downCountLabel m_ReFuhuaButton=m_failed/m_ReFuhuaButton m_FinishButton=m_finish/m_FinishButton" },
+		["UIs/EggPanel/Prefabs/EggWarDetail"] = new[] {
+			"warStatisticTab: UIButton UiTabLabel target= tabs=warStatisticTab,warEventTab startTab=warStatisticTab thisTab=warStatisticTab",
+			"warEventTab: UIButton UiTabLabel target= tabs=warStatisticTab,warEventTab startTab=warStatisticTab thisTab=warEventTab", ": TalsaRiaEggWarDetail" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
@@ -256,8 +270,8 @@ public static class Program
 			if (kv[1].StartsWith("\""))
 			{
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
-				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
-				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
+				if (p != null) p.SetValue(target, Text(kv[1].Trim('"'), p.PropertyType));
+				else f.SetValue(target, Text(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
 			bool list = f.FieldType.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(f.FieldType);
@@ -280,6 +294,14 @@ public static class Program
 		}
 		foreach (GameObject go in made) if (go.transform != root) PlayerLoop.MakePlaceholder(go);
 		return made;
+	}
+
+	// A text in an entry as the member's type: a Vector3 (a model's place) is written "x,y,z".
+	static object Text(string text, System.Type type)
+	{
+		if (type != typeof(Vector3)) return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+		float[] v = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+		return new Vector3(v[0], v[1], v[2]);
 	}
 
 	static GameObject MakePath(string path, List<GameObject> made, Transform root)

@@ -922,7 +922,14 @@ public static class Helper
                 });
                 break;
             case OpenUI.Cote:
-                UiSelectEggWindow.Create();
+                // The egg pen is a scene of its own (NfShoulanLogic), open once the hatch level is passed.
+                if (GameMgr.GamePlayer.EasyNewPassLevelId >= DataMgr.data_mainCondition.egg_fudan)
+                {
+                    GameMgr.LoadLevel("shoulan", true);
+                    break;
+                }
+                var levelCfg = DataMgr.GetLevel(DataMgr.data_mainCondition.egg_fudan);
+                Dialog.ShowBox(5081, DataMgr.GetChapter(levelCfg.chapter).zhang, levelCfg.name);
                 break;
             case OpenUI.Arena:
                 TalsaRiaArena.Create();

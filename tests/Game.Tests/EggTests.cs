@@ -1,0 +1,56 @@
+using System.Linq;
+using System.Net;
+using UnityEngine;
+using Xunit;
+
+// Job 19: the egg pen from the main city's building (its own scene, NfShoulanLogic): an egg hatched
+// (openpetegg, the countdown, eggfinish's new pet) and a raid (getotherplayers, the rival's details,
+// the formation, openlootegg, the fight, looteggpk's result).
+public class EggTests
+{
+	[Fact]
+	public void HatchAnEggThroughItsCountdownToTheNewPet()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/shoulan");
+			LoginTests.Click("EggWarDetail(Clone)/closeBtn"); // the pen opens on the raid; its close leaves the pen's models
+			StartTests.RunUntil(l => GameObject.Find("EggWarDetail(Clone)") == null);
+			Program.Tap(Screen.width / 2 + " " + Screen.height / 2); // the hatchery, under the screen's centre
+			LoginTests.Click("SelectEggButton(Clone)");
+			LoginTests.Click("SelectEggWindow(Clone)/m_fuhua");
+			StartTests.RunUntil(l => l.Contains("00:00:01"));
+			Assert.Equal(0, GameMgr.GamePlayer.EggDic[22002].number);
+			LoginTests.Click("InEgging(Clone)/m_finish/m_FinishButton");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.Bag_pets.ContainsKey(2002) && Object.FindObjectOfType<ObtainHero>() != null);
+		}
+		finally { server.Stop(); }
+	}
+
+	[Fact]
+	public void RaidARivalsEggToTheResult()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/shoulan");
+			Assert.Contains("Far Guild", StartTests.RunUntil(l => l.Contains("Far Guild")));
+			LoginTests.Click("EggWarDetail(Clone)/parent/EggPlayerList(Clone)/grid/EggWarCell(Clone)/challengeBtn");
+			Assert.Contains("Being raided", StartTests.RunUntil(l => l.Contains("Being raided")));
+			LoginTests.Click("MatchEnemyMsg(Clone)/m_fight");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			StartTests.RunUntil(l => Fight.Inst != null && Fight.Inst.startFight);
+			Assert.Equal(10000, GameMgr.gameData.levelId);
+			Assert.Equal(2, GameMgr.s_fightEggTime); // openlootegg accepted: three raids a day, one spent
+			// The battle's end as Fight reports a win (its placeholder characters do not fight yet).
+			Fight.Inst.enableFight = false;
+			UIFightResult.CreateWin(3);
+			string[] result = StartTests.RunUntil(l => l.Contains("Egg Raid") && l.Contains("Drake Egg"));
+			Assert.Contains("Drake Egg", result); // looteggpk's egg in the raid's result window
+			Assert.Equal(1, GameMgr.GamePlayer.EggDic[22002].number);
+		}
+		finally { server.Stop(); }
+	}
+}
