@@ -41,6 +41,11 @@ public static class Program
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["portal"] = new[] { "portal: NfPortal" },
+		["shoulan"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "UI Root/TopRight/Close: UIButton onClick+=NfShoulanLogic.clickClose",
+			"UI Root/fuhuaPanel/qiangdanguizhe: UIButton", "UI Root/fuhuaPanel/fangshou: UIButton", "UI Root/redpoint0", "UI Root/redpoint1", "UI Root/redpoint2",
+			"UI Root/lottery: TweenPosition", "UI Root/lottery/buttons/btnOne: UIButton", "UI Root/lottery/buttons/btnTen: UIButton", "UI Root/lottery/free", "UI Root/lottery/spent", "UI Root/lottery/time: UILabel", "UI Root/lottery/count: UILabel", "UI Root/lottery/countTip: UILabel",
+			"shoulan_fuhua: BoxCollider Transform localPosition=\"0,0,5\"", "shoulan_renzaoFBX: Transform localPosition=\"-2.5,0,5\"", "shoulan_renzaoFBX/choujiang: BoxCollider", "shoulan_lueduo: BoxCollider Transform localPosition=\"2.5,0,5\"",
+			"NfShoulanLogic: NfShoulanLogic m_mainCanera='Main Camera' m_fuhua=shoulan_fuhua m_choujiang=shoulan_renzaoFBX/choujiang m_lueduo=shoulan_lueduo showRedpoint='UI Root/redpoint0,UI Root/redpoint1,UI Root/redpoint2' UIlottery='UI Root/lottery' btnOne='UI Root/lottery/buttons/btnOne' btnTen='UI Root/lottery/buttons/btnTen' freeOne='UI Root/lottery/free' GspentOne='UI Root/lottery/spent' _time='UI Root/lottery/time' _count='UI Root/lottery/count' _countTishiStr='UI Root/lottery/countTip'" },
 		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
@@ -73,6 +78,7 @@ public static class Program
 		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/FightResult/Prefab/FightLost"] = new[] { ": UIFightLost" },
 		["UIs/MainScreen/MainIcons"] = new[] { ": TalsaRiaMainIconscripts uilabeltexts=coin,crystal,exp,power,powerMax", "coin", "crystal", "exp", "power", "powerMax" },
+		["UIs/FightResult/Prefab/qiangdanResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
@@ -123,6 +129,14 @@ public static class Program
 		["UIs/gonghui/gongHuiBattle/GongHuiBattleShuoMingPanel"] = new[] { "shuoMingBtn/Hight: UISprite", "readyBtn/Hight: UISprite", "battleBtn/Hight: UISprite", "battleResultBtn/Hight: UISprite" },
 		["UIs/gonghui/gongHuiBattle/SingleInfoUi/GongHuiZhanSingleInfoPanel"] = new[] { ": TalsaRiaSingleInfoUIPanel pFightValue=fight/pFightValue", "fight: UIWidget" },
 		["UIs/Level/prefabs/QianChengLevelIcon"] = new[] { "starParent/star0: UISprite", "starParent/star1: UISprite", "starParent/star2: UISprite", ": NfQianChengLevelIcon" },
+		["UIs/EggPanel/Prefabs/SelectEggButton"] = new[] { ": UiSelectEggButton" },
+		["UIs/EggPanel/Prefabs/SelectEggWindow"] = new[] { "m_scrollView: UIScrollView", "m_scrollView/grid: UIGrid", "m_scrollView/tween: TweenPosition", ": UiSelectEggWindow" },
+		["UIs/EggPanel/Prefabs/singleEgg"] = new[] { ": UiSingleEgg UIDragScrollView" },
+		["UIs/EggPanel/Prefabs/InEgging"] = new[] { "m_downCount/m_downCountLabel: UILabel", "m_failed/m_ReFuhuaButton: UIButton", "m_finish/m_FinishButton: UIButton",
+			": UiInEgging m_downCountLabel=m_downCount/m_downCountLabel m_ReFuhuaButton=m_failed/m_ReFuhuaButton m_FinishButton=m_finish/m_FinishButton" },
+		["UIs/EggPanel/Prefabs/EggWarDetail"] = new[] {
+			"warStatisticTab: UIButton UiTabLabel target= tabs=warStatisticTab,warEventTab startTab=warStatisticTab thisTab=warStatisticTab",
+			"warEventTab: UIButton UiTabLabel target= tabs=warStatisticTab,warEventTab startTab=warStatisticTab thisTab=warEventTab", ": TalsaRiaEggWarDetail" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 		// The ladder: three rival tiles, each with the hero heads its reveal shuffles (the atlas's sprites).
 		["UIs/ZhanChang/Prefabs/LadderPVP"] = new[] { 1, 2, 3 }.SelectMany(i => new[] { "Boss" + i + "/heroHeadAtlas: UIAtlas mSprites[0].name=\"1001\" mSprites[1].name=\"1002\" mSprites[2].name=\"1003\"",
@@ -337,7 +351,7 @@ public static class Program
 	// A text as the member's type: "x,y,z" for a Vector3, else converted.
 	static object Value(string text, System.Type type)
 	{
-		if (type != typeof(Vector3)) return Convert.ChangeType(text, type);
+		if (type != typeof(Vector3)) return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
 		float[] v = text.Split(',').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 		return new Vector3(v[0], v[1], v[2]);
 	}
