@@ -2,9 +2,11 @@ using System.Linq;
 using System.Net;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
-// Job 15: the shop from the main city, buying one of its goods, and the coin exchange from the
-// coin counter, against the server stand-in's replies.
+// Job 15: the shop from the main city, buying one of its goods and refreshing them, the coin
+// exchange from the coin counter and a stamina purchase from the stamina counter, against the
+// server stand-in's replies.
 public class ShopTests
 {
 	[Fact]
@@ -20,12 +22,22 @@ public class ShopTests
 			StartTests.RunUntil(l => l.Contains("4500"));
 			Assert.Equal(6, GameMgr.GamePlayer.GetNumByBags(50001));
 			Assert.Null(GameObject.Find("UI Root/SingalGoodPanel(Clone)"));
+			LoginTests.Click("BlackShopBackground(Clone)/refreshBtn"); // the refresh brings other goods
+			LoginTests.Click("RefeshPanel(Clone)/ensurebutton");
+			StartTests.RunUntil(l => l.Any(t => t.Contains("Iron Ore")));
+			Assert.DoesNotContain(GameMgr.GamePlayer.JsonShopData, g => (int)g["itemid"] == 50001);
+			Object.Destroy(GameObject.Find("BlackShopBackground(Clone)"));
 
 			LoginTests.Click("UI Root/MainIcons/addMoneyBtn");
 			StartTests.RunUntil(l => l.Contains("10000")); // 10 crystal for 10000 coin
 			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtn");
 			StartTests.RunUntil(l => l.Contains("30000"));
 			Assert.Equal("990", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
+
+			LoginTests.Click("UI Root/MainIcons/addStrengthBtn"); // stamina bought (buything type 1)
+			LoginTests.Click("RefeshPanel(Clone)/ensurebutton");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.POWER == 180);
+			Assert.Equal("180", GameObject.Find("UI Root/MainIcons/power").GetComponent<UILabel>().text);
 		}
 		finally { server.Stop(); }
 	}

@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 17: the task window from the main menu (gettask) claims a finished task (task), and the
-// daily activity window (getdaytask, from level 10) claims a finished daily task (getdaytaskreward).
+// daily activity window (getdaytask, from level 10) claims a finished daily task (getdaytaskreward)
+// and the activity box it opens (getdaytaskboxreward).
 public class TaskTests
 {
 	[Fact]
@@ -26,6 +27,9 @@ public class TaskTests
 			LoginTests.Click("EveryActivityCell(Clone)/getRewardBtn");
 			Assert.Contains("Activity 30/90", StartTests.RunUntil(l => l.Contains("Activity 30/90")));
 			Assert.Equal(6000, GameMgr.GamePlayer.COIN);
+			LoginTests.Click("box1/boxBtn"); // the first activity box, open now, claimed (getdaytaskboxreward)
+			Assert.Contains("Activity box 1", StartTests.RunUntil(l => l.Contains("Activity box 1")));
+			Assert.Equal(7000, GameMgr.GamePlayer.COIN);
 		}
 		finally { server.Stop(); }
 	}
