@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // Job 18: the seven-day event from the main city (sevendayinfo) shows day 1's rewards and closing
 // times; the first top-up (firstbuyinfo) leads to the VIP window's recharge (payinfo, createbillno),
@@ -28,6 +29,34 @@ public class EventTests
 			Assert.Contains("Payment failed.", StartTests.RunUntil(l => l.Contains("Payment failed.")));
 			Assert.Equal("B0001", Global.globalBillno);
 			Assert.Equal(crystal, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Equal(0, GameMgr.GamePlayer.VIP);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The growth fund (buybasicgoldinfo) asks a VIP level the player lacks and leads to the
+	// recharge, and the month card goes to the payment at once (createbillno for its item); the
+	// billing stand-in answers both unpaid and nothing is given.
+	[Fact]
+	public void GrowthFundAndMonthCardReachTheUnpaidAnswer()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/feedbackBtn");
+			LoginTests.Click("Feedback(Clone)/vipbuyBtn");
+			LoginTests.Click("tishi(Clone)/sureBtn");
+			LoginTests.Click("VipInfoWin(Clone)/buyGridObj/RechargeableCell(Clone)/touchBtn");
+			StartTests.RunUntil(l => l.Contains("Payment failed."));
+			Object.Destroy(Object.FindObjectOfType<Dialog>().gameObject);
+			Object.Destroy(GameObject.Find("VipInfoWin(Clone)"));
+
+			LoginTests.Click("UI Root/Anchor2/monthCardBtn");
+			LoginTests.Click("MonthCard(Clone)/goLowBtn");
+			Global.globalBillno = null;
+			Assert.Contains("Payment failed.", StartTests.RunUntil(l => l.Contains("Payment failed.") && Global.globalBillno != null));
+			Assert.Equal(DataMgr.GetMonthCarData().id, Global.globalBillnoItemId);
+			Assert.Equal(200, GameMgr.GamePlayer.CRYSTAL);
 			Assert.Equal(0, GameMgr.GamePlayer.VIP);
 		}
 		finally { server.Stop(); }
