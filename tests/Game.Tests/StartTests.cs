@@ -36,6 +36,7 @@ public class StartTests
 		HttpListener server = GameServer.Start(port, file, Path.Combine(root, "stubs/GameServer/update"));
 		PlayerLoop.Reset();
 		LoginGlobalParam.relogin = false; // a new process: the first login screen, not a return to it
+		GameMgr.s_fightType = FightType.NULL; // and no fight fought yet
 		Program.Launch(root, work, settings);
 		PlayerLoop.realTime = true; // the client's request timeouts count game time, as the host runs it
 		PlayerPrefs.SetInt("finishcg", 1);
