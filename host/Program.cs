@@ -60,10 +60,11 @@ public static class Program
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
 		["UIs/MainScreen/PlayerMsg"] = new[] { ": UiPlayerMsg" },
 		["UIs/SystemSetting/SystemSettingWin"] = new[] { ": SystemSetting" },
-		["UIs/NewShowRoles/Prefabs/NewShowRoles"] = new[] { "m_newUiRoleMsgWindowScript: NewUiRoleMsgWindow m_powers=m/p0,m/p1,m/p2,m/p3,m/p4 m_equipBags=m/e0,m/e1,m/e2,m/e3,m/e4,m/e5",
+		["UIs/NewShowRoles/Prefabs/NewShowRoles"] = new[] { "RoleMessageWindow: NewUiRoleMsgWindow m_powers=m/p0,m/p1,m/p2,m/p3,m/p4 m_equipBags=m/e0,m/e1,m/e2,m/e3,m/e4,m/e5",
 			"m/p0", "m/p1", "m/p2", "m/p3", "m/p4", "m/e0: NewUiSingleBag m_gridId=\"0\"", "m/e1: NewUiSingleBag m_gridId=\"1\"", "m/e2: NewUiSingleBag m_gridId=\"2\"",
 			"m/e3: NewUiSingleBag m_gridId=\"3\"", "m/e4: NewUiSingleBag m_gridId=\"4\"", "m/e5: NewUiSingleBag m_gridId=\"5\"",
-			"m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=m_newUiRoleMsgWindowScript", ": NewUiShowRoles" },
+			"m_newUiRoleWindowScript/tabHero: UIButton UiTabLabel target=m_newUiRoleWindowScript tabs=m_newUiRoleWindowScript/tabHero,m_newUiRoleWindowScript/tabSuiPian thisTab=m_newUiRoleWindowScript/tabHero", "m_newUiRoleWindowScript/tabSuiPian: UIButton UiTabLabel target=m_newUiRoleWindowScript tabs=m_newUiRoleWindowScript/tabHero,m_newUiRoleWindowScript/tabSuiPian thisTab=m_newUiRoleWindowScript/tabSuiPian",
+			"SuiPianWindow: NfSuiPianWindow newuirolewindow=m_newUiRoleWindowScript", "m_newUiRoleWindowScript: NewUiRoleWindow RoleMessageWindow=RoleMessageWindow SuiPianWindow=SuiPianWindow", ": NewUiShowRoles m_newUiRoleMsgWindowScript=RoleMessageWindow" },
 		["UIs/NewShowRoles/Prefabs/singleRole"] = new[] { ": NewUiSingleRole" },
 		["UIs/EquipList/Prefabs/EquipPanel"] = new[] { ": UiEquip m_tabButtons=t0,t1,t2,t3,t4 m_tabSprites=t0,t1,t2,t3,t4 m_tabButtonTitle=t0/l,t1/l,t2/l,t3/l,t4/l m_scrollViews=sv",
 			"t0: UIButton onClick+=.OnTabChanged", "t1: UIButton onClick+=.OnTabChanged", "t2: UIButton onClick+=.OnTabChanged", "t3: UIButton onClick+=.OnTabChanged", "t4: UIButton onClick+=.OnTabChanged",
@@ -98,6 +99,8 @@ public static class Program
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
+		["UIs/ShowRoles/Prefabs/SuiPianGoGrid"] = new[] { ": TalsaRiaSuiPianGoGridScript shopNameArray=6" },
+		["UIs/ShowRoles/Prefabs/RolesSkillPanel"] = new[] { "m_UiSkillGridScript: UIGrid UiSkillGrid", ": UiRolesSkillPanel m_UiSkillGridScript=m_UiSkillGridScript" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -264,6 +267,9 @@ public static class Program
 			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
 			// An array field=N: that many placeholder children named after the field.
 			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
+			// The placeholder child that adding the script made for this field gives way to the wired object.
+			GameObject made0 = (target as Component)?.transform.Find(key[0])?.gameObject;
+			if (made0 != null && !made.Contains(made0)) Object.DestroyImmediate(made0);
 			object[] targets = paths.Select(p => MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
 			if (list)

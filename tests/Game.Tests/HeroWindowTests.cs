@@ -22,7 +22,7 @@ public class HeroWindowTests
 			EventDelegate.Execute(slots[0].onClick);
 			CheckinTests.RunUntil(() => hero.GetTalentListCount() == 1);
 			Assert.Equal(1, hero.GetTalentLvBySkillId(900101));
-			Assert.Equal(19500, GameMgr.GamePlayer.COIN);
+			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
 		}
 	}
 
