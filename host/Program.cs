@@ -99,6 +99,9 @@ public static class Program
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
+		["UIs/EquipList/Prefabs/EquipStrenghPanel"] = new[] { "money/consumeMoney: UILabel", "need/matrial: NewUiSingleBag", "att/attInfo: UILabel", "def/defInfo: UILabel", "hp/hpInfo: UILabel", "agile/agileInfo: UILabel",
+			": TalsaRiaEquipStrenghPanel consumeMoney=money/consumeMoney matrial=need/matrial attInfo=att/attInfo defInfo=def/defInfo hpInfo=hp/hpInfo agileInfo=agile/agileInfo" },
+		["UIs/EquipList/Prefabs/EquipStrenghNeedPanel"] = new[] { "m0: NewUiSingleBag", "m0/Count: UILabel", "m0/SelectImage", "m1: NewUiSingleBag", "m1/Count: UILabel", "m1/SelectImage", "m2: NewUiSingleBag", "m2/Count: UILabel", "m2/SelectImage", ": TalsaRiaEquipStrenghNeedPanel matrialList=m0,m1,m2" },
 		["UIs/ShowRoles/Prefabs/SuiPianGoGrid"] = new[] { ": TalsaRiaSuiPianGoGridScript shopNameArray=6" },
 		["UIs/ShowRoles/Prefabs/RolesSkillPanel"] = new[] { "m_UiSkillGridScript: UIGrid UiSkillGrid", ": UiRolesSkillPanel m_UiSkillGridScript=m_UiSkillGridScript" },
 	};

@@ -88,6 +88,12 @@ public class TalsaRiaEquipBagDetailScript : MonoBehaviour
 
 	void OnTouchUseBtn()
 	{
+		// An item whose use value is [count, result] is combined into the result instead.
+		if (DataMgr.GetItem(itemId).useAddValue.StartsWith("["))
+		{
+			GiftMixPanelPanelScript.Create(itemId).NeedRefresh = parent.RefreshCurrentTab;
+			return;
+		}
 		TalsaRiaSellItemPanelScript panel = TalsaRiaSellItemPanelScript.CreateUse(itemId, true);
 		panel.sellBtnEvent += (id, num) => Send("useitems", id, num, panel);
 	}

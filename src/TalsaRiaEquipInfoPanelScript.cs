@@ -219,6 +219,8 @@ public class TalsaRiaEquipInfoPanelScript : MonoBehaviour
                 baseInfoPanel.gameObject.SetActive(true);
                 if (secondUIPanel != null)
                 {
+                    // Hidden first, so the caller's off and on below does not enable it again.
+                    secondUIPanel.SetActive(false);
                     Destroy(secondUIPanel);
                     secondUIPanel = null;
                 }

@@ -44,4 +44,29 @@ public class EquipmentTests
 		}
 		finally { server.Stop(); }
 	}
+
+	// With every piece at its tier's cap, the weapon slot opens the rank-up panel with the next
+	// pieces and the cost; a rank-up (heroequipqallup) raises all four and the panel closes on the
+	// top tier (config equipMaxJinJie).
+	[Fact]
+	public void RankUpRaisesEveryPieceAtTheCap()
+	{
+		string replies = System.IO.File.ReadAllText(System.IO.Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"))
+			.Replace("\"skillopen\": 0, \"skill\"", "\"skillopen\": 0, \"equips\": [[10, 0], [10, 0], [10, 0], [10, 0]], \"skill\"");
+		HttpListener server = LoginTests.EnterGame(replies);
+		try
+		{
+			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+			LoginTests.Click("NewShowRoles(Clone)/m/e0");
+			string[] labels = StartTests.RunUntil(l => l.Contains("[1eff00]Knight's Sword +1[-]"));
+			Assert.Contains("4000", labels);
+			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghNeedPanel(Clone)/updateItemLvlBtn");
+			StartTests.RunUntil(l => GameObject.Find("NewShowRoles(Clone)/EquipInfoPanel(Clone)") == null);
+			Hero hero = GameMgr.GamePlayer.Bag_heroes[1001];
+			for (int t = 0; t < 4; t++) Assert.Equal(1, hero.GetEquipItem((EquipType)t).QUA);
+			Assert.Equal(1000, GameMgr.GamePlayer.COIN);
+			Assert.Equal(0, GameMgr.GamePlayer.GetNumByBags(60001));
+		}
+		finally { server.Stop(); }
+	}
 }
