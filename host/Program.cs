@@ -102,6 +102,7 @@ public static class Program
 		["UIs/EquipList/Prefabs/EquipStrenghPanel"] = new[] { "money/consumeMoney: UILabel", "need/matrial: NewUiSingleBag", "att/attInfo: UILabel", "def/defInfo: UILabel", "hp/hpInfo: UILabel", "agile/agileInfo: UILabel",
 			": TalsaRiaEquipStrenghPanel consumeMoney=money/consumeMoney matrial=need/matrial attInfo=att/attInfo defInfo=def/defInfo hpInfo=hp/hpInfo agileInfo=agile/agileInfo" },
 		["UIs/EquipList/Prefabs/EquipStrenghNeedPanel"] = new[] { "m0: NewUiSingleBag", "m0/Count: UILabel", "m0/SelectImage", "m1: NewUiSingleBag", "m1/Count: UILabel", "m1/SelectImage", "m2: NewUiSingleBag", "m2/Count: UILabel", "m2/SelectImage", ": TalsaRiaEquipStrenghNeedPanel matrialList=m0,m1,m2" },
+		["UIs/EquipList/Prefabs/SellItemPanel"] = new[] { "earn/huodeshouyi: UILabel", "price/sellPiceStr: UILabel", ": TalsaRiaSellItemPanelScript huodeshouyi=earn/huodeshouyi sellPiceStr=price/sellPiceStr" },
 		["UIs/ShowRoles/Prefabs/SuiPianGoGrid"] = new[] { ": TalsaRiaSuiPianGoGridScript shopNameArray=6" },
 		["UIs/ShowRoles/Prefabs/RolesSkillPanel"] = new[] { "m_UiSkillGridScript: UIGrid UiSkillGrid", ": UiRolesSkillPanel m_UiSkillGridScript=m_UiSkillGridScript" },
 	};

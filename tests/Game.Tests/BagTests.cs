@@ -27,4 +27,46 @@ public class BagTests
 		}
 		finally { server.Stop(); }
 	}
+
+	// The items tab: using a stamina potion (useitems) takes one and gives the stamina the reply
+	// tells.
+	[Fact]
+	public void UsingAnItemTakesItAndGivesWhatItHolds()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/bag");
+			LoginTests.Click("EquipPanel(Clone)/t4");
+			LoginTests.Click("EquipPanel(Clone)/sv/grid/singleEquip(Clone)");
+			LoginTests.Click("EquipPanel(Clone)/detail/useBtn");
+			Assert.Contains("Use", StartTests.RunUntil(l => l.Contains("Owned: 5")));
+			LoginTests.Click("SellItemPanel(Clone)/sellBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.POWER == 120);
+			Assert.Equal(4, GameMgr.GamePlayer.GetNumByBags(50001));
+			Assert.Equal("4", GameObject.Find("EquipPanel(Clone)/sv/grid/singleEquip(Clone)/m_num").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+
+	// An item whose use combines (useAddValue [count, result]) opens the combining window; a
+	// combine (items_Synthesis) takes the pieces and gives the result.
+	[Fact]
+	public void UsingPiecesCombinesThem()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/bag");
+			LoginTests.Click("EquipPanel(Clone)/t4");
+			StartTests.RunUntil(l => GameObject.Find("EquipPanel(Clone)/sv/grid").transform.childCount == 3);
+			GameObject.Find("EquipPanel(Clone)/sv/grid").transform.GetChild(2).SendMessage("OnClick");
+			Assert.Contains("[1eff00]Scroll Piece[-]", StartTests.RunUntil(l => l.Contains("[1eff00]Scroll Piece[-]")));
+			LoginTests.Click("EquipPanel(Clone)/detail/useBtn");
+			LoginTests.Click("GiftMixPanel(Clone)/sureBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.GetNumByBags(50005) == 1);
+			Assert.Equal(0, GameMgr.GamePlayer.GetNumByBags(50004));
+		}
+		finally { server.Stop(); }
+	}
 }
