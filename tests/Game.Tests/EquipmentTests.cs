@@ -69,4 +69,52 @@ public class EquipmentTests
 		}
 		finally { server.Stop(); }
 	}
+
+	// The worn ring's reroll window (openornament) shows the lines a reroll gives (ornamentclean)
+	// beside the current ones, and keeping them (saveornamentclean) makes them the ring's.
+	[Fact]
+	public void RerollKeepsTheNewLines()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			Player.medals ring = WearTheRing();
+			LoginTests.Click("DecorationPanel(Clone)/xilianBtn");
+			LoginTests.Click("AttributeRestPanel(Clone)/reqBtn");
+			Assert.Contains("DEF +15 [00ff00](+5)[-]", StartTests.RunUntil(l => l.Contains("DEF +15 [00ff00](+5)[-]")));
+			LoginTests.Click("AttributeRestPanel(Clone)/applyBtn");
+			Assert.Contains("DEF +15 (max 20)", StartTests.RunUntil(l => l.Contains("DEF +15 (max 20)")));
+			Assert.Equal(20, ring.addtionAttr[0].value);
+			Assert.Equal(15, ring.addtionAttr[1].value);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The reset window resets the line picked (ornamentresetatr sends its number) and shows the new one.
+	[Fact]
+	public void ResetRerollsThePickedLine()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			WearTheRing();
+			LoginTests.Click("DecorationPanel(Clone)/restBtn");
+			LoginTests.Click("AttributeReset(Clone)/restRadios0");
+			LoginTests.Click("AttributeReset(Clone)/reqRestBtn");
+			StartTests.RunUntil(l => l.Contains("HP +80 (new)"));
+			Assert.Equal("HP +80 (new)", GameObject.Find("AttributeReset(Clone)/newAttribute0").GetComponent<UILabel>().text);
+		}
+		finally { server.Stop(); }
+	}
+
+	// Puts the shipped ring on the hero from its slot, leaving its panel open.
+	static Player.medals WearTheRing()
+	{
+		LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+		LoginTests.Click("NewShowRoles(Clone)/m/e4");
+		LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
+		LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+		StartTests.RunUntil(l => GameObject.Find("DecorationDetailPanel(Clone)") == null);
+		return GameMgr.GamePlayer.Bag_Ornament[7];
+	}
 }
