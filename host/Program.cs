@@ -105,6 +105,9 @@ public static class Program
 			": TalsaRiaEquipStrenghPanel consumeMoney=money/consumeMoney matrial=need/matrial attInfo=att/attInfo defInfo=def/defInfo hpInfo=hp/hpInfo agileInfo=agile/agileInfo" },
 		["UIs/EquipList/Prefabs/EquipStrenghNeedPanel"] = new[] { "m0: NewUiSingleBag", "m0/Count: UILabel", "m0/SelectImage", "m1: NewUiSingleBag", "m1/Count: UILabel", "m1/SelectImage", "m2: NewUiSingleBag", "m2/Count: UILabel", "m2/SelectImage", ": TalsaRiaEquipStrenghNeedPanel matrialList=m0,m1,m2" },
 		["UIs/EquipList/Prefabs/SellItemPanel"] = new[] { "earn/huodeshouyi: UILabel", "price/sellPiceStr: UILabel", ": TalsaRiaSellItemPanelScript huodeshouyi=earn/huodeshouyi sellPiceStr=price/sellPiceStr" },
+		["UIs/EquipList/Prefabs/StrengthenDecorationPanel"] = new[] { "currentUIGrid: UIGrid", "currentUIGrid/c0: UILabel", "currentUIGrid/c1: UILabel", "currentUIGrid/c2: UILabel", "currentUIGrid/c3: UILabel", "nextUIGrid: UIGrid", "nextUIGrid/n0: UILabel", "nextUIGrid/n1: UILabel", "nextUIGrid/n2: UILabel", "nextUIGrid/n3: UILabel",
+			"money/needMoney: UILabel", "currentExpSlider/Foreground: UISprite", ": TalsaRiaStrengthenDecorationPanelScript needMoney=money/needMoney" },
+		["UIs/EquipList/Prefabs/SubItemSingleEquip"] = new[] { "states/stateList: UIGrid", ": TalsaRiaSubSingleEquipScript stateList=states/stateList" },
 		["UIs/ShowRoles/Prefabs/SuiPianGoGrid"] = new[] { ": TalsaRiaSuiPianGoGridScript shopNameArray=6" },
 		["UIs/ShowRoles/Prefabs/RolesSkillPanel"] = new[] { "m_UiSkillGridScript: UIGrid UiSkillGrid", ": UiRolesSkillPanel m_UiSkillGridScript=m_UiSkillGridScript" },
 	};

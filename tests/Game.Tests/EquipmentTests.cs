@@ -107,6 +107,30 @@ public class EquipmentTests
 		finally { server.Stop(); }
 	}
 
+	// The worn medal's strengthen window lists what can be fed to it; feeding the first (the
+	// spare ring) costs its coins and gives the experience medalqup answers.
+	[Fact]
+	public void MedalStrengtheningFeedsThePickedPiece()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+			LoginTests.Click("NewShowRoles(Clone)/m/e5");
+			LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
+			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+			LoginTests.Click("DecorationPanel(Clone)/upgrade/qianghuaBtn");
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGrid/SubItemSingleEquip(Clone)");
+			Assert.Contains("20/100", StartTests.RunUntil(l => l.Contains("20/100")));
+			Assert.Equal("50", GameObject.Find("StrengthenDecorationPanel(Clone)/money/needMoney").GetComponent<UILabel>().text);
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 4950);
+			Assert.Equal(20, GameMgr.GamePlayer.Bag_Medals[8].exp);
+			Assert.False(GameMgr.GamePlayer.Bag_Ornament.ContainsKey(7));
+		}
+		finally { server.Stop(); }
+	}
+
 	// Puts the shipped ring on the hero from its slot, leaving its panel open.
 	static Player.medals WearTheRing()
 	{
