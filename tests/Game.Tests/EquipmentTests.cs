@@ -71,9 +71,11 @@ public class EquipmentTests
 	}
 
 	// The worn ring's reroll window (openornament) shows the lines a reroll gives (ornamentclean)
-	// beside the current ones, and keeping them (saveornamentclean) makes them the ring's.
+	// beside the current ones; keeping them (saveornamentclean) makes them the ring's, and with
+	// every line at its top the strengthen window follows, where feeding the first piece listed
+	// gives the experience ornamentqup answers.
 	[Fact]
-	public void RerollKeepsTheNewLines()
+	public void RerollToTheTopLeadsToStrengthening()
 	{
 		HttpListener server = LoginTests.EnterGame();
 		try
@@ -81,11 +83,14 @@ public class EquipmentTests
 			Player.medals ring = WearTheRing();
 			LoginTests.Click("DecorationPanel(Clone)/xilianBtn");
 			LoginTests.Click("AttributeRestPanel(Clone)/reqBtn");
-			Assert.Contains("DEF +15 [00ff00](+5)[-]", StartTests.RunUntil(l => l.Contains("DEF +15 [00ff00](+5)[-]")));
+			Assert.Contains("DEF +20 [00ff00](+10)[-]", StartTests.RunUntil(l => l.Contains("DEF +20 [00ff00](+10)[-]")));
 			LoginTests.Click("AttributeRestPanel(Clone)/applyBtn");
-			Assert.Contains("DEF +15 (max 20)", StartTests.RunUntil(l => l.Contains("DEF +15 (max 20)")));
-			Assert.Equal(20, ring.addtionAttr[0].value);
-			Assert.Equal(15, ring.addtionAttr[1].value);
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGrid/SubItemSingleEquip(Clone)");
+			Assert.Equal(20, ring.addtionAttr[1].value);
+			Assert.Contains("DEF +20", StartTests.RunUntil(l => l.Contains("20/100")));
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 4950);
+			Assert.Equal(20, ring.exp);
 		}
 		finally { server.Stop(); }
 	}
