@@ -1250,7 +1250,7 @@ public class TalsaRiaAttributeRestPanelScript : MonoBehaviour {
 		};
 
 		if (currentPanelShowType == panelShowType.refactor) {
-			TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.ShiPingAttributRest).OnClickSureDelegateEvent += delegate {
+			TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.ShiPingAttributRest, info.name).OnClickSureDelegateEvent += delegate {
 				action();
 			};
 		}

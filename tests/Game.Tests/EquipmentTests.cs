@@ -95,7 +95,8 @@ public class EquipmentTests
 		finally { server.Stop(); }
 	}
 
-	// The reset window resets the line picked (ornamentresetatr sends its number) and shows the new one.
+	// The reset window resets the line picked (ornamentresetatr sends its number), shows the new one
+	// and asks before keeping it.
 	[Fact]
 	public void ResetRerollsThePickedLine()
 	{
@@ -108,6 +109,8 @@ public class EquipmentTests
 			LoginTests.Click("AttributeReset(Clone)/reqRestBtn");
 			StartTests.RunUntil(l => l.Contains("HP +80 (new)"));
 			Assert.Equal("HP +80 (new)", GameObject.Find("AttributeReset(Clone)/newAttribute0").GetComponent<UILabel>().text);
+			LoginTests.Click("AttributeReset(Clone)/applyBtn");
+			Assert.Contains("Reset the attribute lines of Ring I?", StartTests.RunUntil(l => l.Contains("Reset the attribute lines of Ring I?")));
 		}
 		finally { server.Stop(); }
 	}
