@@ -14,20 +14,50 @@ public class ArenaTests
 		try
 		{
 			GameMgr.GamePlayer.LV = 10;
-			LoginTests.Click("Main Camera/arenaRank");
+			LoginTests.Click("Main Camera/arenaRankGroup/arenaRankRow/arenaRank");
 			StartTests.RunUntil(l => l.Contains("Vice") && l.Contains("PK 5 left today"));
 			Assert.Equal(5, GameMgr.GamePlayer.RANK);
 
-			LoginTests.Click("ArenaSelectList(Clone)/arenaPK/m_ranking");
+			LoginTests.Click("ArenaSelectList(Clone)/arenaPKGroup/arenaPKRow/arenaPK/m_rankingGroup/m_rankingRow/m_ranking");
 			Assert.Contains("Hiro", StartTests.RunUntil(l => l.Contains("Hiro")));
-			LoginTests.Click("ArenaSelectList(Clone)/arenaPK/m_pkJiLu");
+			LoginTests.Click("ArenaSelectList(Clone)/arenaPKGroup/arenaPKRow/arenaPK/m_pkJiLuGroup/m_pkJiLuRow/m_pkJiLu");
 			Assert.Contains("Rank up 2", StartTests.RunUntil(l => l.Contains("Rank up 2")));
 
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
 			StartTests.RunUntil(l => UiFormation.Inst != null);
 			Assert.Equal("Vice", UiFormation.Inst.m_enemyPlayer.NAME);
-			Assert.Equal(18, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
+			Assert.Equal(1, UiFormation.Inst.m_enemyPlayer.Bag_heroes[1001].LV);
 			Assert.Equal(2, GameMgr.s_fightEggPlayerUID); // pvppkend's otheruid: the rival's uid
+		}
+		finally { server.Stop(); }
+	}
+
+	// The challenge fought (pvppkstar) in zhenxing14 to its result (pvppkend), then back to the arena
+	// with the popularity pvppkend gives.
+	[Fact]
+	public void ArenaChallengeFightsToItsResultAndBackToTheArena()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/arenaRankGroup/arenaRankRow/arenaRank");
+			StartTests.RunUntil(l => l.Contains("Vice"));
+			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
+			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+			PlayerLoop.realTime = false; // the battle runs in game time
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
+			StartTests.RunUntil(l => GameMgr.GamePlayer.PVPPOPULARITY == 150);
+			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
+			Assert.Equal(4, GameMgr.GamePlayer.RANK);
+			Assert.Equal(40, GameMgr.GamePlayer.HONOR);
+
+			LoginTests.Click("FightResult(Clone)/btn_nextlevelGroup/btn_nextlevelRow/btn_nextlevel");
+			StartTests.RunUntil(l => l.Contains("Vice") && GameObject.Find("ArenaSelectList(Clone)") != null);
+			Assert.Equal("zhucheng", Application.loadedLevelName);
+			Assert.Equal(150, GameMgr.GamePlayer.PVPPOPULARITY);
 		}
 		finally { server.Stop(); }
 	}

@@ -17,7 +17,7 @@ public class EquipmentTests
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
 			LoginTests.Click("NewShowRoles(Clone)/m/e0");
 			Assert.Contains("Lv.1 > Lv.2", StartTests.RunUntil(l => l.Contains("Lv.1 > Lv.2")));
-			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghPanel(Clone)/updateItemLvlBtn");
+			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghPanel(Clone)/updateItemLvlBtnGroup/updateItemLvlBtnRow/updateItemLvlBtn");
 			Assert.Contains("Lv.2 > Lv.3", StartTests.RunUntil(l => l.Contains("Lv.2 > Lv.3")));
 			Assert.Equal(2, GameMgr.GamePlayer.Bag_heroes[1001].GetEquipItem(EquipType.WEAPON).LV);
 			Assert.Equal(4900, GameMgr.GamePlayer.COIN);
@@ -36,8 +36,8 @@ public class EquipmentTests
 			StartTests.RunUntil(l => l.Contains("Knight"));
 			GameMgr.GamePlayer.LV = 12;
 			LoginTests.Click("NewShowRoles(Clone)/m/e4");
-			LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
-			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+			LoginTests.Click("DecorationPanel(Clone)/itemsGridListGroup/itemsGridListRow/itemsGridList/SelectSingleEquip(Clone)");
+			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtnGroup/equipBtnRow/equipBtn");
 			StartTests.RunUntil(l => GameObject.Find("DecorationDetailPanel(Clone)") == null);
 			Assert.Equal(1001, GameMgr.GamePlayer.Bag_Ornament[7].bding);
 			Assert.Same(GameMgr.GamePlayer.Bag_Ornament[7], GameMgr.GamePlayer.GetOrnament(1001));
@@ -60,7 +60,7 @@ public class EquipmentTests
 			LoginTests.Click("NewShowRoles(Clone)/m/e0");
 			string[] labels = StartTests.RunUntil(l => l.Contains("[1eff00]Knight's Sword +1[-]"));
 			Assert.Contains("4000", labels);
-			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghNeedPanel(Clone)/updateItemLvlBtn");
+			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghNeedPanel(Clone)/updateItemLvlBtnGroup/updateItemLvlBtnRow/updateItemLvlBtn");
 			StartTests.RunUntil(l => GameObject.Find("NewShowRoles(Clone)/EquipInfoPanel(Clone)") == null);
 			Hero hero = GameMgr.GamePlayer.Bag_heroes[1001];
 			for (int t = 0; t < 4; t++) Assert.Equal(1, hero.GetEquipItem((EquipType)t).QUA);
@@ -81,14 +81,14 @@ public class EquipmentTests
 		try
 		{
 			Player.medals ring = WearTheRing();
-			LoginTests.Click("DecorationPanel(Clone)/xilianBtn");
-			LoginTests.Click("AttributeRestPanel(Clone)/reqBtn");
+			LoginTests.Click("DecorationPanel(Clone)/xilianBtnGroup/xilianBtnRow/xilianBtn");
+			LoginTests.Click("AttributeRestPanel(Clone)/reqBtnGroup/reqBtnRow/reqBtn");
 			Assert.Contains("DEF +20 [00ff00](+10)[-]", StartTests.RunUntil(l => l.Contains("DEF +20 [00ff00](+10)[-]")));
-			LoginTests.Click("AttributeRestPanel(Clone)/applyBtn");
-			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGrid/SubItemSingleEquip(Clone)");
+			LoginTests.Click("AttributeRestPanel(Clone)/applyBtnGroup/applyBtnRow/applyBtn");
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGridGroup/SelectUIGridRow/SelectUIGrid/SubItemSingleEquip(Clone)");
 			Assert.Equal(20, ring.addtionAttr[1].value);
 			Assert.Contains("DEF +20", StartTests.RunUntil(l => l.Contains("20/100")));
-			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtn");
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtnGroup/qianghuaBtnRow/qianghuaBtn");
 			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 4950);
 			Assert.Equal(20, ring.exp);
 		}
@@ -104,12 +104,12 @@ public class EquipmentTests
 		try
 		{
 			WearTheRing();
-			LoginTests.Click("DecorationPanel(Clone)/restBtn");
+			LoginTests.Click("DecorationPanel(Clone)/restBtnGroup/restBtnRow/restBtn");
 			LoginTests.Click("AttributeReset(Clone)/restRadios0");
-			LoginTests.Click("AttributeReset(Clone)/reqRestBtn");
+			LoginTests.Click("AttributeReset(Clone)/reqRestBtnGroup/reqRestBtnRow/reqRestBtn");
 			StartTests.RunUntil(l => l.Contains("HP +80 (new)"));
 			Assert.Equal("HP +80 (new)", GameObject.Find("AttributeReset(Clone)/newAttribute0").GetComponent<UILabel>().text);
-			LoginTests.Click("AttributeReset(Clone)/applyBtn");
+			LoginTests.Click("AttributeReset(Clone)/applyBtnGroup/applyBtnRow/applyBtn");
 			Assert.Contains("Reset the attribute lines of Ring I?", StartTests.RunUntil(l => l.Contains("Reset the attribute lines of Ring I?")));
 		}
 		finally { server.Stop(); }
@@ -125,13 +125,13 @@ public class EquipmentTests
 		{
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
 			LoginTests.Click("NewShowRoles(Clone)/m/e5");
-			LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
-			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+			LoginTests.Click("DecorationPanel(Clone)/itemsGridListGroup/itemsGridListRow/itemsGridList/SelectSingleEquip(Clone)");
+			LoginTests.Click("DecorationDetailPanel(Clone)/equipBtnGroup/equipBtnRow/equipBtn");
 			LoginTests.Click("DecorationPanel(Clone)/upgrade/qianghuaBtn");
-			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGrid/SubItemSingleEquip(Clone)");
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGridGroup/SelectUIGridRow/SelectUIGrid/SubItemSingleEquip(Clone)");
 			Assert.Contains("20/100", StartTests.RunUntil(l => l.Contains("20/100")));
 			Assert.Equal("50", GameObject.Find("StrengthenDecorationPanel(Clone)/money/needMoney").GetComponent<UILabel>().text);
-			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtn");
+			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtnGroup/qianghuaBtnRow/qianghuaBtn");
 			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 4950);
 			Assert.Equal(20, GameMgr.GamePlayer.Bag_Medals[8].exp);
 			Assert.False(GameMgr.GamePlayer.Bag_Ornament.ContainsKey(7));
@@ -144,8 +144,8 @@ public class EquipmentTests
 	{
 		LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
 		LoginTests.Click("NewShowRoles(Clone)/m/e4");
-		LoginTests.Click("DecorationPanel(Clone)/itemsGridList/SelectSingleEquip(Clone)");
-		LoginTests.Click("DecorationDetailPanel(Clone)/equipBtn");
+		LoginTests.Click("DecorationPanel(Clone)/itemsGridListGroup/itemsGridListRow/itemsGridList/SelectSingleEquip(Clone)");
+		LoginTests.Click("DecorationDetailPanel(Clone)/equipBtnGroup/equipBtnRow/equipBtn");
 		StartTests.RunUntil(l => GameObject.Find("DecorationDetailPanel(Clone)") == null);
 		return GameMgr.GamePlayer.Bag_Ornament[7];
 	}
