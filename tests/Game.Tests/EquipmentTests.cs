@@ -130,7 +130,7 @@ public class EquipmentTests
 			LoginTests.Click("DecorationPanel(Clone)/upgrade/qianghuaBtn");
 			LoginTests.Click("StrengthenDecorationPanel(Clone)/SelectUIGridGroup/SelectUIGridRow/SelectUIGrid/SubItemSingleEquip(Clone)");
 			Assert.Contains("20/100", StartTests.RunUntil(l => l.Contains("20/100")));
-			Assert.Equal("50", GameObject.Find("StrengthenDecorationPanel(Clone)/money/needMoney").GetComponent<UILabel>().text);
+			Assert.Equal("50", GameObject.Find("StrengthenDecorationPanel(Clone)/needMoneyGroup/needMoneyRow/needMoney").GetComponent<UILabel>().text);
 			LoginTests.Click("StrengthenDecorationPanel(Clone)/qianghuaBtnGroup/qianghuaBtnRow/qianghuaBtn");
 			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 4950);
 			Assert.Equal(20, GameMgr.GamePlayer.Bag_Medals[8].exp);
