@@ -30,7 +30,9 @@ public static class Program
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["portal"] = new[] { "portal: NfPortal" },
-		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider" },
+		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider",
+			"Main Camera/zhanChangBtn1: BoxCollider", "Main Camera/zhanChangBtn2: BoxCollider", "Main Camera/zhanChangBtn3: BoxCollider", "Main Camera/zhanChangBtn4: BoxCollider", "Main Camera/zhanChangBtn5: BoxCollider",
+			"Main Camera/zhanChangBtn6: BoxCollider", "Main Camera/zhanChangBtn7: BoxCollider", "Main Camera/zhanChangBtn8: BoxCollider", "Main Camera/zhanChangBtn9: BoxCollider" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
 	// scripts on them that no caller asks for by GetComponent.
