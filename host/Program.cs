@@ -99,6 +99,11 @@ public static class Program
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/HeiShiPk/HeiShiShowPanel"] = new[] { "scroll: UIScrollView", "scroll/grid: UIGrid UICenterOnChild", "scroll/grid/0", "scroll/grid/1", "scroll/grid/2", "scroll/grid/3", "scroll/grid/4", "scroll/grid/5", "scroll/grid/6",
+			": HeiShiShowPanelScript imags=scroll/grid/0,scroll/grid/1,scroll/grid/2,scroll/grid/3,scroll/grid/4,scroll/grid/5,scroll/grid/6 imagesGrid=scroll/grid centerOnChildBox=scroll/grid spriteBox=7" },
+		["UIs/HeiShiPk/SeachPlayer"] = new[] { ": HeiShiPlayerSeach nameLabels=3" },
+		["UIs/ZhanChang/Prefabs/GiftBossLvChoose"] = new[] { ": GiftBossLvChoosePanelScript cells=3" },
+		["UIs/ZhanChang/Prefabs/GiftBoss"] = new[] { ": UIPanel GiftBossPanelScript tagInfos=t0,t1,t2", "t0: UIButton GiftBossCellScript stars=3 reward=3", "t1: UIButton GiftBossCellScript stars=3 reward=3", "t2: UIButton GiftBossCellScript stars=3 reward=3" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,

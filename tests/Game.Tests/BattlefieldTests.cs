@@ -53,13 +53,69 @@ public class BattlefieldTests
 			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
 			LoginTests.Click("Formation(Clone)/m_actionScript");
 			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
-			PlayerLoop.realTime = false;
-			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
-			PlayerLoop.realTime = true;
+			RunBattle();
 			StartTests.RunUntil(l => GameMgr.zhanChang.infoList.ContainsKey(3));
 			Assert.True(GameMgr.zhanChang.infoList[2].isWin);
 			Assert.Equal(100, GameMgr.GamePlayer.PVPPOPULARITY);
 		}
 		finally { server.Stop(); }
+	}
+	// The black market (showblackstate): the streak window, the formation, the rival found
+	// (getblackplayer, getblackplayerstart) and fought on level 10005, the win counted (blackpvppk).
+	[Fact]
+	public void BlackMarketFightIsWon()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/alxBtn");
+			LoginTests.Click("HeiShiShowPanel(Clone)/enterBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			Assert.Contains("Dealer", StartTests.RunUntil(l => l.Contains("Dealer")));
+			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+			RunBattle();
+			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
+			StartTests.RunUntil(l => GameMgr.blackMarkWin == 1);
+			Assert.Equal(1, GameMgr.blackMarkWin);
+			Assert.Equal(150, GameMgr.GamePlayer.PVPPOPULARITY);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The daily bosses: a difficulty chosen (boss_show, boss_chooselv), the first boss attacked
+	// through the formation (boss_pkstart), beaten, and the result sent (boss_pkend).
+	[Fact]
+	public void DailyBossIsBeaten()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/asBtn");
+			LoginTests.Click("GiftBossLvChoose(Clone)/enterBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			Assert.Contains("Difficulty 1: the chief hits harder.", StartTests.RunUntil(l => l.Contains("Difficulty 1: the chief hits harder.")));
+			LoginTests.Click("GiftBoss(Clone)/t0");
+			LoginTests.Click("GiftBoss(Clone)/attackBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+			Assert.Equal(32001, GameMgr.gameData.levelId);
+			RunBattle();
+			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
+			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 5300);
+			Assert.Equal(5300, GameMgr.GamePlayer.COIN);
+		}
+		finally { server.Stop(); }
+	}
+
+	// Runs the battle in game time until its result window shows.
+	internal static void RunBattle()
+	{
+		PlayerLoop.realTime = false;
+		for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+		PlayerLoop.realTime = true;
 	}
 }
