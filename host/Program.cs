@@ -1,6 +1,7 @@
 // The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
 // runs frames, creates each scene the game loads from the table below, and reads commands on
-// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit.
+// standard input between frames: show, click PATH (PATH#N: the N-th of that path), type PATH TEXT, tap X Y,
+// wait SECONDS, scene, quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,6 +105,7 @@ public static class Program
 		["UIs/HeiShiPk/SeachPlayer"] = new[] { ": HeiShiPlayerSeach nameLabels=3" },
 		["UIs/ZhanChang/Prefabs/GiftBossLvChoose"] = new[] { ": GiftBossLvChoosePanelScript cells=3" },
 		["UIs/ZhanChang/Prefabs/GiftBoss"] = new[] { ": UIPanel GiftBossPanelScript tagInfos=t0,t1,t2", "t0: UIButton GiftBossCellScript stars=3 reward=3", "t1: UIButton GiftBossCellScript stars=3 reward=3", "t2: UIButton GiftBossCellScript stars=3 reward=3" },
+		["UIs/Smelter/ChangeResultPanel"] = new[] { "group1: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", "group2: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", ": ChangeResultPanelScript group1=group1 group2=group2" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
@@ -309,10 +311,13 @@ public static class Program
 		return parent == null || parent == root ? go.name : PathOf(parent.gameObject, root) + "/" + go.name;
 	}
 
-	// Sends OnClick to the object, as NGUI's camera does.
+	// Sends OnClick to the object, as NGUI's camera does; PATH#N is the N-th (from 0) active object
+	// on that path, for list cells of one name.
 	static void Click(string path)
 	{
-		GameObject go = GameObject.Find(path);
+		int hash = path.LastIndexOf('#');
+		GameObject go = hash < 0 ? GameObject.Find(path) : Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+			.Where(g => g.activeInHierarchy && ("/" + PathOf(g, null)).EndsWith("/" + path.Substring(0, hash))).ElementAtOrDefault(int.Parse(path.Substring(hash + 1)));
 		if (go == null) Console.WriteLine("no active object " + path);
 		else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}

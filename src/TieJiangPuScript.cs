@@ -39,10 +39,12 @@ public class TieJiangPuScript : MonoBehaviour
 		rCoinLbl.text = GameMgr.GamePlayer.RCoin.ToString();
 	}
 
+	// The smelter shows the top bar again with this after a smelt, so the coins are read anew.
 	public void SetNameWithCloseBtnShow(bool show)
 	{
 		nameLbl.gameObject.SetActive(show);
 		closeBtn.gameObject.SetActive(show);
+		if (show) RefreshTopUi();
 	}
 
 	void Close()
