@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 22: the friends window from the main city (open at level 8): the list, a stamina gift to a
-// friend and a friend request to a recommended player, against the server stand-in's replies.
+// friend and a friend request to a recommended player, a friend deleted and a friend PK fought,
+// against the server stand-in's replies.
 public class FriendJobTests
 {
 	[Fact]
@@ -27,6 +28,46 @@ public class FriendJobTests
 			string[] labels = StartTests.RunUntil(l => l.Contains("Sent 1/30"));
 			Assert.Contains("Sent 1/30", labels);
 			Assert.Equal(6, Friend.GetInstance().GetSendAccept()[0].playerUID);
+		}
+		finally { server.Stop(); }
+	}
+	// A friend deleted after the question (deletefriend) leaves the list.
+	[Fact]
+	public void FriendIsDeleted()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/firendBtn");
+			StartTests.RunUntil(l => l.Contains("Friends 1/50"));
+			LoginTests.Click("GongHuifriendCell(Clone)/deleteFriend");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			Assert.Contains("Friends 0/50", StartTests.RunUntil(l => l.Contains("Friends 0/50")));
+			Assert.Empty(Friend.GetInstance().GetFriendList());
+		}
+		finally { server.Stop(); }
+	}
+
+	// A friend PK: the friend's lineup (showplayerinfor type 1), the formation, the battle won and
+	// its result (friendpk) marking the friend fought.
+	[Fact]
+	public void FriendPkIsFoughtToItsResult()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/firendBtn");
+			LoginTests.Click("GongHuifriendCell(Clone)/fightFriend");
+			Assert.Contains("Vice", StartTests.RunUntil(l => GameObject.Find("UI Root/ZCEnemyPanel(Clone)") != null && l.Contains("Vice")));
+			LoginTests.Click("UI Root/ZCEnemyPanel(Clone)/challengeBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScript");
+			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+			BattlefieldTests.RunBattle();
+			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
+			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 5100);
+			Assert.True(Friend.GetInstance().GetFriendList()[0].pkstate);
+			Assert.NotNull(GameObject.Find("UI Root/FightResult(Clone)"));
 		}
 		finally { server.Stop(); }
 	}

@@ -1,9 +1,11 @@
+using System.Linq;
 using System.Net;
 using UnityEngine;
 using Xunit;
 
 // Job 23: the player's profile from the main city's head button: a new head icon (updateroleheadid)
-// shows on the profile and the HUD, the settings window turns the music off, and the player logs out.
+// shows on the profile and the HUD, the settings window turns the music off, and the player logs out;
+// the player renames.
 public class ProfileTests
 {
 	[Fact]
@@ -29,6 +31,26 @@ public class ProfileTests
 			LoginTests.Click("UI Root/PlayerMsg(Clone)/logoutBtn");
 			StartTests.RunUntil(l => Application.loadedLevelName == "LoginScene");
 			Assert.Equal("LoginScene", Application.loadedLevelName);
+		}
+		finally { server.Stop(); }
+	}
+	// A rename (changename): the first is free, as its dialog says, and the new name shows.
+	[Fact]
+	public void ProfileRenamesForThePriceItsDialogShows()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/playerBtn");
+			LoginTests.Click("UI Root/PlayerMsg(Clone)/changeName");
+			StartTests.RunUntil(l => GameObject.Find("UI Root/ChangeName(Clone)/nameInput") != null);
+			GameObject.Find("UI Root/ChangeName(Clone)/nameInput").GetComponent<UIInput>().value = "Hero2";
+			LoginTests.Click("UI Root/ChangeName(Clone)/sureBtn");
+			Assert.Contains("Renaming costs 0 crystals. Continue?", StartTests.RunUntil(l => l.Contains("Renaming costs 0 crystals. Continue?")));
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			Assert.Contains("Hero2", StartTests.RunUntil(l => l.Contains("Hero2")));
+			Assert.Equal("Hero2", GameMgr.GamePlayer.NAME);
+			Assert.Equal(200, GameMgr.GamePlayer.CRYSTAL);
 		}
 		finally { server.Stop(); }
 	}
