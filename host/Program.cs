@@ -1,7 +1,7 @@
 // The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
 // runs frames, creates each scene the game loads from the table below, and reads commands on
-// standard input between frames: show, click PATH (PATH#N: the N-th of that path), type PATH TEXT, tap X Y,
-// wait SECONDS, scene, quit.
+// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause,
+// resume, scene, quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,8 +26,18 @@ public static class Program
 		["zhenxing4"] = Battle(),
 		["zhenxing9"] = Battle(),
 		["zhenxing14"] = Battle(),
-		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "gonghui/gongHuiWindow: BoxCollider", "gonghui: TalsaRiaGongHuiScenceScript" },
-		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" },
+		// The guild's buildings stand before the camera, each at a place of its own (tap X Y: the hall
+		// 640 360, gate 640 180, commander 640 540, shop 320 360, sign-in 960 360, DKP 320 540, mercenaries 960 540).
+		["gonghui"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera",
+			"gonghui/gongHuiWindow: BoxCollider Transform localPosition=\"0,0,10\"",
+			"gonghui/gongHuiMen: BoxCollider Transform localPosition=\"0,-2.89,10\"",
+			"gonghui/gongHuiZhiHuiGuan: BoxCollider Transform localPosition=\"0,2.89,10\"",
+			"gonghui/gongHuiShop: BoxCollider Transform localPosition=\"-5.13,0,10\"",
+			"gonghui/gongHuiSign: BoxCollider Transform localPosition=\"5.13,0,10\"",
+			"gonghui/gongHuiDkp: BoxCollider Transform localPosition=\"-5.13,2.89,10\"",
+			"gonghui/gongHuiMercenary: BoxCollider Transform localPosition=\"5.13,2.89,10\"",
+			"gonghui: TalsaRiaGongHuiScenceScript" },
+		["gonghuizhanScence"] = new[] { "UI Root", "UI Root/Camera: Camera", "gonghuizhan: TalsaRiaGongHuiZhanScenceScript" }.Concat(GuildWar()).ToArray(),
 		["DaTing"] = new[] { "UI Root", "UI Root/Camera: Camera", "DaTing: DaTing" },
 		["fuben"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera", "fuben: NfFubenScene Model=fuben/map FubenBtnParams[0].fubenId=\"1001\" FubenBtnParams[0].models=fuben/map/caves", "fuben/map/caves: BoxCollider" },
 		["portal"] = new[] { "portal: NfPortal" },
@@ -42,7 +52,7 @@ public static class Program
 		["UIs/Login/InstallWin"] = new[] { ": InstallRes" },
 		["UIs/Main/UI Root"] = new[] { "Camera: Camera",
 			"Initialization: Initialization MianExpandBtn=Anchor/menu/MianExpandBtn roleInfo=Anchor2 MainBtn=Anchor/menu/main_buttons_scrollview/main_background/hero,Anchor/menu/main_buttons_scrollview/main_background/pet,Anchor/menu/main_buttons_scrollview/main_background/task,Anchor/menu/main_buttons_scrollview/main_background/activity,Anchor/menu/main_buttons_scrollview/main_background/bag",
-			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background: TweenPosition", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
+			"Anchor/menu/MianExpandBtn", "Anchor/menu/main_buttons_scrollview/main_background: TweenPosition from=\"76,-18.8,0\" to=\"76,725,0\"", "Anchor/menu/main_buttons_scrollview/main_background/hero", "Anchor/menu/main_buttons_scrollview/main_background/pet",
 			"Anchor/menu/main_buttons_scrollview/main_background/task", "Anchor/menu/main_buttons_scrollview/main_background/activity", "Anchor/menu/main_buttons_scrollview/main_background/bag",
 			"Anchor2: TalsaRiaPlayInfoScript quickBtn=Anchor2/activeBtns/quickBtn pLv=Anchor2/pLv", "Anchor2/activeBtns/quickBtn", "Anchor2/pLv: UILabel text=\"0\"",
 			"MainIcons: TalsaRiaMainIconscripts uilabeltexts=MainIcons/coin,MainIcons/crystal,MainIcons/exp,MainIcons/power,MainIcons/powerMax",
@@ -57,7 +67,14 @@ public static class Program
 			"getPowerSelect: UiTabLabel target= tabs=friendListSelect,addFriendSelect,getPowerSelect thisTab=getPowerSelect", ": TalsaRiaGongHuiFriendScript" },
 		["UIs/gonghui/gonghuifriend/GongHuifriendCell"] = new[] { "vipBg/vip: UILabel", ": TalsaRiaFriendCellScript vip=vipBg/vip" },
 		["UIs/gonghui/gonghuifriend/GongHuiShortFriendCell"] = new[] { ": GongHuiShortFriendCellScript" },
+		["UIs/gonghui/GongHuiManage"] = new[] { "gonghuiUp/Sprite" },
+		["UIs/gonghui/GongHuiModify"] = new[] { ": TalsaRiaGongHuiModifyScript" },
+		["UIs/gonghui/mercenary/MercenaryCampPanel"] = new[] {
+			"myMercenary: UiTabLabel target= tabs=myMercenary,allMercenary startTab=myMercenary thisTab=myMercenary",
+			"allMercenary: UiTabLabel target= tabs=myMercenary,allMercenary startTab=myMercenary thisTab=allMercenary" },
 		["UIs/FightResult/Prefab/FightResult"] = new[] { ": UIFightResult stars=3 dropIcon=5 dropkuang=5 shengjiFlash=5 heros_kuas=5 label_hero=5 uilabelnums=5 cuipianicons=5 eggbgs=5" },
+		["UIs/FightResult/Prefab/FightLost"] = new[] { ": UIFightLost" },
+		["UIs/MainScreen/MainIcons"] = new[] { ": TalsaRiaMainIconscripts uilabeltexts=coin,crystal,exp,power,powerMax", "coin", "crystal", "exp", "power", "powerMax" },
 		["UIs/task/mail/mail_scroll"] = new[] { ": TalsaRiaMailScript" },
 		["UIs/task/TaskWindow"] = new[] { ": UiTaskScript parentgamobject=", "Sprite/Scroll View/Grid" },
 		["UIs/EveryDayActivity/EveryDayActivity"] = new[] { ": TalsaRiaEveryDayActivityScript rewardBoxScript=box1,box2,box3,box4", "box1", "box2", "box3", "box4" },
@@ -79,7 +96,8 @@ public static class Program
 		["UIs/Level/prefabs/BossLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
 		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 		["UIs/Gallery/HeroGallery"] = new[] { ": Gallery IconPrefabs=IconPrefabs", "IconPrefabs: GalleryIcon" },
-		["UIs/Gallery/HeroViewWindow"] = new[] { "skillIconPrefabs: GallerySkill" },
+		["UIs/Gallery/HeroViewWindow"] = new[] { ": GalleryHeroView attriVals=5 skillIconPrefabs=<UIs/Gallery/SkillIcon>" },
+		["UIs/Gallery/SkillIcon"] = new[] { ": GallerySkill" },
 		["UIs/Level/prefabs/UI Root"] = new[] { ": NfFubenLogic" },
 		["UIs/ZhanChang/Prefabs/ZhanChangMap"] = new[] { ": ZhanChangMapScript hightImage=10 numLabel=10 touchBtn=10" },
 		["UIs/portal/UI Root"] = new[] { "Camera: Camera", ": NfPortalLogic", "activity: TalsaRiaNewActivityScript uicenterScript=activity/grid pages=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 uicenterDelegate=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 newTips=3 tips=3",
@@ -102,11 +120,25 @@ public static class Program
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
 		["UIs/HeiShiPk/HeiShiShowPanel"] = new[] { "scroll: UIScrollView", "scroll/grid: UIGrid UICenterOnChild", "scroll/grid/0", "scroll/grid/1", "scroll/grid/2", "scroll/grid/3", "scroll/grid/4", "scroll/grid/5", "scroll/grid/6",
 			": HeiShiShowPanelScript imags=scroll/grid/0,scroll/grid/1,scroll/grid/2,scroll/grid/3,scroll/grid/4,scroll/grid/5,scroll/grid/6 imagesGrid=scroll/grid centerOnChildBox=scroll/grid spriteBox=7" },
-		["UIs/HeiShiPk/SeachPlayer"] = new[] { ": HeiShiPlayerSeach nameLabels=3" },
+		// The search window's formation is the one the code hands it (Create(...).formation = this): the
+		// prefab's own is left idle.
+		["UIs/HeiShiPk/SeachPlayer"] = new[] { "formationGroup/formationRow/formation: UiFormation enabled=\"False\"", ": HeiShiPlayerSeach nameLabels=3" },
 		["UIs/ZhanChang/Prefabs/GiftBossLvChoose"] = new[] { ": GiftBossLvChoosePanelScript cells=3" },
 		["UIs/ZhanChang/Prefabs/GiftBoss"] = new[] { ": UIPanel GiftBossPanelScript tagInfos=t0,t1,t2", "t0: UIButton GiftBossCellScript stars=3 reward=3", "t1: UIButton GiftBossCellScript stars=3 reward=3", "t2: UIButton GiftBossCellScript stars=3 reward=3" },
 		["UIs/Smelter/ChangeResultPanel"] = new[] { "group1: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", "group2: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", ": ChangeResultPanelScript group1=group1 group2=group2" },
+		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelNow"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
+		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelPast"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
+		["UIs/FightResult/Prefab/qianchengkaresultPanel"] = new[] { ": UIFightResult stars=3 qiancengtaTotalDkp=totalDkp/qiancengtaTotalDkp" },
+		["UIs/gonghui/gongHuiBattle/EncourageFightPanel"] = new[] { "panel" },
+		["UIs/gonghui/gongHuiBattle/GongHuiBattleShuoMingPanel"] = new[] { "shuoMingBtn/Hight: UISprite", "readyBtn/Hight: UISprite", "battleBtn/Hight: UISprite", "battleResultBtn/Hight: UISprite" },
+		["UIs/gonghui/gongHuiBattle/SingleInfoUi/GongHuiZhanSingleInfoPanel"] = new[] { ": TalsaRiaSingleInfoUIPanel pFightValue=fight/pFightValue", "fight: UIWidget" },
+		["UIs/Level/prefabs/QianChengLevelIcon"] = new[] { "starParent/star0: UISprite", "starParent/star1: UISprite", "starParent/star2: UISprite", ": NfQianChengLevelIcon" },
 		["UIs/EquipList/Prefabs/DecorationPanel"] = new[] { ": TalsaRiaDecorationPanelScript attributes=4 qianghuaBtn=upgrade/qianghuaBtn" },
+		// The ladder: three rival tiles, each with the hero heads its reveal shuffles (the atlas's sprites).
+		["UIs/ZhanChang/Prefabs/LadderPVP"] = new[] { 1, 2, 3 }.SelectMany(i => new[] { "Boss" + i + "/heroHeadAtlas: UIAtlas mSprites[0].name=\"1001\" mSprites[1].name=\"1002\" mSprites[2].name=\"1003\"",
+			"Boss" + i + "/info/bg/battleValue: UILabel", "Boss" + i + ": LadderPVPIconScript heroHeadAtlas=Boss" + i + "/heroHeadAtlas battleValue=Boss" + i + "/info/bg/battleValue" })
+			.Concat(new[] { ": LadderPVPPanelScript Boss1=Boss1 Boss2=Boss2 Boss3=Boss3" }).ToArray(),
+		["UIs/Formation/Prefabs/SeeFormation"] = new[] { "winBg: UISprite", "winBg/winCount: UILabel", ": TalsaRiaSeeFormationScriopt winCount=winBg/winCount" },
 	};
 	// A battle scene: the HUD, the intro camera's tween time and the 30 slot positions (0-13 friends,
 	// 16-29 enemies), then the scene's own entries.
@@ -127,6 +159,15 @@ public static class Program
 				"m_UiHeroWindowScript/m_friendScrollView/grid: UIGrid UiMercenaryGrid m_GridScript=m_UiHeroWindowScript/m_friendScrollView/grid m_UiHeroWindowScript=m_UiHeroWindowScript bar=m_UiHeroWindowScript/m_friendScrollView/bar singleGridPrefrabs=m_UiHeroWindowScript/cell zhanChangGridPrefrabs=m_UiHeroWindowScript/cell",
 				"m_UiHeroWindowScript: UiHeroWindow m_UiRoleGridScript=m_UiHeroWindowScript/m_heroScrollView/grid m_UiPetGridScript=m_UiHeroWindowScript/m_petScrollView/grid m_UiMercenaryGridScript=m_UiHeroWindowScript/m_friendScrollView/grid",
 				": UIPanel UiFormation" }).ToArray();
+	}
+	// The guild war scene: its header, a camera on each side's line and the 50 places of each line
+	// (a base to tap, 2 apart along the line, and its flag).
+	static string[] GuildWar()
+	{
+		return new[] { "UI Root/GHFightMemberIntroduce: TalsaRiaGHFightMemberIntroduceScript", "gonghuizhan/PosSelf/Main Camera: Camera", "gonghuizhan/PosEnemy/Main Camera: Camera" }
+			.Concat(new[] { "xuanwanjiaRoot_self", "xuanwanjiaRoot_enemy" }.SelectMany(side => Enumerable.Range(0, 50).SelectMany(i => new[] {
+				"gonghuizhan/" + side + "/place" + i + ": Transform localPosition=\"0,0," + 2 * i + "\"",
+				"gonghuizhan/" + side + "/place" + i + "/xuanwanjia_dizuo: BoxCollider", "gonghuizhan/" + side + "/place" + i + "/zc_qi: SkinnedMeshRenderer" }))).ToArray();
 	}
 	static readonly List<Assembly> assemblies = new List<Assembly>();
 
@@ -152,9 +193,11 @@ public static class Program
 				case "type": Type(rest); break;
 				case "tap": Tap(rest); break;
 				case "wait": PlayerLoop.Run(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f); break;
+				case "pause": Pause(true); break;
+				case "resume": Pause(false); break;
 				case "scene": Console.WriteLine("scene " + Application.loadedLevelName); break;
 				case "quit": return;
-				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, scene, quit)"); break;
+				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause, resume, scene, quit)"); break;
 			}
 			PlayerLoop.Step();
 		}
@@ -201,9 +244,9 @@ public static class Program
 
 	// Makes the objects of a scene (root null) or of a prefab (paths under its root, "" the root),
 	// adds their scripts and wiring (field=path, an array or list field=path,path or field=N placeholders,
-	// a dictionary field[key]=number, a field or property="text"), then makes them placeholders.
-	// a dictionary field[key]=number, a field or property="text", a member of an array element of a
-	// [Serializable] class field[i].member=...), then makes them placeholders.
+	// field=<prefab path> another prefab, a dictionary field[key]=number, a field or property="text"
+	// (a Vector3 as "x,y,z"), a member of an array or list element of a [Serializable] class
+	// field[i].member=...), then makes them placeholders.
 	static List<GameObject> Build(string where, string[] entries, Transform root)
 	{
 		List<GameObject> made = new List<GameObject>();
@@ -227,22 +270,32 @@ public static class Program
 		{
 			if (w.Key == null) continue;
 			string[] kv = w.Value.Split(new[] { '=' }, 2);
-			// field[i].member=value: a member of element i of an array of [Serializable] class.
+			// field[i].member=value: a member of element i of an array or list of [Serializable] class.
 			object target = w.Key;
 			Match e = Regex.Match(kv[0], "^(\\w+)\\[(\\d+)\\]\\.(\\w+)$");
 			if (e.Success)
 			{
-				FieldInfo af = target.GetType().GetField(e.Groups[1].Value);
-				Array items = (Array)af.GetValue(target);
+				FieldInfo af = target.GetType().GetField(e.Groups[1].Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				int n = int.Parse(e.Groups[2].Value);
-				if (items == null || items.Length <= n)
+				if (!af.FieldType.IsArray)
 				{
-					Array grown = Array.CreateInstance(af.FieldType.GetElementType(), n + 1);
-					items?.CopyTo(grown, 0);
-					af.SetValue(target, items = grown);
+					// a list (an atlas's sprites): grown with new elements
+					System.Collections.IList elements = (System.Collections.IList)af.GetValue(target);
+					while (elements.Count <= n) elements.Add(Activator.CreateInstance(af.FieldType.GetGenericArguments()[0]));
+					target = elements[n];
 				}
-				if (items.GetValue(n) == null) items.SetValue(Activator.CreateInstance(af.FieldType.GetElementType()), n);
-				target = items.GetValue(n);
+				else
+				{
+					Array items = (Array)af.GetValue(target);
+					if (items == null || items.Length <= n)
+					{
+						Array grown = Array.CreateInstance(af.FieldType.GetElementType(), n + 1);
+						items?.CopyTo(grown, 0);
+						af.SetValue(target, items = grown);
+					}
+					if (items.GetValue(n) == null) items.SetValue(Activator.CreateInstance(af.FieldType.GetElementType()), n);
+					target = items.GetValue(n);
+				}
 				kv[0] = e.Groups[3].Value;
 			}
 			string[] key = kv[0].TrimEnd('+').TrimEnd(']').Split('[');
@@ -265,15 +318,15 @@ public static class Program
 			if (kv[1].StartsWith("\""))
 			{
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
-				if (p != null) p.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), p.PropertyType));
-				else f.SetValue(target, Convert.ChangeType(kv[1].Trim('"'), f.FieldType));
+				if (p != null) p.SetValue(target, Value(kv[1].Trim('"'), p.PropertyType));
+				else f.SetValue(target, Value(kv[1].Trim('"'), f.FieldType));
 				continue;
 			}
 			bool list = f.FieldType.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(f.FieldType);
 			System.Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
 			// An array field=N: that many placeholder children named after the field.
 			string[] paths = int.TryParse(kv[1], out int count) ? Enumerable.Range(0, count).Select(i => PathOf(w.Key.gameObject, root) + "/" + key[0] + i).Select(p => p.TrimStart('/')).ToArray() : kv[1].Trim('\'').Split(',');
-			object[] targets = paths.Select(p => MakePath(p, made, root))
+			object[] targets = paths.Select(p => p.StartsWith("<") ? (GameObject)Resources.Load(p.Trim('<', '>')) : MakePath(p, made, root))
 				.Select(g => type == typeof(GameObject) ? g : (object)(g.GetComponent(type) ?? g.AddComponent(type))).ToArray();
 			if (list)
 			{
@@ -289,6 +342,14 @@ public static class Program
 		}
 		foreach (GameObject go in made) if (go.transform != root) PlayerLoop.MakePlaceholder(go);
 		return made;
+	}
+
+	// A text as the member's type: "x,y,z" for a Vector3, else converted.
+	static object Value(string text, System.Type type)
+	{
+		if (type != typeof(Vector3)) return Convert.ChangeType(text, type);
+		float[] v = text.Split(',').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+		return new Vector3(v[0], v[1], v[2]);
 	}
 
 	static GameObject MakePath(string path, List<GameObject> made, Transform root)
@@ -311,13 +372,13 @@ public static class Program
 		return parent == null || parent == root ? go.name : PathOf(parent.gameObject, root) + "/" + go.name;
 	}
 
-	// Sends OnClick to the object, as NGUI's camera does; PATH#N is the N-th (from 0) active object
-	// on that path, for list cells of one name.
+	// Sends OnClick to the object, as NGUI's camera does; PATH#N: the N-th active object at PATH
+	// (the rows of a list share their names).
 	static void Click(string path)
 	{
-		int hash = path.LastIndexOf('#');
-		GameObject go = hash < 0 ? GameObject.Find(path) : Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
-			.Where(g => g.activeInHierarchy && ("/" + PathOf(g, null)).EndsWith("/" + path.Substring(0, hash))).ElementAtOrDefault(int.Parse(path.Substring(hash + 1)));
+		Match nth = Regex.Match(path, "^(.*)#(\\d+)$");
+		GameObject go = !nth.Success ? GameObject.Find(path) : Object.FindObjectsOfType<GameObject>()
+			.Where(g => ("/" + PathOf(g, null)).EndsWith("/" + nth.Groups[1].Value.Trim('/'))).Skip(int.Parse(nth.Groups[2].Value) - 1).FirstOrDefault();
 		if (go == null) Console.WriteLine("no active object " + path);
 		else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
@@ -365,11 +426,20 @@ public static class Program
 		return c.GetType().GetField(name)?.GetValue(c);
 	}
 
-	// Prints the active objects under each "UI Root" with what NGUI's widgets show.
+	// Prints the active objects under each "UI Root", and the windows put at the scene root (a
+	// LoadControl without a parent), with what NGUI's widgets show.
 	static void Show()
 	{
-		foreach (GameObject root in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == "UI Root" && g.transform.parent == null))
+		foreach (GameObject root in Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null && (g.name == "UI Root" || g.name.EndsWith("(Clone)"))))
 			Print(root.transform, 0);
+	}
+
+	// The app sent to the background and back: the scripts hear OnApplicationFocus/Pause; a pause
+	// prints the local notifications then pending.
+	static void Pause(bool paused)
+	{
+		Application.SendPause(paused);
+		if (paused) foreach (KeyValuePair<int, string> n in AndroidJavaObject.notifications) Console.WriteLine("notification " + n.Key + " " + n.Value);
 	}
 
 	static void Print(Transform t, int depth)

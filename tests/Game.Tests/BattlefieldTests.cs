@@ -16,8 +16,8 @@ public class BattlefieldTests
 		try
 		{
 			GameMgr.GamePlayer.LV = 20;
-			LoginTests.Click("Main Camera/zhanChang");
-			LoginTests.Click("Battlefield(Clone)/zgBtn");
+			LoginTests.Click("Main Camera/zhanChangGroup/zhanChangRow/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/zgBtnGroup/zgBtnRow/zgBtn");
 			Assert.Contains("Reset (2)", StartTests.RunUntil(l => l.Contains("Reset (2)")));
 			Assert.Equal("ZhanChangZGScene", Application.loadedLevelName);
 			Assert.True(GameMgr.zhanChang.infoList[1].isWin);
@@ -28,8 +28,8 @@ public class BattlefieldTests
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
 			Assert.NotNull(GameObject.Find("taskdone(Clone)"));
 
-			LoginTests.Click("Main Camera/resetBtn"); // the stages start again (fightreset)
-			LoginTests.Click("UI Root/ZGRestPanel(Clone)/sureBtn");
+			LoginTests.Click("Main Camera/resetBtnGroup/resetBtnRow/resetBtn"); // the stages start again (fightreset)
+			LoginTests.Click("UI Root/ZGRestPanel(Clone)/sureBtnGroup/sureBtnRow/sureBtn");
 			Assert.Contains("Reset (1)", StartTests.RunUntil(l => l.Contains("Reset (1)")));
 			Assert.False(GameMgr.zhanChang.infoList[1].isWin);
 		}
@@ -42,16 +42,16 @@ public class BattlefieldTests
 		try
 		{
 			GameMgr.GamePlayer.LV = 20;
-			LoginTests.Click("Main Camera/zhanChang");
-			LoginTests.Click("Battlefield(Clone)/zgBtn");
+			LoginTests.Click("Main Camera/zhanChangGroup/zhanChangRow/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/zgBtnGroup/zgBtnRow/zgBtn");
 			StartTests.RunUntil(l => l.Contains("Reset (2)"));
 			Program.Tap("0 0"); // the first stage's chest
-			LoginTests.Click("UI Root/taskdone(Clone)/ensureBtn");
+			LoginTests.Click("UI Root/taskdone(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
 			Program.Tap("0 0"); // the next stage
 			Assert.Contains("900", StartTests.RunUntil(l => l.Contains("900")));
-			LoginTests.Click("UI Root/ZCEnemyPanel(Clone)/challengeBtn");
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("UI Root/ZCEnemyPanel(Clone)/challengeBtnGroup/challengeBtnRow/challengeBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
 			RunBattle();
 			StartTests.RunUntil(l => GameMgr.zhanChang.infoList.ContainsKey(3));
@@ -68,11 +68,11 @@ public class BattlefieldTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("Main Camera/zhanChang");
-			LoginTests.Click("Battlefield(Clone)/alxBtn");
-			LoginTests.Click("HeiShiShowPanel(Clone)/enterBtn");
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("Main Camera/zhanChangGroup/zhanChangRow/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/alxBtnGroup/alxBtnRow/alxBtn");
+			LoginTests.Click("HeiShiShowPanel(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			Assert.Contains("Dealer", StartTests.RunUntil(l => l.Contains("Dealer")));
 			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
 			RunBattle();
@@ -92,15 +92,15 @@ public class BattlefieldTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("Main Camera/zhanChang");
-			LoginTests.Click("Battlefield(Clone)/asBtn");
-			LoginTests.Click("GiftBossLvChoose(Clone)/enterBtn");
-			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			LoginTests.Click("Main Camera/zhanChangGroup/zhanChangRow/zhanChang");
+			LoginTests.Click("Battlefield(Clone)/asBtnGroup/asBtnRow/asBtn");
+			LoginTests.Click("GiftBossLvChoose(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			Assert.Contains("Difficulty 1: the chief hits harder.", StartTests.RunUntil(l => l.Contains("Difficulty 1: the chief hits harder.")));
 			LoginTests.Click("GiftBoss(Clone)/t0");
-			LoginTests.Click("GiftBoss(Clone)/attackBtn");
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("GiftBoss(Clone)/attackBtnGroup/attackBtnRow/attackBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
 			Assert.Equal(32001, GameMgr.gameData.levelId);
 			RunBattle();

@@ -16,15 +16,15 @@ public class FriendJobTests
 		{
 			GameMgr.GamePlayer.LV = 8;
 			GameObject.Find("UI Root/Anchor2").GetComponent<TalsaRiaPlayInfoScript>().RefreshLvTiShi(8);
-			LoginTests.Click("UI Root/Anchor2/firendBtn");
+			LoginTests.Click("UI Root/Anchor2/firendBtnGroup/firendBtnRow/firendBtn");
 			StartTests.RunUntil(l => l.Contains("Friends 1/50") && l.Contains("Vice"));
-			LoginTests.Click("GongGuiFriendPanel(Clone)/parent/friendList(Clone)/grid/GongHuifriendCell(Clone)/present");
+			LoginTests.Click("GongGuiFriendPanel(Clone)/parentGroup/parentRow/parent/friendList(Clone)/gridGroup/gridRow/grid/GongHuifriendCell(Clone)/presentGroup/presentRow/present");
 			StartTests.RunUntil(l => Friend.GetInstance().GetFriendList()[0].powerType == 1);
 			Assert.Equal(1, Friend.GetInstance().GetFriendList()[0].powerType);
 
 			LoginTests.Click("GongGuiFriendPanel(Clone)/addFriendSelect");
-			LoginTests.Click("GongGuiFriendPanel(Clone)/parent/AddFriendControl(Clone)/rigth/GongHuiShortFriendCell(Clone)/addFriendBtn");
-			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			LoginTests.Click("GongGuiFriendPanel(Clone)/parentGroup/parentRow/parent/AddFriendControl(Clone)/rigthGroup/rigthRow/rigth/GongHuiShortFriendCell(Clone)/addFriendBtnGroup/addFriendBtnRow/addFriendBtn");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			string[] labels = StartTests.RunUntil(l => l.Contains("Sent 1/30"));
 			Assert.Contains("Sent 1/30", labels);
 			Assert.Equal(6, Friend.GetInstance().GetSendAccept()[0].playerUID);
@@ -38,10 +38,10 @@ public class FriendJobTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("UI Root/Anchor2/firendBtn");
+			LoginTests.Click("UI Root/Anchor2/firendBtnGroup/firendBtnRow/firendBtn");
 			StartTests.RunUntil(l => l.Contains("Friends 1/50"));
-			LoginTests.Click("GongHuifriendCell(Clone)/deleteFriend");
-			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebutton");
+			LoginTests.Click("GongHuifriendCell(Clone)/deleteFriendGroup/deleteFriendRow/deleteFriend");
+			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			Assert.Contains("Friends 0/50", StartTests.RunUntil(l => l.Contains("Friends 0/50")));
 			Assert.Empty(Friend.GetInstance().GetFriendList());
 		}
@@ -56,12 +56,12 @@ public class FriendJobTests
 		HttpListener server = LoginTests.EnterGame();
 		try
 		{
-			LoginTests.Click("UI Root/Anchor2/firendBtn");
-			LoginTests.Click("GongHuifriendCell(Clone)/fightFriend");
+			LoginTests.Click("UI Root/Anchor2/firendBtnGroup/firendBtnRow/firendBtn");
+			LoginTests.Click("GongHuifriendCell(Clone)/fightFriendGroup/fightFriendRow/fightFriend");
 			Assert.Contains("Vice", StartTests.RunUntil(l => GameObject.Find("UI Root/ZCEnemyPanel(Clone)") != null && l.Contains("Vice")));
-			LoginTests.Click("UI Root/ZCEnemyPanel(Clone)/challengeBtn");
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScript");
+			LoginTests.Click("UI Root/ZCEnemyPanel(Clone)/challengeBtnGroup/challengeBtnRow/challengeBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
 			BattlefieldTests.RunBattle();
 			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
