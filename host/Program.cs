@@ -46,7 +46,9 @@ public static class Program
 			"UI Root/lottery: TweenPosition", "UI Root/lottery/buttons/btnOne: UIButton", "UI Root/lottery/buttons/btnTen: UIButton", "UI Root/lottery/free", "UI Root/lottery/spent", "UI Root/lottery/time: UILabel", "UI Root/lottery/count: UILabel", "UI Root/lottery/countTip: UILabel",
 			"shoulan_fuhua: BoxCollider Transform localPosition=\"0,0,5\"", "shoulan_renzaoFBX: Transform localPosition=\"-2.5,0,5\"", "shoulan_renzaoFBX/choujiang: BoxCollider", "shoulan_lueduo: BoxCollider Transform localPosition=\"2.5,0,5\"",
 			"NfShoulanLogic: NfShoulanLogic m_mainCanera='Main Camera' m_fuhua=shoulan_fuhua m_choujiang=shoulan_renzaoFBX/choujiang m_lueduo=shoulan_lueduo showRedpoint='UI Root/redpoint0,UI Root/redpoint1,UI Root/redpoint2' UIlottery='UI Root/lottery' btnOne='UI Root/lottery/buttons/btnOne' btnTen='UI Root/lottery/buttons/btnTen' freeOne='UI Root/lottery/free' GspentOne='UI Root/lottery/spent' _time='UI Root/lottery/time' _count='UI Root/lottery/count' _countTishiStr='UI Root/lottery/countTip'" },
-		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider" },
+		["ZhanChangZGScene"] = new[] { "UI Root", "UI Root/Camera: Camera", "Main Camera: Camera NfZhanChangZGScene zhanChangBtn=10 qizhiImage=10 allAnimations=10 allBaoXiangs=10 allHeroModel=10 heroName=10", "Main Camera/zhanChangBtn0: BoxCollider",
+			"Main Camera/zhanChangBtn1: BoxCollider", "Main Camera/zhanChangBtn2: BoxCollider", "Main Camera/zhanChangBtn3: BoxCollider", "Main Camera/zhanChangBtn4: BoxCollider", "Main Camera/zhanChangBtn5: BoxCollider",
+			"Main Camera/zhanChangBtn6: BoxCollider", "Main Camera/zhanChangBtn7: BoxCollider", "Main Camera/zhanChangBtn8: BoxCollider", "Main Camera/zhanChangBtn9: BoxCollider" },
 	};
 	// Prefab path -> its objects as in the scene table (paths under its root, "" the root), with the
 	// scripts on them that no caller asks for by GetComponent.
@@ -124,6 +126,14 @@ public static class Program
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },
 		["UIs/Smelter/SmelterPanel"] = new[] { ": SplitPanelScript m_tabButtons=tab0,tab1,tab2 rewardItems=3 rewardItemGrid=rewardItemGrid", "tab0: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab0", "tab1: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab1", "tab2: UiTabLabel target= tabs=tab0,tab1,tab2 startTab=tab0 thisTab=tab2",
 			"rewardItemGrid/s0: UiSingleEuip", "rewardItemGrid/s1: UiSingleEuip", "rewardItemGrid/s2: UiSingleEuip", "rewardItemGrid/s3: UiSingleEuip" },
+		["UIs/HeiShiPk/HeiShiShowPanel"] = new[] { "scroll: UIScrollView", "scroll/grid: UIGrid UICenterOnChild", "scroll/grid/0", "scroll/grid/1", "scroll/grid/2", "scroll/grid/3", "scroll/grid/4", "scroll/grid/5", "scroll/grid/6",
+			": HeiShiShowPanelScript imags=scroll/grid/0,scroll/grid/1,scroll/grid/2,scroll/grid/3,scroll/grid/4,scroll/grid/5,scroll/grid/6 imagesGrid=scroll/grid centerOnChildBox=scroll/grid spriteBox=7" },
+		// The search window's formation is the one the code hands it (Create(...).formation = this): the
+		// prefab's own is left idle.
+		["UIs/HeiShiPk/SeachPlayer"] = new[] { "formationGroup/formationRow/formation: UiFormation enabled=\"False\"", ": HeiShiPlayerSeach nameLabels=3" },
+		["UIs/ZhanChang/Prefabs/GiftBossLvChoose"] = new[] { ": GiftBossLvChoosePanelScript cells=3" },
+		["UIs/ZhanChang/Prefabs/GiftBoss"] = new[] { ": UIPanel GiftBossPanelScript tagInfos=t0,t1,t2", "t0: UIButton GiftBossCellScript stars=3 reward=3", "t1: UIButton GiftBossCellScript stars=3 reward=3", "t2: UIButton GiftBossCellScript stars=3 reward=3" },
+		["UIs/Smelter/ChangeResultPanel"] = new[] { "group1: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", "group2: ChangeResultGroupScript equips=4 skillsq=3 skillsIcon=3", ": ChangeResultPanelScript group1=group1 group2=group2" },
 		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelNow"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
 		["UIs/Arena/Prefabs/XDZPaiMingInfoPanelPast"] = new[] { ": TalsaRiaQianCengTaPaiMingScript rewards=3" },
 		["UIs/FightResult/Prefab/qianchengkaresultPanel"] = new[] { ": UIFightResult stars=3 qiancengtaTotalDkp=totalDkp/qiancengtaTotalDkp" },
