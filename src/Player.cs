@@ -345,7 +345,7 @@ public class Player
         buySkillPointCount = Helper.GetInt(jsd, "buyskilltimes", buySkillPointCount);
         buyRobEggCount = Helper.GetInt(jsd, "buyloottimes", buyRobEggCount);
         zhanChangRefresh = Helper.GetInt(jsd, "fightresettimes", zhanChangRefresh);
-        GuildManager.GetInstance().guildId = Helper.GetInt(jsd, "guildid", GuildManager.GetInstance().guildId);
+        GuildManager.GetInstance().guildId = Helper.GetInt(jsd, "guildid", 0);
         firstLogin = Helper.GetInt(jsd, "firstlogin", 0) == 1;
         doubleReward = Helper.GetInt(jsd, "doublereward", 0) == 1;
         oldrolegift = Helper.GetInt(jsd, "oldrolegift", 0) == 1;
