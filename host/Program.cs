@@ -116,7 +116,8 @@ public static class Program
 			"tab_4Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_4Btn",
 			": SvenDayPanelScript sevenDayHongDian=7 tableHongDian=4 selects=7" },
 		["UIs/task/GiftBag/FirstTopUp"] = new[] { ": FirstTopUpScript Items=2" },
-		["UIs/task/GiftBag/LoginActicveSelectCell"] = new[] { "unselStr: SevenDayUnfinishedScript showStr=3", ": LoginActicveSelectCellScript items=3 limitEquip=3 unselStr=unselStr" },
+		// The reward cell's tab is the one the code hands it (cell.btnScript = btnScript): the prefab's own is left idle.
+		["UIs/task/GiftBag/LoginActicveSelectCell"] = new[] { "unselStr: SevenDayUnfinishedScript showStr=3", "btnScriptGroup/btnScriptRow/btnScript: LoginActicveSelectBtnCellScript enabled=\"False\"", ": LoginActicveSelectCellScript items=3 limitEquip=3 unselStr=unselStr" },
 		["UIs/task/GiftBag/SevenDayUnfinished"] = new[] { ": SevenDayUnfinishedScript showStr=3" },
 		["UIs/Arena/Prefabs/ArenaRankDialog"] = new[] { "tab0: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab0", "tab1: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab1", "tab2: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab2", "tab3: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab3", "tab4: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab4", "tab5: UIButton UiTabLabel target= tabs=tab0,tab1,tab2,tab3,tab4,tab5 startTab=tab0 thisTab=tab5", "m_gridT: UIGrid", ": TalsaRiaArenaRankDialog nameTables=tab0,tab1,tab2,tab3,tab4,tab5" },
 		["UIs/ArenaRecord/ArenaRecordCell"] = new[] { ": UIButton" },

@@ -61,4 +61,23 @@ public class EventTests
 		}
 		finally { server.Stop(); }
 	}
+
+	// A login activity (getdateactive) lists its days; claiming day 1 (dateactivedayreward) shows
+	// the reward, whose closing adds its gold.
+	[Fact]
+	public void LoginActivityListsItsDaysAndClaimsDayOne()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("UI Root/Anchor2/activeBtnGroup/activeBtnRow/activeBtn");
+			LoginTests.Click("LoginActicveWindows(Clone)/detailGridGroup/detailGridRow/detailGrid/LoginActicveSelectCell(Clone)/btnGroup/btnRow/btn");
+			string[] labels = StartTests.RunUntil(l => GameObject.Find("taskdone(Clone)") != null);
+			Assert.Contains("Log in 1 days", labels);
+			Assert.Contains("1000", labels);
+			LoginTests.Click("taskdone(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
+			Assert.Equal(6000, GameMgr.GamePlayer.COIN);
+		}
+		finally { server.Stop(); }
+	}
 }
