@@ -102,7 +102,8 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			Component found = FindInChildren(type, includeInactive);
-			if (found == null && placeholder && Placeholder.CanSupply(type)) found = AddComponent(type);
+			// A scene's top object (the UI Root) holds the windows opened under it: one not found is not open.
+			if (found == null && placeholder && (asset || transform.parent != null) && Placeholder.CanSupply(type)) found = AddComponent(type);
 			return found;
 		}
 		Component FindInChildren(Type type, bool includeInactive)

@@ -44,13 +44,13 @@ public class EggTests
 			StartTests.RunUntil(l => Fight.Inst != null && Fight.Inst.startFight);
 			Assert.Equal(10000, GameMgr.gameData.levelId);
 			Assert.Equal(2, GameMgr.s_fightEggTime); // openlootegg accepted: three raids a day, one spent
-			// The battle's end as Fight reports a win (its placeholder characters do not fight yet).
-			Fight.Inst.enableFight = false;
-			UIFightResult.CreateWin(3);
+			PlayerLoop.realTime = false; // the battle runs in game time to its own end
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null && Object.FindObjectOfType<UIFightLost>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
 			string[] result = StartTests.RunUntil(l => l.Contains("Egg Raid") && l.Contains("Drake Egg"));
 			Assert.Contains("Drake Egg", result); // looteggpk's egg in the raid's result window
 			Assert.Equal(1, GameMgr.GamePlayer.EggDic[22002].number);
 		}
-		finally { server.Stop(); }
+		finally { PlayerLoop.realTime = true; server.Stop(); }
 	}
 }

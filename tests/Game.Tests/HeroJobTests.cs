@@ -114,9 +114,11 @@ public class HeroJobTests
 	public void FragmentsCombineIntoAHero()
 	{
 		HttpListener server = LoginTests.EnterGame();
+		System.IO.TextWriter log = Debug.output;
 		try
 		{
 			LoginTests.Click("UI Root/Anchor/menu/main_buttons_scrollview/main_background/hero");
+			Debug.output = new System.IO.StringWriter();
 			LoginTests.Click("NewShowRoles(Clone)/m_newUiRoleWindowScript/tabSuiPian");
 			Assert.Contains("40/20", StartTests.RunUntil(l => l.Contains("40/20")));
 			LoginTests.Click("NewShowRoles(Clone)/SuiPianWindow/zhaohuanBtnGroup/zhaohuanBtnRow/zhaohuanBtn");
@@ -125,7 +127,8 @@ public class HeroJobTests
 			Assert.True(GameMgr.GamePlayer.Bag_heroes.ContainsKey(1002));
 			Assert.Equal(20, GameMgr.GamePlayer.GetNumByBags(31002));
 			Assert.Equal(3000, GameMgr.GamePlayer.COIN);
+			Assert.DoesNotContain("Exception", Debug.output.ToString());
 		}
-		finally { server.Stop(); }
+		finally { Debug.output = log; server.Stop(); }
 	}
 }
