@@ -485,11 +485,11 @@ public static class Helper
         return str.Replace("\n", " ");
     }
 
-    static readonly string[] PermissionNames = { "会长", "副会长", "精英", "成员", "踢出" };
+    static readonly int[] PermissionNames = { 5024, 5013, 5015, 5017 };
 
     public static string ConvertGuildPermissionsToStr(GuildManager.Permissions p)
     {
-        return PermissionNames[(int)p];
+        return DataMgr.GetString(PermissionNames[(int)p]);
     }
 
     /// <summary>

@@ -7,13 +7,16 @@ using Xunit;
 // Job 14: from the guild scene as a guild member: the guild war's line-up and a base supported
 // (guildfightsearch, getguildfightinfo, showplayerinfor, guildfightsupport), the squad battle's
 // players (smallguildshow), a tower floor fought to its result (towerfightstate, towerfightstart,
-// towerfightresult), the mine war (enterworldguild) and the guild rankings (smallguildrank).
+// towerfightresult), the mine war (enterworldguild), the guild rankings (smallguildrank) and, before
+// the war, the master's pick of its members (openguildfight).
 public class GuildWarTests
 {
-	// Enters the game as a member of guild 101 (entergame with a guildid) and goes to the guild scene.
-	static HttpListener EnterGuild()
+	// Enters the game as a member of guild 101 (entergame with a guildid) and goes to the guild scene;
+	// showguildinfo gives the war's state (the shipped 2: ready).
+	static HttpListener EnterGuild(int warState = 2)
 	{
-		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
+		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"))
+			.Replace("\"guildfightstate\": 2, \"smallfightnum\"", "\"guildfightstate\": " + warState + ", \"smallfightnum\"");
 		HttpListener server = LoginTests.EnterGame(replies.Replace("\"firstlogin\": 1}", "\"firstlogin\": 1, \"guildid\": 101}"));
 		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
@@ -53,6 +56,26 @@ public class GuildWarTests
 			StartTests.RunUntil(l => l.Contains("Cheered 1 times (max 3)"));
 			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCountGroup/addHpCountRow/addHpCount"));
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
+		}
+		finally { Leave(server); }
+	}
+
+	[Fact]
+	public void BeforeTheWarTheMasterPicksFromTheMemberList()
+	{
+		HttpListener server = EnterGuild(1); // the sign-up state (Show)
+		try
+		{
+			Program.Tap("640 360"); // the hall: its member list tells the player is the master
+			LoginTests.Click("UI Root/GongHuiListPanel(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
+			StartTests.RunUntil(l => GameObject.Find("gonghui/gongHuiWindow").animation.IsPlaying("idle1")); // its clip ends: taps are free
+			Program.Tap("640 540"); // the commander
+			LoginTests.Click("UI Root/GonghuiBattlePanel(Clone)/startBtnGroup/startBtnRow/startBtn");
+			LoginTests.Click("UI Root/SelectGuildBattleNumPanel(Clone)/ren20BtnGroup/ren20BtnRow/ren20Btn");
+			string[] labels = StartTests.RunUntil(l => l.Contains("Mode: 20 vs 20"));
+			Assert.Contains("(Vice master)", labels);
+			Assert.Equal("2", Label("UI Root/GHFightSelect(Clone)/selectedNumGroup/selectedNumRow/selectedNum"));
+			Assert.Equal(3, GameObject.Find("UI Root/GHFightSelect(Clone)/gridGroup/gridRow/grid").transform.childCount);
 		}
 		finally { Leave(server); }
 	}
