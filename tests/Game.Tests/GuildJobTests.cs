@@ -71,9 +71,9 @@ public class GuildJobTests
 
 	// Enters the game as the master of guild 101 (entergame with its guildid) and goes to the guild
 	// scene, which asks for the mercenary lists as a member's visit does.
-	static HttpListener EnterAsMaster()
+	internal static HttpListener EnterAsMaster(string replies = null)
 	{
-		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
+		replies = replies ?? File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
 		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0,", "\"entergame\": {\"error\": 0, \"guildid\": 101,"));
 		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");

@@ -11,24 +11,12 @@ using Xunit;
 // the war, the master's pick of its members (openguildfight).
 public class GuildWarTests
 {
-	// Enters the game as a member of guild 101 (entergame with a guildid) and goes to the guild scene;
-	// showguildinfo gives the war's state (the shipped 2: ready).
+	// Enters the game as the master of guild 101 and goes to the guild scene; showguildinfo gives the
+	// war's state (the shipped 2: ready).
 	static HttpListener EnterGuild(int warState = 2)
 	{
-		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"))
-			.Replace("\"guildfightstate\": 2, \"smallfightnum\"", "\"guildfightstate\": " + warState + ", \"smallfightnum\"");
-		HttpListener server = LoginTests.EnterGame(replies.Replace("\"firstlogin\": 1}", "\"firstlogin\": 1, \"guildid\": 101}"));
-		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
-		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
-		PlayerLoop.Step();
-		return server;
-	}
-
-	// Stops the server and leaves the guild (a later entergame without a guildid keeps the last one).
-	static void Leave(HttpListener server)
-	{
-		server.Stop();
-		GuildManager.GetInstance().DisGuild();
+		return GuildJobTests.EnterAsMaster(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"))
+			.Replace("\"guildfightstate\": 2, \"smallfightnum\"", "\"guildfightstate\": " + warState + ", \"smallfightnum\""));
 	}
 
 	static string Label(string path)
@@ -57,7 +45,7 @@ public class GuildWarTests
 			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCountGroup/addHpCountRow/addHpCount"));
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 
 	[Fact]
@@ -77,7 +65,7 @@ public class GuildWarTests
 			Assert.Equal("2", Label("UI Root/GHFightSelect(Clone)/selectedNumGroup/selectedNumRow/selectedNum"));
 			Assert.Equal(3, GameObject.Find("UI Root/GHFightSelect(Clone)/gridGroup/gridRow/grid").transform.childCount);
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 
 	[Fact]
@@ -92,7 +80,7 @@ public class GuildWarTests
 			Assert.Contains("Vice", labels);
 			Assert.Equal(2, GameObject.Find("UI Root/GhXiaoBattlePanel(Clone)/baoMingGridGroup/baoMingGridRow/baoMingGrid").transform.childCount);
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 
 	[Fact]
@@ -114,7 +102,7 @@ public class GuildWarTests
 			Assert.Equal("10", Label("UI Root/qianchengkaresultPanel(Clone)/totalDkp/qiancengtaTotalDkp"));
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 
 	[Fact]
@@ -128,7 +116,7 @@ public class GuildWarTests
 			Assert.Equal("Local Guild", Label("UI Root/MineBattleFightPanel(Clone)/selfNameLblGroup/selfNameLblRow/selfNameLbl"));
 			Assert.Contains("80", labels);
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 
 	[Fact]
@@ -143,6 +131,6 @@ public class GuildWarTests
 			Assert.Equal("2", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/SelfInfoGroup/SelfInfoRow/SelfInfo/paiMingGroup/paiMingRow/paiMing"));
 			Assert.Equal("25", Label("UI Root/XDZPaiMingInfoPanelNow(Clone)/rewards1/m_numGroup/m_numRow/m_num")); // rank 2's crystal
 		}
-		finally { Leave(server); }
+		finally { server.Stop(); }
 	}
 }

@@ -53,7 +53,7 @@ public class LoginTests
 		try
 		{
 			Application.SendPause(true);
-			Assert.Single(AndroidJavaObject.notifications);
+			Assert.Contains(AndroidJavaObject.notifications.Values, n => n.Contains("stamina is full")); // beside others a pool not yet full schedules
 			Application.SendPause(false);
 			Assert.Empty(AndroidJavaObject.notifications);
 		}
