@@ -106,6 +106,8 @@ public class DataMgr : MonoBehaviour
 	public static Dictionary<int, VipinfoData> VipinfoDatas = new Dictionary<int, VipinfoData>();
 	public static Dictionary<int, SevendayData> sevendayDataList = new Dictionary<int, SevendayData>();
 	public static Dictionary<int, PromotionData> promotionDataList = new Dictionary<int, PromotionData>();
+	/// <summary>The month's check-in rewards, one row a day (the check-in table).</summary>
+	public static JsonData[] checkinRewards = new JsonData[0];
 	public static Dictionary<int, XdzrewardData> XdzrewardDataList = new Dictionary<int, XdzrewardData>();
 	public static List<LadderPVPrewardData> ladderPVPrewardDataList = new List<LadderPVPrewardData>();
 	public static List<FeedbackData> feedbackList = new List<FeedbackData>();
@@ -588,6 +590,7 @@ public class DataMgr : MonoBehaviour
 		jsd_tasks = ToDict(tasks.datas, r => r.id);
 		sevendayDataList = ToDict(Table<SevendayData>("sevenday"), r => r.id);
 		promotionDataList = ToDict(Table<PromotionData>("promotion"), r => r.day);
+		checkinRewards = Rows("checkin");
 	}
 
 	#endregion

@@ -3,8 +3,8 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// The month's check-in calendar. The server lists each day's reward ("checkininfo"); the days
-/// before the player's check-in count are marked done, and the next one is today's reward while
+/// The month's check-in calendar. The check-in table (DataMgr.checkinRewards) gives each day's
+/// reward; the days before the player's check-in count (kept in LocalData) are marked done, and the next one is today's reward while
 /// today is not checked in yet. Tapping it checks in ("checkin"); tapping any other day shows its
 /// reward.
 /// </summary>
@@ -36,21 +36,14 @@ public class TalsaRiaCheckinPanelScript : MonoBehaviour
 		EventDelegate.Add(closeBtn.onClick, () => Destroy(gameObject));
 		// A new month or table version starts the count again.
 		GameMgr.GamePlayer.RefreshCheckin();
-		Message.Send("checkininfo", Helper.GetNewJsonWithPlayerId(), jsd =>
+		foreach (JsonData j in DataMgr.checkinRewards)
 		{
-			if (!Helper.CheckBackMessageError(jsd))
-			{
-				return;
-			}
-			foreach (JsonData j in Helper.ListOf(jsd["items"]))
-			{
-				items.Add(ParseItem(j));
-				TalsaRiaCheckinButtonScript cell = TalsaRiaMgr.LoadControl<TalsaRiaCheckinButtonScript>(grid.gameObject, "UIs/Checkin/Prefabs/CheckinButton");
-				cell.OnTouchItemEvent += OnTouchDay;
-				cells.Add(cell);
-			}
-			Refresh();
-		});
+			items.Add(ParseItem(j));
+			TalsaRiaCheckinButtonScript cell = TalsaRiaMgr.LoadControl<TalsaRiaCheckinButtonScript>(grid.gameObject, "UIs/Checkin/Prefabs/CheckinButton");
+			cell.OnTouchItemEvent += OnTouchDay;
+			cells.Add(cell);
+		}
+		Refresh();
 	}
 
 	static CheckinItem ParseItem(JsonData j)

@@ -57,8 +57,8 @@ public class CheckinTests
 		}
 	}
 
-	// "checkininfo" lists the days; the first day not done is today's: tapping another day only
-	// shows its reward, tapping today's checks in once ("checkin" adds the coin and marks it).
+	// The check-in table lists the month's days; the first day not done is today's: tapping another
+	// day only shows its reward, tapping today's checks in once ("checkin" adds the coin and marks it).
 	[Fact]
 	public void OnlyTodaysRewardChecksInAndOnlyOnce()
 	{
@@ -67,7 +67,7 @@ public class CheckinTests
 			GameMgr.GamePlayer.ResetCheckin();
 			TalsaRiaCheckinPanelScript panel = TalsaRiaCheckinPanelScript.CreateWindows();
 			TalsaRiaCheckinButtonScript[] days = null;
-			RunUntil(() => (days = panel.grid.GetComponentsInChildren<TalsaRiaCheckinButtonScript>()).Length == 5);
+			RunUntil(() => (days = panel.grid.GetComponentsInChildren<TalsaRiaCheckinButtonScript>()).Length == 30);
 			Assert.False(days[0].checkedMark.activeSelf);
 
 			days[1].OnTouchItem();

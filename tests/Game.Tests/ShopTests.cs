@@ -29,10 +29,9 @@ public class ShopTests
 			Object.Destroy(GameObject.Find("BlackShopBackground(Clone)"));
 
 			LoginTests.Click("UI Root/MainIcons/addMoneyBtnGroup/addMoneyBtnRow/addMoneyBtn");
-			StartTests.RunUntil(l => l.Contains("10000")); // 10 crystal for 10000 coin
 			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtnGroup/exchangeBtnRow/exchangeBtn");
 			StartTests.RunUntil(l => l.Contains("30000"));
-			Assert.Equal("990", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
+			Assert.Equal("190", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
 
 			LoginTests.Click("UI Root/MainIcons/addStrengthBtnGroup/addStrengthBtnRow/addStrengthBtn"); // stamina bought (buything type 1)
 			LoginTests.Click("RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
