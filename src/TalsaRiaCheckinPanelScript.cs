@@ -4,9 +4,9 @@ using LitJson;
 
 /// <summary>
 /// The month's check-in calendar. The check-in table (DataMgr.checkinRewards) gives each day's
-/// reward; the days before the player's check-in count (kept in LocalData) are marked done, and the next one is today's reward while
-/// today is not checked in yet. Tapping it checks in ("checkin"); tapping any other day shows its
-/// reward.
+/// reward; the days before the player's check-in count (kept in LocalData) are marked done, and
+/// the next one is today's reward while today is not checked in yet. Tapping it checks in
+/// ("checkin"); tapping any other day shows its reward.
 /// </summary>
 public class TalsaRiaCheckinPanelScript : MonoBehaviour
 {
