@@ -96,8 +96,8 @@ public static class Program
 			"t0: UIButton onClick+=.OnTabChanged", "t1: UIButton onClick+=.OnTabChanged", "t2: UIButton onClick+=.OnTabChanged", "t3: UIButton onClick+=.OnTabChanged", "t4: UIButton onClick+=.OnTabChanged",
 			"t0/l", "t1/l", "t2/l", "t3/l", "t4/l", "sv: UIScrollView", "sv/grid: UIGrid", "detail: TalsaRiaEquipBagDetailScript" },
 		["UIs/EquipList/Prefabs/singleEquip"] = new[] { ": UiSingleEuip" },
-		["UIs/Level/prefabs/MainLevelWindow"] = new[] { "EasyLevelWindow/rewards1/move: TweenScale", "EasyLevelWindow/rewards1: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards1/move",
-			"EasyLevelWindow/rewards2/move: TweenScale", "EasyLevelWindow/rewards2: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards2/move", "EasyLevelWindow: NfLevel", ": UIPanel NfMainLevel easyWin=EasyLevelWindow" },
+		["UIs/Level/prefabs/MainLevelWindow"] = new[] { "EasyLevelWindow/rewards1/move: TweenScale", "EasyLevelWindow/rewards1: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards1/move rewardType=\"Tuitu\"",
+			"EasyLevelWindow/rewards2/move: TweenScale", "EasyLevelWindow/rewards2: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards2/move rewardType=\"Tuitu\"", "EasyLevelWindow: NfLevel", ": UIPanel NfMainLevel easyWin=EasyLevelWindow" },
 		["UIs/Formation/Prefabs/Formation"] = Formation(),
 		["UIs/Level/prefabs/LevelIcon"] = new[] { ": NfLevelIcon stars=3" },
 		["UIs/Level/prefabs/BossLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
@@ -371,9 +371,10 @@ public static class Program
 		return made;
 	}
 
-	// A text as the member's type: "x,y,z" for a Vector3, else converted.
+	// A text as the member's type: "x,y,z" for a Vector3, an enum by its name, else converted.
 	static object Value(string text, System.Type type)
 	{
+		if (type.IsEnum) return Enum.Parse(type, text);
 		if (type != typeof(Vector3)) return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
 		float[] v = text.Split(',').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 		return new Vector3(v[0], v[1], v[2]);
