@@ -97,10 +97,13 @@ public static class Program
 			"t0/l", "t1/l", "t2/l", "t3/l", "t4/l", "sv: UIScrollView", "sv/grid: UIGrid", "detail: TalsaRiaEquipBagDetailScript" },
 		["UIs/EquipList/Prefabs/singleEquip"] = new[] { ": UiSingleEuip" },
 		["UIs/Level/prefabs/MainLevelWindow"] = new[] { "EasyLevelWindow/rewards1/move: TweenScale", "EasyLevelWindow/rewards1: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards1/move rewardType=\"Tuitu\"",
-			"EasyLevelWindow/rewards2/move: TweenScale", "EasyLevelWindow/rewards2: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards2/move rewardType=\"Tuitu\"", "EasyLevelWindow: NfLevel", ": UIPanel NfMainLevel easyWin=EasyLevelWindow" },
+			"EasyLevelWindow/rewards2/move: TweenScale", "EasyLevelWindow/rewards2: TalsaRiaRewardBoxScript move=EasyLevelWindow/rewards2/move rewardType=\"Tuitu\"", "EasyLevelWindow: NfLevel",
+			"EasyLevelWindow/buyNumBtnGroup/buyNumBtnRow/buyNumBtn: UIButton active=\"False\"", "HardLevelWindow/buyNumBtnGroup/buyNumBtnRow/buyNumBtn: UIButton active=\"False\"",
+			"HardLevelWindow: NfLevel hardType=\"Difficult\"", ": UIPanel NfMainLevel easyWin=EasyLevelWindow hardWin=HardLevelWindow" },
 		["UIs/Formation/Prefabs/Formation"] = Formation(),
 		["UIs/Level/prefabs/LevelIcon"] = new[] { ": NfLevelIcon stars=3" },
 		["UIs/Level/prefabs/BossLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
+		["UIs/Level/prefabs/HardLevelIcon"] = new[] { ": NfLevelIcon stars=3" },
 		["UIs/Level/prefabs/SingleSaoDangPanel"] = new[] { ": TalsaRiaSingleSaoDangScript m_rewards=3 _dropIcons=5 _qualitys=5 _labelnum=5 _suipians=5 _eggks=5 _headid=5" },
 		["UIs/Gallery/HeroGallery"] = new[] { ": Gallery IconPrefabs=IconPrefabs", "IconPrefabs: GalleryIcon" },
 		["UIs/Gallery/HeroViewWindow"] = new[] { ": GalleryHeroView attriVals=5 skillIconPrefabs=<UIs/Gallery/SkillIcon>" },
@@ -341,6 +344,8 @@ public static class Program
 			}
 			if (kv[1].StartsWith("\""))
 			{
+				// a property of the component's object where the component has none (active="False": the object starts hidden)
+				if (f == null && target.GetType().GetProperty(kv[0]) == null) target = ((Component)target).gameObject;
 				PropertyInfo p = f == null ? target.GetType().GetProperty(kv[0]) : null;
 				if (p != null) p.SetValue(target, Value(kv[1].Trim('"'), p.PropertyType));
 				else f.SetValue(target, Value(kv[1].Trim('"'), f.FieldType));

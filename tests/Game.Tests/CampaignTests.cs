@@ -5,7 +5,7 @@ using Xunit;
 
 // Job 10: the campaign map from the main city: the newest level through the formation into its
 // battle, won, with the result's stars (pk), then a sweep of a level cleared at three stars
-// (cleancopy).
+// (cleancopy); a chapter's star chest (getstarbox); an elite level's tries bought (buything).
 public class CampaignTests
 {
 	[Fact]
@@ -69,5 +69,39 @@ public class CampaignTests
 			Assert.Equal("zhucheng", Application.loadedLevelName);
 		}
 		finally { Debug.output = log; server.Stop(); }
+	}
+
+	// The chapter's 7-star chest is claimed and its reward shown under its title; on the elite tab
+	// level 1 (cleared, no tries left) has its tries bought, then one is fought to its result.
+	[Fact]
+	public void ClaimAStarChestThenBuyAnEliteLevelsTriesAndFightIt()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/yuanZhengGroup/yuanZhengRow/yuanZheng");
+			LoginTests.Click("EasyLevelWindow/rewards1/boxBtnGroup/boxBtnRow/boxBtn");
+			Assert.Contains("The Shore: 7-star chest", StartTests.RunUntil(l => l.Contains("The Shore: 7-star chest")));
+			Assert.Equal(1, GameMgr.GetStarRewards(2).reward1);
+			Assert.Null(GameObject.Find("EasyLevelWindow/buyNumBtnGroup/buyNumBtnRow/buyNumBtn")); // hidden on the normal map
+
+			LoginTests.Click("MainLevelWindow(Clone)/easyTabGroup/easyTabRow/easyTab");
+			LoginTests.Click("HardLevelWindow/levelIconGroup/levelIconRow/levelIcon/HardLevelIcon(Clone)");
+			Assert.Contains("No tries left: 0/3", StartTests.RunUntil(l => l.Contains("No tries left: 0/3")));
+			LoginTests.Click("HardLevelWindow/buyNumBtnGroup/buyNumBtnRow/buyNumBtn");
+			LoginTests.Click("RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
+			Assert.Contains("Tries 3/3", StartTests.RunUntil(l => l.Contains("Tries 3/3")));
+			Assert.Equal(1, GameMgr.levelInfos[1].buynum);
+
+			LoginTests.Click("HardLevelWindow/enterBtnGroup/enterBtnRow/enterBtn");
+			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
+			PlayerLoop.realTime = false; // the battle runs in game time
+			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+			PlayerLoop.realTime = true;
+			Assert.Contains("Forest Road", StartTests.RunUntil(l => l.Contains("Forest Road") && GameMgr.levelInfos[1].num == 2));
+			Assert.Equal(2, GameMgr.levelInfos[1].num); // the pk reply's tries left
+		}
+		finally { server.Stop(); }
 	}
 }
