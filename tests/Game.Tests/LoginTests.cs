@@ -45,7 +45,7 @@ public class LoginTests
 	}
 
 	// The app sent to the background in game with stamina not full: Global schedules the
-	// stamina-full notification in the receiver; back in the app, it is cleared.
+	// stamina-full notification in the receiver; back in the app, it is cleared (others stay pending).
 	[Fact]
 	public void PauseSchedulesTheStaminaNotification()
 	{
@@ -55,7 +55,7 @@ public class LoginTests
 			Application.SendPause(true);
 			Assert.Contains(AndroidJavaObject.notifications.Values, n => n.Contains("stamina is full")); // beside others a pool not yet full schedules
 			Application.SendPause(false);
-			Assert.Empty(AndroidJavaObject.notifications);
+			Assert.DoesNotContain(AndroidJavaObject.notifications.Values, n => n.Contains("stamina is full"));
 		}
 		finally { server.Stop(); }
 	}
