@@ -4,8 +4,9 @@ using UnityEngine;
 using Xunit;
 
 // Job 6: from the hero window, a tap on the weapon slot opens the equipment panel, whose level-up
-// button levels the weapon (heroequiplvup) and pays the coins the reply gives; the ring slot opens
-// the rings, and a ring picked from the list is put on the hero (ornamentchange).
+// button levels the weapon (heroequiplvup) and pays the coins the reply gives, the one-click button
+// every piece (heroequipablelvup); the ring slot opens the rings, and a ring picked from the list is
+// put on the hero (ornamentchange).
 public class EquipmentTests
 {
 	[Fact]
@@ -21,6 +22,9 @@ public class EquipmentTests
 			Assert.Contains("Lv.2 > Lv.3", StartTests.RunUntil(l => l.Contains("Lv.2 > Lv.3")));
 			Assert.Equal(2, GameMgr.GamePlayer.Bag_heroes[1001].GetEquipItem(EquipType.WEAPON).LV);
 			Assert.Equal(4900, GameMgr.GamePlayer.COIN);
+			LoginTests.Click("NewShowRoles(Clone)/EquipInfoPanel(Clone)/EquipStrenghPanel(Clone)/autoUpdateItemLvlBtnGroup/autoUpdateItemLvlBtnRow/autoUpdateItemLvlBtn");
+			StartTests.RunUntil(l => GameMgr.GamePlayer.COIN == 2120);
+			for (int t = 0; t < 4; t++) Assert.Equal(10, GameMgr.GamePlayer.Bag_heroes[1001].GetEquipItem((EquipType)t).LV);
 		}
 		finally { server.Stop(); }
 	}
