@@ -44,6 +44,20 @@ public class LoginTests
 		finally { server.Stop(); }
 	}
 
+	// A request answered in game with a stale-login error (20021) opens the relogin window with its
+	// text.
+	[Fact]
+	public void StaleLoginReplyOpensTheReloginWindow()
+	{
+		HttpListener server = EnterGame(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")).Replace("\"sevendayinfo\": {\"error\": 0,", "\"sevendayinfo\": {\"error\": 20021,"));
+		try
+		{
+			Click("UI Root/Anchor2/sevenDayBtnGroup/sevenDayBtnRow/sevenDayBtn");
+			Assert.Contains("You have been signed out. Please log in again.", StartTests.RunUntil(l => l.Contains("You have been signed out. Please log in again.")));
+		}
+		finally { server.Stop(); }
+	}
+
 	// The app sent to the background in game with stamina not full: Global schedules the
 	// stamina-full notification in the receiver; back in the app, it is cleared (others stay pending).
 	[Fact]
