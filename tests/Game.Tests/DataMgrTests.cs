@@ -102,7 +102,7 @@ public class DataMgrTests
 	// Added helpers answer as their first-commit callers read them: a skill tip's values are
 	// base + perLevel × the quality passed (Tip), skill n opens at hero[n - 1]["skilln"], the -3
 	// link is the portal (its level tip is portal_machine's), the VIP limits table prices stamina,
-	// a fight without a level name (arena, portal) is still recorded, entergame's guildid makes a member.
+	// a fight without a level name (arena, portal) is still recorded.
 	[Fact]
 	public void AddedHelpersAnswerAsTheirCallersRead()
 	{
@@ -123,9 +123,5 @@ public class DataMgrTests
 
 		StatisticsScript.BeginLevel(null);
 		StatisticsScript.LoseLevel(null, "dead");
-
-		GameMgr.GamePlayer.createPlayer(JsonMapper.ToObject("{\"guildid\": 101}"));
-		Assert.True(GameMgr.GamePlayer.HaveGuild());
-		GuildManager.GetInstance().guildId = 0;
 	}
 }

@@ -14,12 +14,14 @@ using Xunit;
 // server stand-in's replies.
 public class GuildJobTests
 {
-	// Enters the game as a player without a guild (openguild answers as a guild search does: error
-	// 92, the list), goes to the guild scene from the main city and taps the hall.
+	// Enters the game as a player without a guild (entergame without the shipped guildid; openguild
+	// answers as a guild search does: error 92, the list), goes to the guild scene from the main city
+	// and taps the hall.
 	static HttpListener EnterHall()
 	{
 		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
-		HttpListener server = LoginTests.EnterGame(replies.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
+		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0, \"guildid\": 101,", "\"entergame\": {\"error\": 0,")
+			.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
 		GameMgr.GamePlayer.LV = 20;
 		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
@@ -69,12 +71,11 @@ public class GuildJobTests
 
 	const string List = "UI Root/GongHuiListPanel(Clone)", Manage = List + "/GongHuiManage(Clone)";
 
-	// Enters the game as the master of guild 101 (entergame with its guildid) and goes to the guild
-	// scene, which asks for the mercenary lists as a member's visit does.
+	// Enters the game as the shipped player, the master of guild 101, and goes to the guild scene,
+	// which asks for the mercenary lists as a member's visit does.
 	internal static HttpListener EnterAsMaster(string replies = null)
 	{
-		replies = replies ?? File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
-		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0,", "\"entergame\": {\"error\": 0, \"guildid\": 101,"));
+		HttpListener server = LoginTests.EnterGame(replies);
 		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
 		PlayerLoop.Step();
