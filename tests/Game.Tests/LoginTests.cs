@@ -44,8 +44,22 @@ public class LoginTests
 		finally { server.Stop(); }
 	}
 
+	// A request answered in game with a stale-login error (20021) opens the relogin window with its
+	// text.
+	[Fact]
+	public void StaleLoginReplyOpensTheReloginWindow()
+	{
+		HttpListener server = EnterGame(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")).Replace("\"sevendayinfo\": {\"error\": 0,", "\"sevendayinfo\": {\"error\": 20021,"));
+		try
+		{
+			Click("UI Root/Anchor2/sevenDayBtnGroup/sevenDayBtnRow/sevenDayBtn");
+			Assert.Contains("You have been signed out. Please log in again.", StartTests.RunUntil(l => l.Contains("You have been signed out. Please log in again.")));
+		}
+		finally { server.Stop(); }
+	}
+
 	// The app sent to the background in game with stamina not full: Global schedules the
-	// stamina-full notification in the receiver; back in the app, it is cleared.
+	// stamina-full notification in the receiver; back in the app, it is cleared (others stay pending).
 	[Fact]
 	public void PauseSchedulesTheStaminaNotification()
 	{
@@ -55,7 +69,7 @@ public class LoginTests
 			Application.SendPause(true);
 			Assert.Contains(AndroidJavaObject.notifications.Values, n => n.Contains("stamina is full")); // beside others a pool not yet full schedules
 			Application.SendPause(false);
-			Assert.Empty(AndroidJavaObject.notifications);
+			Assert.DoesNotContain(AndroidJavaObject.notifications.Values, n => n.Contains("stamina is full"));
 		}
 		finally { server.Stop(); }
 	}
