@@ -1,7 +1,7 @@
 // The start: plays the Unity player's part. It sets the working folder, creates the "logo" scene,
 // runs frames, creates each scene the game loads from the table below, and reads commands on
-// standard input between frames: show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause,
-// resume, scene, quit.
+// standard input between frames: show, click PATH, press PATH, release PATH, type PATH TEXT, tap X Y,
+// wait SECONDS, pause, resume, scene, quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -214,6 +214,8 @@ public static class Program
 			{
 				case "show": Show(); break;
 				case "click": Click(rest); break;
+				case "press": Click(rest, "OnPress", true); break;
+				case "release": Click(rest, "OnPress", false); break;
 				case "type": Type(rest); break;
 				case "tap": Tap(rest); break;
 				case "wait": PlayerLoop.Run(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f); break;
@@ -221,7 +223,7 @@ public static class Program
 				case "resume": Pause(false); break;
 				case "scene": Console.WriteLine("scene " + Application.loadedLevelName); break;
 				case "quit": return;
-				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, type PATH TEXT, tap X Y, wait SECONDS, pause, resume, scene, quit)"); break;
+				default: Console.WriteLine("unknown command: " + command + " (show, click PATH, press PATH, release PATH, type PATH TEXT, tap X Y, wait SECONDS, pause, resume, scene, quit)"); break;
 			}
 			PlayerLoop.Step();
 		}
@@ -399,15 +401,16 @@ public static class Program
 		return parent == null || parent == root ? go.name : PathOf(parent.gameObject, root) + "/" + go.name;
 	}
 
-	// Sends OnClick to the object, as NGUI's camera does; PATH#N: the N-th active object at PATH
+	// Sends OnClick to the object, as NGUI's camera does (press, release: OnPress(true), OnPress(false),
+	// the pointer held down on it, then let go); PATH#N: the N-th active object at PATH
 	// (the rows of a list share their names).
-	static void Click(string path)
+	static void Click(string path, string message = "OnClick", object value = null)
 	{
 		Match nth = Regex.Match(path, "^(.*)#(\\d+)$");
 		GameObject go = !nth.Success ? GameObject.Find(path) : Object.FindObjectsOfType<GameObject>()
 			.Where(g => ("/" + PathOf(g, null)).EndsWith("/" + nth.Groups[1].Value.Trim('/'))).Skip(int.Parse(nth.Groups[2].Value) - 1).FirstOrDefault();
 		if (go == null) Console.WriteLine("no active object " + path);
-		else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		else go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// Sets the UIInput value of the object (the first part of the words that names an active
