@@ -109,6 +109,8 @@ public static class Program
 		["UIs/ZhanChang/Prefabs/ZhanChangMap"] = new[] { ": ZhanChangMapScript hightImage=10 numLabel=10 touchBtn=10" },
 		["UIs/portal/UI Root"] = new[] { "Camera: Camera", ": NfPortalLogic", "activity: TalsaRiaNewActivityScript uicenterScript=activity/grid pages=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 uicenterDelegate=activity/grid/Container1,activity/grid/Container2,activity/grid/Container3 newTips=3 tips=3",
 			"activity/grid: UICenterOnChild", "activity/grid/Container1: UICenterScale index=\"1\"", "activity/grid/Container2: UICenterScale index=\"2\"", "activity/grid/Container3: UICenterScale index=\"3\"" },
+		// The result's counts start when its opening tween ends.
+		["UIs/NewActivity/DiJinActivity"] = new[] { ": TalsaRiaActivityResultScript TweenScale onFinished+=.openNumUI" },
 		["UIs/task/GiftBag/SevenDayPanel"] = new[] {
 			"tab_1Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_1Btn",
 			"tab_2Btn: UiTabLabel target= tabs=tab_1Btn,tab_2Btn,tab_3Btn,tab_4Btn startTab=tab_1Btn thisTab=tab_2Btn",

@@ -103,11 +103,11 @@ public class DungeonTests
 	}
 
 	// Enters a portal page (a click centres it, a second enters), fights its level from the
-	// formation and runs until the result shows; a result before it is left as its close does, by
-	// loading the portal again.
+	// formation and runs until the result shows; a result before it is left by its close, back to
+	// the portal.
 	static void PortalFight(string page, System.Func<bool> result)
 	{
-		if (Application.loadedLevelName.StartsWith("zhenxing")) GameMgr.LoadLevel(UiFormation.loadedLevelName, true); // as the result's close does
+		if (Application.loadedLevelName.StartsWith("zhenxing")) LoginTests.Click("DiJinActivity(Clone)/closeGroup/closeRow/close"); // shown once its counts end
 		StartTests.RunUntil(l => Application.loadedLevelName == "portal" && GameObject.Find("UI Root/activity/grid")?.GetComponent<UICenterOnChild>().centeredObject != null);
 		TalsaRiaActivityChildScript last = Object.FindObjectOfType<TalsaRiaActivityChildScript>(); // the portal keeps the last page's window
 		if (last != null) last.close.SendMessage("OnClick");
