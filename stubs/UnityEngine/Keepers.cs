@@ -15,8 +15,11 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
+		// The cameras made, kept in a list as the engine does (not found by a scan of every object).
+		static readonly List<Camera> cameras = new List<Camera>();
+		public Camera() { cameras.Add(this); }
 		public static Camera main { get { foreach (Camera c in allCameras) if (c.tag == "MainCamera") return c; return null; } }
-		public static Camera[] allCameras { get { return Array.ConvertAll(Object.FindObjectsOfType(typeof(Camera)), c => (Camera)c); } }
+		public static Camera[] allCameras { get { cameras.RemoveAll(c => c.destroyed); return cameras.FindAll(c => c.gameObject.activeInHierarchy).ToArray(); } }
 		public float fieldOfView = 60f, depth;
 		public int cullingMask = -1;
 		public RenderTexture targetTexture;

@@ -80,8 +80,9 @@ public class DungeonTests
 		finally { server.Stop(); }
 	}
 
-	// The portal's goblin bomb, void and armoury pages, each through the formation into its battle
-	// and to its result: bombpkend by the activity's type (the armoury after bombshowbox's chests).
+	// The portal's goblin bomb, void and armoury pages, each through the formation into its battle,
+	// to its result and back to the portal: bombpkend by the activity's type (the armoury after
+	// bombshowbox's chests).
 	[Fact]
 	public void PortalFightsReachTheirResults()
 	{
@@ -98,6 +99,9 @@ public class DungeonTests
 			PortalFight("Container3", () => Object.FindObjectOfType<UIFightResult>() != null);
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
 			Assert.Equal(1, GameMgr.BombActivity);
+			LoginTests.Click("UI Root/FightResult(Clone)/btn_nextlevelGroup/btn_nextlevelRow/btn_nextlevel");
+			StartTests.RunUntil(l => Application.loadedLevelName == "portal");
+			Assert.Equal("portal", Application.loadedLevelName);
 		}
 		finally { server.Stop(); }
 	}
