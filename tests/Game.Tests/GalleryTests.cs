@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 21: the gallery from the main city's HUD: the combo-skill list over it, then a hero's page
-// with its level-1 stats and skills, and stepping to the next hero in the gallery's race order (elf, undead).
+// with its level-1 stats and skills (a skill's description while its icon is held), and stepping
+// to the next hero in the gallery's race order (elf, undead).
 public class GalleryTests
 {
 	[Fact]
@@ -21,7 +22,11 @@ public class GalleryTests
 
 			LoginTests.Click("HeroGallery(Clone)/iceGridGroup/iceGridRow/iceGrid/IconPrefabs(Clone)/btnGroup/btnRow/btn");
 			Assert.Contains("HP: 1340", StartTests.RunUntil(l => l.Contains("Ranger")));
-			Assert.NotEmpty(GalleryHeroView.inst.skillGrid.GetComponentsInChildren<GallerySkill>());
+			GallerySkill arrow = GalleryHeroView.inst.skillGrid.GetComponentsInChildren<GallerySkill>()[0];
+			arrow.evtTigg.SendMessage("OnPress", true); // held, its description shows until let go
+			Assert.Equal("Arrow\n\nAttack + 17; the target is marked", GalleryHeroView.inst.skillDesc.text);
+			arrow.evtTigg.SendMessage("OnPress", false);
+			Assert.False(GalleryHeroView.inst.skillDesc.gameObject.activeInHierarchy);
 			LoginTests.Click("HeroViewWindow(Clone)/rightBtnGroup/rightBtnRow/rightBtn");
 			Assert.DoesNotContain("Ranger", StartTests.RunUntil(l => l.Contains("Warlock")));
 		}
