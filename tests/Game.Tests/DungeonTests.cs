@@ -80,8 +80,9 @@ public class DungeonTests
 		finally { server.Stop(); }
 	}
 
-	// The portal's goblin bomb, void and armoury pages, each through the formation into its battle
-	// and to its result: bombpkend by the activity's type (the armoury after bombshowbox's chests).
+	// The portal's goblin bomb, void and armoury pages, each through the formation into its battle,
+	// to its result and back to the portal: bombpkend by the activity's type (the armoury after
+	// bombshowbox's chests).
 	[Fact]
 	public void PortalFightsReachTheirResults()
 	{
@@ -98,16 +99,19 @@ public class DungeonTests
 			PortalFight("Container3", () => Object.FindObjectOfType<UIFightResult>() != null);
 			Assert.Equal(5500, GameMgr.GamePlayer.COIN);
 			Assert.Equal(1, GameMgr.BombActivity);
+			LoginTests.Click("UI Root/FightResult(Clone)/btn_nextlevelGroup/btn_nextlevelRow/btn_nextlevel");
+			StartTests.RunUntil(l => Application.loadedLevelName == "portal");
+			Assert.Equal("portal", Application.loadedLevelName);
 		}
 		finally { server.Stop(); }
 	}
 
 	// Enters a portal page (a click centres it, a second enters), fights its level from the
-	// formation and runs until the result shows; a result before it is left as its close does, by
-	// loading the portal again.
+	// formation and runs until the result shows; a result before it is left by its close, back to
+	// the portal.
 	static void PortalFight(string page, System.Func<bool> result)
 	{
-		if (Application.loadedLevelName.StartsWith("zhenxing")) GameMgr.LoadLevel(UiFormation.loadedLevelName, true); // as the result's close does
+		if (Application.loadedLevelName.StartsWith("zhenxing")) LoginTests.Click("DiJinActivity(Clone)/closeGroup/closeRow/close"); // shown once its counts end
 		StartTests.RunUntil(l => Application.loadedLevelName == "portal" && GameObject.Find("UI Root/activity/grid")?.GetComponent<UICenterOnChild>().centeredObject != null);
 		TalsaRiaActivityChildScript last = Object.FindObjectOfType<TalsaRiaActivityChildScript>(); // the portal keeps the last page's window
 		if (last != null) last.close.SendMessage("OnClick");
