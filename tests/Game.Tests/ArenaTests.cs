@@ -3,8 +3,9 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 12: the arena from the main city's arena building (open at level 10): the opponents, the ranks
-// and the records, then a challenge the server accepts opens the formation against that opponent's heroes.
+// Job 12: the arena from the main city's arena building (open at level 10): the opponents, the ranks,
+// the records and the rank rewards, then a challenge the server accepts opens the formation against
+// that opponent's heroes.
 public class ArenaTests
 {
 	[Fact]
@@ -22,6 +23,9 @@ public class ArenaTests
 			Assert.Contains("Hiro", StartTests.RunUntil(l => l.Contains("Hiro")));
 			LoginTests.Click("ArenaSelectList(Clone)/arenaPKGroup/arenaPKRow/arenaPK/m_pkJiLuGroup/m_pkJiLuRow/m_pkJiLu");
 			Assert.Contains("Rank up 2", StartTests.RunUntil(l => l.Contains("Rank up 2")));
+			LoginTests.Click("ArenaSelectList(Clone)/rewardBtnGroup/rewardBtnRow/rewardBtn");
+			StartTests.RunUntil(l => l.Contains("Rank 4-10"));
+			Assert.Equal("5000", GameObject.Find("JJCRewardInfoPanel(Clone)/list/row2/cion").GetComponent<UILabel>().text); // rank 5's coin
 
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
 			StartTests.RunUntil(l => UiFormation.Inst != null);
