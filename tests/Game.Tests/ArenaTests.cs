@@ -47,12 +47,7 @@ public class ArenaTests
 			LoginTests.Click("Main Camera/arenaRankGroup/arenaRankRow/arenaRank");
 			StartTests.RunUntil(l => l.Contains("Vice"));
 			GameObject.Find("ArenaSelectList(Clone)").GetComponentsInChildren<TalsaRiaSingleArePlr>().First(c => c.m_playerName.text == "Vice").m_pk.SendMessage("OnClick");
-			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
-			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
-			StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
-			PlayerLoop.realTime = false; // the battle runs in game time
-			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
-			PlayerLoop.realTime = true;
+			Fight14();
 			StartTests.RunUntil(l => GameMgr.GamePlayer.PVPPOPULARITY == 150);
 			Assert.True(Fight.Inst.teams[1].TrueForAll(c => c.IsDead));
 			Assert.Equal(4, GameMgr.GamePlayer.RANK);
@@ -64,5 +59,42 @@ public class ArenaTests
 			Assert.Equal(150, GameMgr.GamePlayer.PVPPOPULARITY);
 		}
 		finally { server.Stop(); }
+	}
+
+	// The ladder from the arena: a match, a rival's lineup and its challenge (worldpkstart) fought in
+	// zhenxing14 to its result (worldpkresult), then back to the ladder.
+	[Fact]
+	public void LadderFightRunsToItsResultAndBackToTheLadder()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/arenaRankGroup/arenaRankRow/arenaRank");
+			LoginTests.Click("ArenaSelectList(Clone)/ladderBtnGroup/ladderBtnRow/ladderBtn");
+			LoginTests.Click("LadderPVP(Clone)/piPeiBtnGroup/piPeiBtnRow/piPeiBtn");
+			StartTests.RunUntil(l => l.Contains("Ash"));
+			LoginTests.Click("LadderPVP(Clone)/Boss1");
+			LoginTests.Click("SeeFormation(Clone)/ChallengeBtnGroup/ChallengeBtnRow/ChallengeBtn");
+			Fight14();
+			UIFightResult result = Object.FindObjectOfType<UIFightResult>();
+			StartTests.RunUntil(l => result.uiFightCoin.text == "30");
+			Assert.Equal("30", result.uiFightCoin.text); // worldpkresult's score
+
+			LoginTests.Click("LadderPVPResult(Clone)/btn_nextlevelGroup/btn_nextlevelRow/btn_nextlevel");
+			Assert.Contains("29/50", StartTests.RunUntil(l => l.Contains("29/50"))); // the stamina after worldpkstart
+			Assert.Equal("zhucheng", Application.loadedLevelName);
+		}
+		finally { server.Stop(); }
+	}
+
+	// The formation placed automatically and its fight fought in zhenxing14 to its result.
+	static void Fight14()
+	{
+		LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
+		LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
+		StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
+		PlayerLoop.realTime = false; // the battle runs in game time
+		for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
+		PlayerLoop.realTime = true;
 	}
 }
