@@ -124,6 +124,7 @@ public static class Program
 		["UIs/Arena/Prefabs/JJCRewardInfoPanel"] = Enumerable.Range(0, 5).SelectMany(i => new[] { "", "/cion", "/crystal", "/exp", "/fire" }.Select(k => "list/row" + i + k + ": UILabel")).ToArray(),
 		["UIs/ArenaRecord/ArenaRecordCell"] = new[] { ": UIButton" },
 		["UIs/gamble/Prefabs/OneContainer"] = new[] { ": TalsaRiaTenContainerScript iconList=1 ten_isSuiPian=1 ten_isEgg=1 ten_num=1 ten_name=1 ten_quality=1 ten_icons=1 ten_light=1 ten_effect=1 mainSprite=1" },
+		["UIs/gamble/Prefabs/TenContainer"] = new[] { ": TalsaRiaTenContainerScript iconList=10 ten_isSuiPian=10 ten_isEgg=10 ten_num=10 ten_name=10 ten_quality=10 ten_icons=10 ten_light=10 ten_effect=10 mainSprite=10" },
 		["UIs/gamble/Prefabs/GamebleDialog"] = new[] { "boomPanel: TweenAlpha", "dialogMain: TweenPosition", "notifyBg: TweenScale", ": TalsaRiaGamlbeHeroDialog redpoints=2 freeGoldTime=goldFree/time freeJewelTime=jewelFree/time" },
 		["UIs/EquipList/Prefabs/EquipInfoPanel"] = new[] { ": TalsaRiaEquipInfoPanelScript equipUIList=e0,e1,e2,e3 equipAttributeUIList=4",
 			"e0: BoxCollider NewUiSingleBag m_gridId=\"0\"", "e0/SelectImage: UISprite", "e1: BoxCollider NewUiSingleBag m_gridId=\"1\"", "e1/SelectImage: UISprite", "e2: BoxCollider NewUiSingleBag m_gridId=\"2\"", "e2/SelectImage: UISprite", "e3: BoxCollider NewUiSingleBag m_gridId=\"3\"", "e3/SelectImage: UISprite" },

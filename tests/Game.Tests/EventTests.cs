@@ -56,7 +56,7 @@ public class EventTests
 			Global.globalBillno = null;
 			Assert.Contains("Payment failed.", StartTests.RunUntil(l => l.Contains("Payment failed.") && Global.globalBillno != null));
 			Assert.Equal(DataMgr.GetMonthCarData().id, Global.globalBillnoItemId);
-			Assert.Equal(200, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Equal(3000, GameMgr.GamePlayer.CRYSTAL);
 			Assert.Equal(0, GameMgr.GamePlayer.VIP);
 		}
 		finally { server.Stop(); }

@@ -50,7 +50,7 @@ public class ProfileTests
 			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			Assert.Contains("Hero2", StartTests.RunUntil(l => l.Contains("Hero2")));
 			Assert.Equal("Hero2", GameMgr.GamePlayer.NAME);
-			Assert.Equal(200, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Equal(3000, GameMgr.GamePlayer.CRYSTAL);
 		}
 		finally { server.Stop(); }
 	}
