@@ -17,8 +17,8 @@ public class CheckinTests
 	}
 
 	// The tables from data/, the game-server stand-in in-process with its replies file, a UI root,
-	// the Global object that runs requests, and a signed-in level 10 player with 20000 coin and
-	// local data, as after the login.
+	// the Global object that runs requests, and a signed-in level 10 player with the shipped player's
+	// 5000 coin and local data, as after the login.
 	internal static HttpListener StartGame()
 	{
 		PlayerLoop.Reset();
@@ -40,7 +40,7 @@ public class CheckinTests
 		GameMgr.GamePlayer = new Player();
 		GameMgr.GamePlayer.UID = 1;
 		GameMgr.GamePlayer.LV = 10;
-		GameMgr.GamePlayer.COIN = 20000;
+		GameMgr.GamePlayer.COIN = 5000;
 		GameMgr.isInGame = true;
 		LocalData.LoadLocalInfoFromFile();
 		return server;
@@ -76,7 +76,7 @@ public class CheckinTests
 
 			days[0].OnTouchItem();
 			RunUntil(() => GameMgr.GamePlayer.isCheckin);
-			Assert.Equal(21000, GameMgr.GamePlayer.COIN);
+			Assert.Equal(6000, GameMgr.GamePlayer.COIN);
 			Assert.Equal(1, GameMgr.GamePlayer.checkinCount);
 			Assert.True(days[0].checkedMark.activeSelf);
 
