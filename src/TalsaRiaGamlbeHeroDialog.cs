@@ -394,7 +394,7 @@ public class TalsaRiaGamlbeHeroDialog : MonoBehaviour
                 break;
         }
         selectType = type;
-        m_rewardList.Clear();
+        ten_rewardlist.Clear();
         JsonData jsdd = new JsonData();
         jsdd["uid"] = GameMgr.GamePlayer.UID;
         jsdd["id"] = GambelId;
