@@ -93,8 +93,6 @@ public class ArenaTests
 		LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
 		LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
 		StartTests.RunUntil(l => Application.loadedLevelName == "zhenxing14");
-		PlayerLoop.realTime = false; // the battle runs in game time
-		for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
-		PlayerLoop.realTime = true;
+		BattlefieldTests.RunBattle();
 	}
 }

@@ -96,9 +96,7 @@ public class CampaignTests
 			LoginTests.Click("HardLevelWindow/enterBtnGroup/enterBtnRow/enterBtn");
 			LoginTests.Click("Formation(Clone)/autoBuZhenBtnGroup/autoBuZhenBtnRow/autoBuZhenBtn");
 			LoginTests.Click("Formation(Clone)/m_actionScriptGroup/m_actionScriptRow/m_actionScript");
-			PlayerLoop.realTime = false; // the battle runs in game time
-			for (int i = 0; i < 5000 && Object.FindObjectOfType<UIFightResult>() == null; i++) PlayerLoop.Step();
-			PlayerLoop.realTime = true;
+			BattlefieldTests.RunBattle();
 			Assert.Contains("Forest Road", StartTests.RunUntil(l => l.Contains("Forest Road") && GameMgr.levelInfos[1].num == 2));
 			Assert.Equal(2, GameMgr.levelInfos[1].num); // the pk reply's tries left
 		}
