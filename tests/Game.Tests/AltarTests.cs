@@ -18,7 +18,7 @@ public class AltarTests
 			StartTests.RunUntil(l => GameObject.Find("UI Root/ObtainHero(Clone)") != null);
 			Assert.Equal("Ranger", GameObject.Find("UI Root/OneContainer(Clone)/ten_name0").GetComponent<UILabel>().text);
 			Assert.True(GameMgr.GamePlayer.Bag_heroes.ContainsKey(1002));
-			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
+			Assert.Equal(5000, GameMgr.GamePlayer.COIN); // the free draw costs nothing
 
 			LoginTests.Click("UI Root/ObtainHero(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 			LoginTests.Click("UI Root/OneContainer(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");

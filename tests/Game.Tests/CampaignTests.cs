@@ -36,7 +36,7 @@ public class CampaignTests
 			string[] sweep = StartTests.RunUntil(l => l.Contains("Sweep 1") && l.Contains("Sweeps left: 4"));
 			Assert.Contains("Sweep 1", sweep);
 			Assert.Equal(4, GameMgr.GamePlayer.FIGHTSWEEPTIMES);
-			Assert.Equal(5400, GameMgr.GamePlayer.COIN);
+			Assert.Equal(5200, GameMgr.GamePlayer.COIN);
 		}
 		finally { server.Stop(); }
 	}

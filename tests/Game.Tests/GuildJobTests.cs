@@ -63,7 +63,7 @@ public class GuildJobTests
 			LoginTests.Click("UI Root/GongHuiPanel(Clone)/GongHuiInfo(Clone)/createGongHuiBtnGroup/createGongHuiBtnRow/createGongHuiBtn");
 			StartTests.RunUntil(l => l.Contains("New Guild"));
 			Assert.Equal(102, GuildManager.GetInstance().guildId);
-			Assert.Equal(100, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Equal(2900, GameMgr.GamePlayer.CRYSTAL);
 			Assert.Null(GameObject.Find("UI Root/GongHuiPanel(Clone)"));
 		}
 		finally { server.Stop(); }

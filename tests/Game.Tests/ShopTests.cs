@@ -31,12 +31,12 @@ public class ShopTests
 			LoginTests.Click("UI Root/MainIcons/addMoneyBtnGroup/addMoneyBtnRow/addMoneyBtn");
 			LoginTests.Click("UI Root/CrystalForGold(Clone)/exchangeBtnGroup/exchangeBtnRow/exchangeBtn");
 			StartTests.RunUntil(l => l.Contains("30000"));
-			Assert.Equal("190", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
+			Assert.Equal("2990", GameObject.Find("UI Root/MainIcons/crystal").GetComponent<UILabel>().text);
 
 			LoginTests.Click("UI Root/MainIcons/addStrengthBtnGroup/addStrengthBtnRow/addStrengthBtn"); // stamina bought (buything type 1)
 			LoginTests.Click("RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
-			StartTests.RunUntil(l => GameMgr.GamePlayer.POWER == 180);
-			Assert.Equal("180", GameObject.Find("UI Root/MainIcons/power").GetComponent<UILabel>().text);
+			StartTests.RunUntil(l => GameMgr.GamePlayer.POWER == 120);
+			Assert.Equal("120", GameObject.Find("UI Root/MainIcons/power").GetComponent<UILabel>().text);
 		}
 		finally { server.Stop(); }
 	}

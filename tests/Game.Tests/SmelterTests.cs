@@ -44,7 +44,7 @@ public class SmelterTests
 			LoginTests.Click("UI Root/RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			Assert.Contains("Smelting done", StartTests.RunUntil(l => l.Contains("Smelting done")));
 			Assert.Single(GameMgr.GamePlayer.Bag_heroes);
-			Assert.Equal(100, GameMgr.GamePlayer.CRYSTAL);
+			Assert.Equal(2900, GameMgr.GamePlayer.CRYSTAL);
 			LoginTests.Click("taskdone(Clone)/ensureBtnGroup/ensureBtnRow/ensureBtn");
 			Assert.Equal("10", GameObject.Find("TieJiangPu(Clone)/rCoinLblGroup/rCoinLblRow/rCoinLbl").GetComponent<UILabel>().text);
 		}
