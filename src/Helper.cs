@@ -535,7 +535,7 @@ public static class Helper
         return GetMoneyShowItemId(type).ToString();
     }
 
-    static readonly string[] MoneyNames = { "", "金币", "钻石", "荣誉", "地精币", "战场币", "公会币", "天梯荣誉", "经验", "熔炼币", "玩家经验", "体力", "扫荡券", "遗志币" };
+    static readonly string[] MoneyNames = { "", "coins", "crystals", "honor", "goblin coins", "battlefield coins", "guild coins", "ladder honor", "hero EXP", "smelting coins", "EXP", "stamina", "sweep tickets", "legacy coins" };
 
     public static string GetMoneyChinese(MoneyType type)
     {

@@ -572,7 +572,7 @@ public class TalsaRiaShopRefeshScript : MonoBehaviour
     {
         type = (MoneyType)(int)jsdfeshinfo["pricetype"];
         string sinfo = DataMgr.GetString(-2000);
-        sstringshop.text = string.Format(sinfo, jsdfeshinfo["needcrystal"].ToString() + Helper.GetMoneyChinese(type));
+        sstringshop.text = string.Format(sinfo, jsdfeshinfo["needcrystal"].ToString() + " " + Helper.GetMoneyChinese(type));
         spentnum = (int)jsdfeshinfo["needcrystal"];
         numLabel.text = string.Format(DataMgr.GetString(-2023), jsdfeshinfo["shoprefresh"].ToString());
 

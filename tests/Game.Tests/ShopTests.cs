@@ -23,6 +23,7 @@ public class ShopTests
 			Assert.Equal(6, GameMgr.GamePlayer.GetNumByBags(50001));
 			Assert.Null(GameObject.Find("UI Root/SingalGoodPanel(Clone)"));
 			LoginTests.Click("BlackShopBackground(Clone)/refreshBtnGroup/refreshBtnRow/refreshBtn"); // the refresh brings other goods
+			Assert.Contains("Spend 20 crystals to refresh the shop?", StartTests.RunUntil(l => l.Contains("Spend 20 crystals to refresh the shop?")));
 			LoginTests.Click("RefeshPanel(Clone)/ensurebuttonGroup/ensurebuttonRow/ensurebutton");
 			StartTests.RunUntil(l => l.Any(t => t.Contains("Iron Ore")));
 			Assert.DoesNotContain(GameMgr.GamePlayer.JsonShopData, g => (int)g["itemid"] == 50001);
