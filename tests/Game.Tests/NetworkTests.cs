@@ -17,12 +17,13 @@ public class NetworkTests
 		TcpListener silent = null;
 		try
 		{
-			// The main city's own start-up requests are answered before the server goes: showadvert's
-			// ad window, getnewmail's mail, updateattack sent, and no request in flight for a whole
-			// frame (one waiting for its turn takes it in the frame's FixedUpdate). An earlier request
-			// that ends destroys the Waiting window the task's request shares.
+			// The main city's own start-up requests are answered before the server goes: showadvert
+			// sent (firstLogin cleared) and its Waiting window gone, getnewmail's mail, updateattack
+			// sent, and no request in flight for a whole frame (one waiting for its turn takes it in
+			// the frame's FixedUpdate). A request that ends destroys the Waiting window that the
+			// task's request shares.
 			int idle = 0;
-			StartTests.RunUntil(l => GameObject.Find("ad(Clone)") != null && GameMgr.GamePlayer.JsonMailData.Count > 0 && GameMgr.SendAllFigthValue && (idle = Message.CanHttpReq ? idle + 1 : 0) > 1);
+			StartTests.RunUntil(l => !GameMgr.GamePlayer.firstLogin && GameObject.Find("Waiting(Clone)") == null && GameMgr.GamePlayer.JsonMailData.Count > 0 && GameMgr.SendAllFigthValue && (idle = Message.CanHttpReq ? idle + 1 : 0) > 1);
 			Assert.True(idle > 1);
 			int port = new Uri(Message.Url).Port;
 			server.Stop();
