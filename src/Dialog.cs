@@ -113,12 +113,15 @@ public class Dialog : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Destroy is static and acts on instObj, so disabling a dialog removes whichever one is
-	/// current.
+	/// Destroy is static and acts on instObj, so disabling a dialog removes it only while it is
+	/// the current one.
 	/// </summary>
 	void OnDisable()
 	{
-		Destroy();
+		if (instObj == gameObject)
+		{
+			Destroy();
+		}
 	}
 	
 	private void OnEnterClick()

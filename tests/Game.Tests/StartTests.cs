@@ -84,5 +84,10 @@ public class StartTests
 		string text = null;
 		string[] labels = StartGame("{\"error\": 1}", l => (text = DataMgr.GetString(1)) != "" && l.Contains(text));
 		Assert.Contains(text, labels);
+
+		// A second message, shown while the first still stands, takes its place and stays.
+		Dialog.ShowBox("Try again later.");
+		for (int i = 0; i < 3; i++) PlayerLoop.Step();
+		Assert.Contains("Try again later.", RunUntil(l => l.Length > 0));
 	}
 }
