@@ -183,7 +183,7 @@ public class Equip
 	{
         //已满级，无法升级
         int maxLv = GetEquipMaxLv();
-        if ((this.lv + lv) >= maxLv && lv <= 0)
+        if (lv <= this.lv || lv > maxLv)
 			return false;
 		this.lv = lv;
 		recalc = true;
