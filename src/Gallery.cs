@@ -69,8 +69,9 @@ public class Gallery : MonoBehaviour {
             }
         }
         
+		lightGameds.AddRange(humanGameds);
+		humanGameds.Clear();
 		InitGrid(lightGameds, lightGrid);
-		InitGrid(humanGameds, lightGrid);
 		InitGrid(iceGameds, iceGrid);
 		InitGrid(fireGameds, fireGrid);
 		InitGrid(chaosGameds, backGrid);

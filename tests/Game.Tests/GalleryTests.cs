@@ -15,6 +15,8 @@ public class GalleryTests
 		try
 		{
 			LoginTests.Click("UI Root/Anchor2/galleryBtnGroup/galleryBtnRow/galleryBtn");
+			StartTests.RunUntil(l => Gallery.inst != null && Gallery.inst.lightGrid.GetChildList().Count > 0);
+			Assert.Equal(3, Gallery.inst.lightGrid.GetChildList().Count); // the light grid holds both races: Orcs 1004 and 2001, Human 1001
 			LoginTests.Click("HeroGallery(Clone)/comboSkillBtnGroup/comboSkillBtnRow/comboSkillBtn");
 			Assert.Contains("Twin Strike", StartTests.RunUntil(l => l.Contains("Twin Strike")));
 			Assert.False(Gallery.inst.gameObject.activeSelf);
