@@ -140,9 +140,9 @@ public class GalleryHeroView : MonoBehaviour
         this.defLabel.text = DataMgr.GetString(29) + ": " + this.selectHero.DEF;
         this.type.spriteName = string.Format("mask_{0}", selectHero.PROTYPE);
         this.attri.spriteName = DataMgr.GetHeroRaceIconName(selectHero);
-        for (int i = 0; i < (int)attriVals.Length && i < this.selectHero.ShowAttriValue; i++)
+        for (int i = 0; i < (int)attriVals.Length; i++)
         {
-            this.attriVals[(int)i].SetActive(true);
+            this.attriVals[(int)i].SetActive(i < this.selectHero.ShowAttriValue);
         }
         List<Transform> child = skillGrid.GetChildList();
 
