@@ -60,6 +60,8 @@ public class GiftBossPanelScript : MonoBehaviour
 
 	private static Action<JsonData> awa;
 
+	private int buyCountNeedCy;
+
 	/// <summary>
 	/// A null jsd fetches boss_show first and builds the window in the callback, taking havechoose
 	/// from the reply instead of ChooseLv. A server error shows a box and no window opens.
@@ -194,6 +196,8 @@ public class GiftBossPanelScript : MonoBehaviour
 			// The selection was just cleared, so attack and sweep are greyed until a cell is
 			// touched.
 			InitBtnState();
+			selectIndex = DataMgr.invalidValue;
+			canShaoDang = false;
 		}
 		if (infoJsd.ContainsKey("nowdate"))
 		{
@@ -372,6 +376,7 @@ public class GiftBossPanelScript : MonoBehaviour
 			if (num == 0)
 			{
 				int num2 = (int)jsd["needcrystal"];
+				buyCountNeedCy = num2;
 				TalsaRiaShopRefeshScript talsaRiaShopRefeshScript = TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.UseCystalRefreshBossFighCount, num2.ToString());
 				talsaRiaShopRefeshScript.OnClickSureDelegateEvent -= HandlerUseCystalRefreshBossFighCount;
 				talsaRiaShopRefeshScript.OnClickSureDelegateEvent += HandlerUseCystalRefreshBossFighCount;
@@ -428,7 +433,7 @@ public class GiftBossPanelScript : MonoBehaviour
 
 	private void HandlerUseCystalRefreshBossFighCount(TalsaRiaShopRefeshScript sc)
 	{
-		if (GameMgr.GamePlayer.CRYSTAL < (int)infoJsd["needcrystal"])
+		if (GameMgr.GamePlayer.CRYSTAL < buyCountNeedCy)
 		{
 			Dialog.ShowBox(DataMgr.GetString(30));
 			return;
