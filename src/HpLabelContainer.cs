@@ -209,7 +209,7 @@ public class HpLabelContainer : MonoBehaviour
             float distanceCamera = Vector3.Distance(czPos, Camera.main.transform.position);
             czPos.y += heigth * (scale / distanceCamera);
         }
-        label.h = czPos.y;
+        label.h = czPos.y - transform.position.y;
 
         for (int i = 0; i < labels.Count; i++)
         {
