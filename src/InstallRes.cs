@@ -237,6 +237,7 @@ public class InstallRes : MonoBehaviour {
 
                 Debug.LogError("copy to local error (buf==null):" + inFile);
             }
+            NeedUpdateLocalVersionFile = false;
             Debug.LogException(e);
         }
         InstallResToLocal();
