@@ -192,6 +192,12 @@ public class LadderPVPIconScript : MonoBehaviour
 		Init();
 	}
 
+	private void OnDisable()
+	{
+		// Unity stops running coroutines when the object is deactivated.
+		ChangeIconObj = null;
+	}
+
 	private void OnTouchBtn()
 	{
 		if (response && touchEvent != null)
