@@ -622,6 +622,7 @@ public class LoginActicveWindowsScript : MonoBehaviour
                 {
                     info = json2["dateactive"];
                     RefreshBtnList();
+                    lastselectid = DataMgr.invalidValue;
                     TouchBtn(info[0], 0);
                 }
                 else {
