@@ -98,6 +98,11 @@ public class NfFuben : MonoBehaviour
     }
 
 
+    void Start()
+    {
+        OnStart();
+    }
+
     void OnStart()
     {
         // Marks a per-chapter UI as opened for chapters 1001 to 1003. Other ids are ignored.
