@@ -625,10 +625,10 @@ public class NfLevel : MonoBehaviour {
 
     void OnSaoDang10() {
         // Sweep count is the free sweeps capped at MaxSaoDangNum, e.g. 15 free with a cap of 10
-        // gives 10. With no free sweeps it falls back to 10 for the power check, but the paid path
-        // below sweeps MaxSaoDangNum times.
+        // gives 10. With no free sweeps it falls back to MaxSaoDangNum, matching the paid path
+        // below.
         int num = GameMgr.GamePlayer.FIGHTSWEEPTIMES > MaxSaoDangNum ? MaxSaoDangNum : GameMgr.GamePlayer.FIGHTSWEEPTIMES;
-        num = num == 0 ? 10 : num;
+        num = num == 0 ? MaxSaoDangNum : num;
         if (!GameMgr.CheckPower(currSelLevelId, num, hardType))
             return;
         if (GameMgr.GamePlayer.FIGHTSWEEPTIMES <= 0) {
