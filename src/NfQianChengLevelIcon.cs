@@ -93,6 +93,8 @@ public class NfQianChengLevelIcon : NfLevelIcon
     void GetRewardSprite()
     {
         GhlevelData ghData = DataMgr.GetGHLevel(info.levelId);
+        if (ghData == null)
+            return;
         if (ghData.itemID1 > 0)
         {
             SetImage(ghData.itemID1, ghData.dropnum1);
