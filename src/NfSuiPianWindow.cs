@@ -239,11 +239,11 @@ public class NfSuiPianWindow : MonoBehaviour
                 Hero hero = null;
                 if (GameMgr.GamePlayer.Bag_heroes.ContainsKey(zhaoHuanHeroId))
                 {
-                    hero = GameMgr.GamePlayer.Bag_heroes[heroId];
+                    hero = GameMgr.GamePlayer.Bag_heroes[zhaoHuanHeroId];
                 }
                 else if (GameMgr.GamePlayer.Bag_pets.ContainsKey(zhaoHuanHeroId))
                 {
-                    hero = GameMgr.GamePlayer.Bag_pets[heroId];
+                    hero = GameMgr.GamePlayer.Bag_pets[zhaoHuanHeroId];
                 }
 
                 //查看是否有激活的羁绊，激活就显示羁绊特效
