@@ -78,7 +78,7 @@ public class RankRewardsCellScript : MonoBehaviour {
                 JsonData cardid = rewardid["cardid"];
                 if (!cardid.IsArray)
                 {
-                    cardid = JsonMapper.ToJson(cardid.ToString());
+                    cardid = JsonMapper.ToObject(cardid.ToString());
                 }
 
                 JsonData one = cardid[0];
