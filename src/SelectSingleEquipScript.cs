@@ -10,10 +10,11 @@ public class SelectSingleEquipScript : UiSingleEuip
     public UILabel itemName;
 
     /// <summary>
-    /// Shared by all three factories, which load different prefabs. The first factory called
-    /// decides the prefab that the others reuse until OnDestroy clears the cache.
+    /// Each factory loads its own prefab once and keeps it until OnDestroy clears the caches.
     /// </summary>
     protected static GameObject loadSingleInfoObj = null;
+    private static GameObject loadSelectSingleObj = null;
+    private static GameObject loadMutilSelectObj = null;
 
     void OnDestroy()
     {
@@ -21,6 +22,8 @@ public class SelectSingleEquipScript : UiSingleEuip
         {
             loadSingleInfoObj = null;
         }
+        loadSelectSingleObj = null;
+        loadMutilSelectObj = null;
     }
     public static SelectSingleEquipScript CreateHightLight(GameObject tag, int num, bool showNum, medals info)
     {
@@ -41,11 +44,11 @@ public class SelectSingleEquipScript : UiSingleEuip
     public static SelectSingleEquipScript Create(GameObject tag, int num, bool showNum, medals info)
     {
         SelectSingleEquipScript sv = null;
-        if (loadSingleInfoObj == null)
+        if (loadSelectSingleObj == null)
         {
-            loadSingleInfoObj = TalsaRiaMgr.LoadRes("UIs/EquipList/Prefabs/SelectSingleEquip");
+            loadSelectSingleObj = TalsaRiaMgr.LoadRes("UIs/EquipList/Prefabs/SelectSingleEquip");
         }
-        GameObject obj = NGUITools.AddChild(tag, loadSingleInfoObj);
+        GameObject obj = NGUITools.AddChild(tag, loadSelectSingleObj);
         sv = obj.GetComponent<SelectSingleEquipScript>();
         sv.InitDropData(info.id, num, showNum);
         sv.selectIcon.gameObject.SetActive(false);
@@ -60,11 +63,11 @@ public class SelectSingleEquipScript : UiSingleEuip
     public static SelectSingleEquipScript CreateMutilSelectCell(GameObject tag, bool showNum,ItemReward info)
     {
         SelectSingleEquipScript sv = null;
-        if (loadSingleInfoObj == null)
+        if (loadMutilSelectObj == null)
         {
-            loadSingleInfoObj = TalsaRiaMgr.LoadRes("UIs/LiBao/MutileSelectSelCell");
+            loadMutilSelectObj = TalsaRiaMgr.LoadRes("UIs/LiBao/MutileSelectSelCell");
         }
-        GameObject obj = NGUITools.AddChild(tag, loadSingleInfoObj);
+        GameObject obj = NGUITools.AddChild(tag, loadMutilSelectObj);
         sv = obj.GetComponent<SelectSingleEquipScript>();
         sv.InitDropData(info.itemid, info.num, showNum);
         sv.selectIcon.gameObject.SetActive(false);
