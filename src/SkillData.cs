@@ -36,7 +36,7 @@ public class NpcEnter : NfBuff
         if ( --num < 0)
         {
             // Stun is lifted at once, but invincibility and visibility wait for the fire animation
-            // event. If the skill data is null, they stay set.
+            // event. If the skill data is null, they are restored at once.
             owner.DisableDizzy();
 
             int tskillid = Tskill;
@@ -55,6 +55,13 @@ public class NpcEnter : NfBuff
 
                     return true;
                 });
+            }
+            else
+            {
+                owner.DisableWuDi();
+                owner.visible = true;
+
+                Fight.Inst.m_UiInGameScript.RefreshHeaders();
             }
 
             Fight.Inst.HandleNpcShuoHua(owner);
