@@ -150,6 +150,7 @@ public class TalsaRiaActivityChildScript : MonoBehaviour
 		init();
 
 		// The cooldown ticks once per second; with no cooldown the timer label is hidden.
+		CancelInvoke("CountDownTime");
 		if (seconds > 0)		
 			InvokeRepeating("CountDownTime", 0.0f, 1.0f);
 		else
@@ -174,6 +175,7 @@ public class TalsaRiaActivityChildScript : MonoBehaviour
 		initCount();
 		GameMgr.BombActivity = -1;
 		seconds = DataMgr.GetBombActivityCdTime();
+		CancelInvoke("CountDownTime");
 		InvokeRepeating("CountDownTime", 0.0f, 1.0f);
 	}
 
