@@ -133,7 +133,7 @@ public class TalsaRiaArenaPK : MonoBehaviour
                     if (jsdPlays.IsArray)
                     {
                         // 不足的将剩余的隐藏
-                        for (int i = jsdPlays.Count - 1; i < m_playersList.Count; i++)
+                        for (int i = jsdPlays.Count; i < m_playersList.Count; i++)
                         {
                             m_playersList[i].SetActive(false);
                         }
