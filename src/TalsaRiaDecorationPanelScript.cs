@@ -436,6 +436,8 @@ public class TalsaRiaDecorationPanelScript : MonoBehaviour
                     this.qianghuaBtn.transform.parent.gameObject.SetActive(true);
                     this.item.InitDropData(this.result.id, 1, false);
                     TalsaRiaAttributeRestPanelScript.FillAttribute(this.result, this.attributes, false);
+                    this.classValue.gameObject.SetActive(true);
+                    this.activeStr.gameObject.SetActive(true);
                     TalsaRiaAttributeRestPanelScript.SetAttributeLabel(this.classValue, this.result.mainAtrr);
 
                     AttributeType heroAttr = DataMgr.GetHeroAttrubute(heroId);
@@ -443,6 +445,7 @@ public class TalsaRiaDecorationPanelScript : MonoBehaviour
                     // the hero's attribute type.
                     if (heroAttr != (AttributeType)result.mainAtrr.type)
                     {
+                        this.attributeActiveStr.gameObject.SetActive(true);
                         this.attributeActiveStr.text = DataMgr.GetString(5172);
                         this.activeStr.text = DataMgr.GetString(5171);
                     }
