@@ -38,6 +38,7 @@ public class TalsaRiaEggWarDetail : MonoBehaviour
         // Cleared before the request. The window is created only after the list reply succeeds, so
         // an error reply opens nothing.
         playersJson = null;
+        recordJson = null;
         JsonData playersJsonParam = Helper.GetNewJsonWithPlayerId();
         playersJsonParam["id"] = 1;
         //获取玩家信息
@@ -134,7 +135,10 @@ public class TalsaRiaEggWarDetail : MonoBehaviour
         }
         else if(selTab == warEventTab)
         {
-            recordScript.SetData(recordJson);
+            if (recordJson != null)
+            {
+                recordScript.SetData(recordJson);
+            }
             playerScript.gameObject.SetActive(false);
             recordScript.gameObject.SetActive(true);
             SetTableBtnBackImage(0);
@@ -176,6 +180,8 @@ public class TalsaRiaEggWarDetail : MonoBehaviour
         }
         Destroy(gameObject);
         OpenUi(true);
+        mainIcon = null;
+        closeObj = null;
     }
 
 }

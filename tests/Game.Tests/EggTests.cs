@@ -28,6 +28,23 @@ public class EggTests
 		finally { server.Stop(); }
 	}
 
+	// Closing the raid window gives the pen back its close button, its only way out.
+	[Fact]
+	public void ClosingTheRaidWindowShowsThePensCloseButton()
+	{
+		HttpListener server = LoginTests.EnterGame();
+		try
+		{
+			LoginTests.Click("Main Camera/shoulanGroup/shoulanRow/shoulan");
+			Assert.Contains("Far Guild", StartTests.RunUntil(l => l.Contains("Far Guild")));
+			LoginTests.Click("EggWarDetail(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
+			StartTests.RunUntil(l => GameObject.Find("EggWarDetail(Clone)") == null);
+			PlayerLoop.Step();
+			Assert.NotNull(GameObject.Find("UI Root/TopRight/Close"));
+		}
+		finally { server.Stop(); }
+	}
+
 	[Fact]
 	public void RaidARivalsEggToTheResult()
 	{
