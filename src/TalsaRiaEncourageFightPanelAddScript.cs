@@ -164,7 +164,8 @@ public class TalsaRiaEncourageFightPanelAddScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// Each case compares GamePlayer.COIN with the count times the matching Config price. A
+    /// The gold and power cases compare GamePlayer.COIN, and the shuijin case GamePlayer.CRYSTAL,
+    /// with the count times the matching Config price. A
     /// shortfall on gold opens the coin exchange; the other two show a message.
     /// </summary>
     void EncourageEvent()
@@ -186,7 +187,7 @@ public class TalsaRiaEncourageFightPanelAddScript : MonoBehaviour
                 }
                 break;
             case showTypeEnum.shuijin:
-                if (GameMgr.GamePlayer.COIN < countNum * (int)DataMgr.Config["ghwar_Def"])
+                if (GameMgr.GamePlayer.CRYSTAL < countNum * (int)DataMgr.Config["ghwar_Def"])
                 {
                     Dialog.ShowBox(DataMgr.GetString(30));
                     return;
