@@ -134,7 +134,7 @@ public class TalsaRiaFightSweepScript : MonoBehaviour
             win.scriptList = new TalsaRiaSingleSaoDangScript[10];
             win.cellCount = 0;
 
-            for (int i = 0; i < win.scrollviewParent.transform.childCount; i++)
+            for (int i = win.scrollviewParent.transform.childCount - 1; i >= 0; i--)
             {
                 DestroyImmediate(win.scrollviewParent.transform.GetChild(i).gameObject);
             }
