@@ -223,7 +223,7 @@ public class TalsaRiaGHFightMemberIntroduceScript : MonoBehaviour
             return;
         }
         TimeSpan ts = DateTime.Now - lastTime;
-        lastTime = DateTime.Now;
+        lastTime = lastTime.AddSeconds((int)ts.TotalSeconds);
         time = time - (int)ts.TotalSeconds;
         changeTimeTex.text = Helper.FormatSecondTimeToZhongWenString(time);
         // At zero, a guild battle in ready moves to battle locally, and one in battle ends by
