@@ -435,7 +435,7 @@ public class TalsaRiaGamlbeHeroDialog : MonoBehaviour
                 {
                     case ReqHeroUseType.goldOnceType:
                         //详细记录金币消耗
-                        if (goldFreeSecond != 0)
+                        if (goldFreeSecond != 0 || freeCount <= 0)
                         {
                             GameMgr.GamePlayer.COIN -= (int)DataMgr.GetUserewards(4)["price"];
                             StatisticsScript.UseMoney((int)DataMgr.GetUserewards(4)["price"], StatisticsScript.UseMoneyType.JiTanOnceChou);
