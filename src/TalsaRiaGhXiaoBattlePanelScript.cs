@@ -541,7 +541,7 @@ public class TalsaRiaGhXiaoBattlePanelScript : MonoBehaviour
                 cell.GetComponentInChildren<TalsaRiaArenaRankCell>().TouchEvent += HandleTouchEvent;
             }
         }
-        else if (i > childIconList.Count)//i多了销毁
+        else if (i < childIconList.Count)//i多了销毁
         {
             for (; i < childIconList.Count; i++)
             {
