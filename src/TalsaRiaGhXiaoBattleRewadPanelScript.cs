@@ -11,7 +11,7 @@ public class TalsaRiaGhXiaoBattleRewadPanelScript : MonoBehaviour
     public UIButton closeBtn;
     public static void Create()
     {
-        TalsaRiaMgr.CreateWindow<TalsaRiaGhXiaoBattlePanelScript>("UIs/gonghui/gongHuiBattle/GhXiaoBattleRewadPanel");
+        TalsaRiaMgr.CreateWindow<TalsaRiaGhXiaoBattleRewadPanelScript>("UIs/gonghui/gongHuiBattle/GhXiaoBattleRewadPanel");
     }
 
 
