@@ -174,15 +174,22 @@ public class TalsaRiaGongHuiWarDetailScript : MonoBehaviour {
   }
 
   /// <summary>
-  /// callback runs only when the reply's error is 0. A nonzero error in a reply does nothing here;
-  /// only a failed send shows a dialog.
+  /// callback runs only when the reply's error is 0 and the tab that sent the request is still
+  /// selected; any content already in child is destroyed first. A nonzero error in a reply does
+  /// nothing here; only a failed send shows a dialog.
   /// </summary>
   private void GetDataFromServer(string func, JsonData param, CallBack callback)
   {
+    UIButton requestTab = selTab;
     Message.Send (func, param, new Message.CallbackNew(delegate(JsonData json) {
       int error = (int)json["error"];
-      if(error == 0)
+      if(error == 0 && selTab == requestTab)
       {
+        if(child != null)
+        {
+          Destroy(child);
+          child = null;
+        }
         callback(json);
       }
     }), new Message.CallbackFail(delegate(int err) {
