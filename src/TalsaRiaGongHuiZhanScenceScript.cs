@@ -1119,7 +1119,7 @@ public class TalsaRiaGongHuiZhanScenceScript : MonoBehaviour
                         staticSelfPoint.selfDataList[selfIndex]["heroid"] = modelId;
                         Destroy(staticSelfPoint.nameList_self[selfIndex].gameObject);
                         Destroy(staticSelfPoint.m_modelSelfObjArray[staticSelfPoint.m_modelSelfObjArray.Length - selfIndex - 1].gameObject);
-                        staticSelfPoint.m_modelSelfObjArray[selfIndex] = null;
+                        staticSelfPoint.m_modelSelfObjArray[staticSelfPoint.m_modelSelfObjArray.Length - selfIndex - 1] = null;
                         staticSelfPoint.OpenPlayerModelNum(staticSelfPoint.selfDataList[selfIndex], staticSelfPoint.xuanwanArray_self.Count - 1 - selfIndex, true);
                     }
                 }
