@@ -213,7 +213,7 @@ public class TalsaRiaGongHuiZhanTagInfoScript : MonoBehaviour {
 
     /// <summary>
     /// Placeholders and alpha 0 hide the window until the first RefreshInfo sets alpha back to 1.
-    /// invalidValue loads entry 0.
+    /// Loads the entry at selectIndex.
     /// </summary>
     void Start()
     {
@@ -227,7 +227,7 @@ public class TalsaRiaGongHuiZhanTagInfoScript : MonoBehaviour {
         secondTagStr.text = DataMgr.GetString(-2177);
         gameObject.GetComponent<UIPanel>().alpha = 0;
        
-        ReqInfoAndReshInfo(DataMgr.invalidValue);
+        ReqInfoAndReshInfo(selectIndex);
 
         // Only recolours; the click handler checks the fight state itself.
         if (GuildManager.GetInstance().guildfightstate != GuildManager.guildfightstateEnum.battle)
