@@ -119,7 +119,10 @@ public class TalsaRiaMgr
         GameObject obj = LoadRes(path);
 
         GameObject newObj = NGUITools.AddChild(GameObject.Find("UI Root"), obj);
-        newObj.AddComponent<LuaBehaviour>();
+        if (newObj.GetComponent<LuaBehaviour>() == null)
+        {
+            newObj.AddComponent<LuaBehaviour>();
+        }
         wins[path] = newObj;
         T script = newObj.GetComponent<T>();
         return script;
