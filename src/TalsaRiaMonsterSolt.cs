@@ -16,7 +16,7 @@ public class TalsaRiaMonsterSolt : MonoBehaviour {
     {
         this.lv = lv;
         this.iconName = iconName;
-        image_monsterIcon.gameObject.SetActive(showLvl);
+        lbl_lv.gameObject.SetActive(showLvl);
 		return true;
 	}
 
