@@ -28,10 +28,11 @@ public class TalsaRiaQianCengtaPaiMingCell : MonoBehaviour
 	private JsonData info;
 
 	/// <summary>
-	/// The prefab is loaded once and shared by every cell. Both Create helpers reuse whatever is
-	/// cached here.
+	/// Each prefab is loaded once and shared by every cell. Create reuses cellObj and
+	/// CreateHeiShiCell reuses heiShiCellObj.
 	/// </summary>
 	static GameObject cellObj = null;
+	static GameObject heiShiCellObj = null;
 	void OnDestroy()
 	{
 		// Destroying any cell clears the cache, so the next Create loads the prefab again.
@@ -39,6 +40,7 @@ public class TalsaRiaQianCengtaPaiMingCell : MonoBehaviour
 		{
 			cellObj = null;
 		}
+		heiShiCellObj = null;
 	}
 	/// <summary>
 	/// Helper to create a rank cell
@@ -51,12 +53,12 @@ public class TalsaRiaQianCengtaPaiMingCell : MonoBehaviour
 			return null;
 		}
 		TalsaRiaQianCengtaPaiMingCell ret = null;
-		if (cellObj == null)
+		if (heiShiCellObj == null)
 		{
-			cellObj = TalsaRiaMgr.LoadRes("UIs/Arena/Prefabs/BMpkPaiMingCell");
+			heiShiCellObj = TalsaRiaMgr.LoadRes("UIs/Arena/Prefabs/BMpkPaiMingCell");
 		}
 		
-		GameObject go = NGUITools.AddChild(tag, cellObj);
+		GameObject go = NGUITools.AddChild(tag, heiShiCellObj);
 		if (go != null)
 		{
 			ret = go.GetComponent<TalsaRiaQianCengtaPaiMingCell>();
