@@ -180,20 +180,20 @@ public class TalsaRiaSingalInforScript : MonoBehaviour
                                         for (int i = 0; i < jsdmail["rewardid"][key].Count; ++i)
                                         {
                                             int id = 0;
-                                            if (jsdmail["rewardid"][key].ContainsKey("id"))
+                                            if (jsdmail["rewardid"][key][i].ContainsKey("id"))
                                             {
-                                                id = (int)jsdmail["rewardid"][key]["id"];
+                                                id = (int)jsdmail["rewardid"][key][i]["id"];
 
                                             }
-                                            else if (jsdmail["rewardid"][key].ContainsKey("guid"))
+                                            else if (jsdmail["rewardid"][key][i].ContainsKey("guid"))
                                             {
-                                                id = (int)jsdmail["rewardid"][key]["guid"];
+                                                id = (int)jsdmail["rewardid"][key][i]["guid"];
                                             }
                                             int num = 1;
                                             if (key == "item" || key == "petegg")
                                             {
-                                                if (jsdmail["rewardid"][key].ContainsKey("num"))
-                                                    num = (int)jsdmail["rewardid"][key]["num"];
+                                                if (jsdmail["rewardid"][key][i].ContainsKey("num"))
+                                                    num = (int)jsdmail["rewardid"][key][i]["num"];
                                                 else
                                                     num = 1;
                                             }
