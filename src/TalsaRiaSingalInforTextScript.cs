@@ -24,7 +24,10 @@ public class TalsaRiaSingalInforTextScript : MonoBehaviour
     public void initmailinfor(int index)
     {
         item_jsdmaildata = index;
-        mainname.text = GameMgr.GamePlayer.JsonMailData[index]["title"].ToString();
+        if (GameMgr.GamePlayer.JsonMailData[index]["title"].IsInt)
+            mainname.text = DataMgr.GetString((int)GameMgr.GamePlayer.JsonMailData[index]["title"]);
+        else
+            mainname.text = GameMgr.GamePlayer.JsonMailData[index]["title"].ToString();
         string str = GameMgr.GamePlayer.JsonMailData[index]["infor"].ToString();
         mailinfor.text = str;
         int type = (int)GameMgr.GamePlayer.JsonMailData[index]["type"];
