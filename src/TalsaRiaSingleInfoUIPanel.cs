@@ -504,7 +504,7 @@ public class TalsaRiaSingleInfoUIPanel : MonoBehaviour
 
 
                 //小公会战的的时候要用一个不一样的判断；
-                if (UiFormation.s_entryScene == UiFormation.entryScene.SmallGongZhan)
+                if (GameMgr.isSmallBattle && GuildManager.GetInstance().smallFightState == GuildManager.SmallFightStateEnum.battle)
                 {
                     if (GameMgr.isSmallBattle && GuildManager.GetInstance().smallFightState == GuildManager.SmallFightStateEnum.battle)
                     {
