@@ -21,11 +21,11 @@ public class TalsaRiaSubSingleEquipScript : UiSingleEuip
     }
 
     /// <summary>
-    /// Shared by Create and CreateWithSelect, which load different prefabs. Whichever factory runs
-    /// first fills this cache, and both factories then instantiate that prefab until an OnDestroy
-    /// clears it.
+    /// Prefab cache for Create. CreateWithSelect loads a different prefab and keeps it in
+    /// loadSelectObj. Each cache holds its prefab until an OnDestroy clears it.
     /// </summary>
     protected static GameObject loadInfoObj = null;
+    protected static GameObject loadSelectObj = null;
 
     public event Action<int,int,TalsaRiaSubSingleEquipScript> OnTouchSubBtn;
 
@@ -39,6 +39,7 @@ public class TalsaRiaSubSingleEquipScript : UiSingleEuip
         {
             loadInfoObj = null;
         }
+        loadSelectObj = null;
     }
 
     /// <summary>
@@ -57,11 +58,11 @@ public class TalsaRiaSubSingleEquipScript : UiSingleEuip
     public static TalsaRiaSubSingleEquipScript CreateWithSelect(GameObject tag, int ItemId, int num, ItemsData info)
     {
         TalsaRiaSubSingleEquipScript sv = null;
-        if (loadInfoObj == null)
+        if (loadSelectObj == null)
         {
-            loadInfoObj = TalsaRiaMgr.LoadRes("UIs/EquipList/Prefabs/ChangeSingleEquip");
+            loadSelectObj = TalsaRiaMgr.LoadRes("UIs/EquipList/Prefabs/ChangeSingleEquip");
         }
-        GameObject obj = NGUITools.AddChild(tag, loadInfoObj);
+        GameObject obj = NGUITools.AddChild(tag, loadSelectObj);
         sv = obj.GetComponent<TalsaRiaSubSingleEquipScript>();
 
         sv.InitDropData(ItemId, num,true);
