@@ -834,6 +834,7 @@ public class TalsaRiaSuiPianGoGridScript : MonoBehaviour
             SetGoString(true);
             if (id > 0)
             {
+                this.count.enabled = true;
                 int haveCount = count;
                 switch (gotype)
                 {
