@@ -47,11 +47,15 @@ public class TalsaRiaThirdLoginAreaSelectPanelScript : MonoBehaviour
     {
         GameObject o = TalsaRiaMgr.CreateWindow("UIs/Login/LoginTitle");
         o.SetActive(true);
-        // Switching sub-account skips the automatic login, and the enter button is wired only in
-        // DelayInit.
+        // Switching sub-account skips the automatic login, and the enter button is wired here
+        // instead of in DelayInit.
         if (switchSubAccount == false)
         {
             StartCoroutine(DelayInit());
+        }
+        else
+        {
+            EventDelegate.Add(EnterBtn.onClick, OnTouchEnterBtn);       // 登陆
         }
     }
 
