@@ -543,7 +543,7 @@ public class Teach : MonoBehaviour
         }
         // The local TeachId is set before the server call. A serverLevelId of 0 keeps the save
         // local, and the response is ignored.
-        GameMgr.GamePlayer.TeachId = savelevelId;
+        GameMgr.GamePlayer.TeachId = savelevelId == 0 ? teachId + 1 : savelevelId;
         save = true;
         if (serverLevelId != 0)
         {
