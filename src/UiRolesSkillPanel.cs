@@ -78,6 +78,11 @@ public class UiRolesSkillPanel : MonoBehaviour
                 {
                     item2.enabled = scroll;
                 }
+                UiSingleSkillPanel newPanel = go.GetComponent<UiSingleSkillPanel>();
+                newPanel.UseSkillPointSuccessEvent += HandleUseSkillPointSuccessEvent;
+                newPanel.onTouchInfoEvent += HandleonTouchInfoEvent;
+                newPanel.onReleaseInfoEvent += HandleonReleaseInfoEvent;
+                m_UiSingleSkillPanelList.Add(go);
             }
             // Incremented before Init, so panels get 1-based positions.
             index++;
@@ -133,7 +138,9 @@ public class UiRolesSkillPanel : MonoBehaviour
             {
                 // DestroyImmediate lowers childCount at once. With a deferred Destroy this loop
                 // would not end.
-                DestroyImmediate(m_UiSkillGridScript.transform.GetChild(count).gameObject);
+                GameObject extra = m_UiSkillGridScript.transform.GetChild(count).gameObject;
+                m_UiSingleSkillPanelList.Remove(extra);
+                DestroyImmediate(extra);
             }
         }
         m_UiSkillGridScript.GetComponentInParent<UIGrid>().Reposition();
@@ -220,6 +227,7 @@ public class UiRolesSkillPanel : MonoBehaviour
         lastSkill.Add(posList[lastAddSkillId]);
         skillList.Add(lastSkill);
         send["skillidinfo"] = skillList;
+        Dictionary<int, int> sentList = posList;
         Message.Send("skilllvup", send, (JsonData json) => {
 
             int error = (int)json["error"];
@@ -227,7 +235,7 @@ public class UiRolesSkillPanel : MonoBehaviour
             {
                 TalsaRiaMainIconscripts.UpdateMainIconsDatas(json);
                 GameMgr.GamePlayer.ParseJsonDataToSkill(json, (int)send["id"], (int)send["type"] == 1 ? true : false);
-                posList.Clear();
+                sentList.Clear();
                 if (callBack != null)
                 {
                     callBack();
@@ -271,7 +279,7 @@ public class UiRolesSkillPanel : MonoBehaviour
                 Dialog.ShowBox(DataMgr.GetString(error));
             }
             // Pending upgrades are dropped whether or not the server accepted them.
-            posList.Clear();
+            sentList.Clear();
             if (NeedRefresh)
             {
                 if (!IsInvoking("RefreshRestoreTime"))
