@@ -306,6 +306,7 @@ public class UiSingalShopScript : MonoBehaviour
                 IsBuyGood();
 
                 tagList = DataMgr.GetRewardDataFromJsonGetVersion(jsd, false);
+                playIdx = 0;
                 PlaySingleAnim();
 
                 //购买统计
