@@ -55,7 +55,7 @@ public class UiSingleEuip : MonoBehaviour {
 	public static UiSingleEuip Create(GameObject tag, int id, int num, bool showNum, bool AddButScale, bool loadbagquality)
 	{
 		var script = TalsaRiaMgr.LoadControl<UiSingleEuip>(tag, "UIs/EquipList/Prefabs/singleEquip");
-		script.InitDropData(id, num, showNum);
+		script.InitDropData(id, num, showNum, loadbagquality);
 		script.gameObject.AddComponent<UIButtonScale> ();
 		script.loadbagquality = loadbagquality;
 		return script;
