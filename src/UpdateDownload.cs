@@ -259,8 +259,10 @@ public class UpdateDownload : MonoBehaviour
 	void CopyFile(string filename)
 	{
 		// Only files queued in this run have an entry. Any other .bytes file left in the temp
-		// folder throws KeyNotFoundException here.
-		string dir = DownFileDirs[filename]+"/";
+		// folder is skipped here.
+		string dir;
+		if(!DownFileDirs.TryGetValue(filename, out dir)) return;
+		dir += "/";
 		string fromFile = serverDir + dir + filename;
         string targetName = Path.GetFileNameWithoutExtension(filename);
         // The target folder must already exist, because FileMode.Create makes the file but not its
