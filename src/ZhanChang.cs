@@ -228,7 +228,7 @@ public class ZhanChang
     }
 
     public void SetGetBoxOk(int level){
-        infoList[selLevel].isGetBox = true;
+        infoList[level].isGetBox = true;
     }
 
     /// <summary>
