@@ -449,15 +449,16 @@ public class TalsaRiaSingleInfoUIPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// The method waits until at least one whole second has passed, then subtracts the truncated
-    /// seconds and restarts the clock. For example, havecd 60 with 1.4 s elapsed stores 59. At zero
+    /// The method waits until at least one whole second has passed, then subtracts the whole
+    /// seconds and moves the clock on by them, keeping the fraction for the next tick. For example,
+    /// havecd 60 with 1.4 s elapsed stores 59 and carries 0.4 s. At zero
     /// or below it clears ishavecd and stops, so the next tap passes the cooldown check.
     /// </summary>
     void UpdataTime()
     {
         TimeSpan count = DateTime.Now - lastTime;
         if ((int)count.TotalSeconds < 1) return;
-        lastTime = DateTime.Now;
+        lastTime = lastTime.AddSeconds((int)count.TotalSeconds);
         int havecd = (int)countInfo["havecdsecond"];
         countInfo["havecdsecond"] = havecd - (int)count.TotalSeconds;
         if (havecd - count.TotalSeconds <= 0)
