@@ -38,6 +38,12 @@ public class GiftBossCellScript : MonoBehaviour {
         randNameList = null;
     }
 
+    void OnDisable()
+    {
+        // Unity stops running coroutines when the object is deactivated.
+        ChangeIconObj = null;
+    }
+
     private bool isBattle;
 
     /// <summary>
