@@ -2,7 +2,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 20: the altar from the main city: a free gold draw (usereward) plays the altar's animation,
+// The altar from the main city: a free gold draw (usereward) plays the altar's animation,
 // then the result window and the new hero's popup show the drawn hero, which joins the bag; a paid
 // crystal ten-draw (usereward id 8) reveals its ten rewards and leaves the crystal its reply gives.
 public class AltarTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 12: the arena from the main city's arena building (open at level 10): the opponents, the ranks,
+// The arena from the main city's arena building (open at level 10): the opponents, the ranks,
 // the records and the rank rewards, then a challenge the server accepts opens the formation against
 // that opponent's heroes.
 public class ArenaTests

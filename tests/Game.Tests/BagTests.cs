@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 7: the bag from the main city's menu: the materials tab, an item's details and selling one
+// The bag from the main city's menu: the materials tab, an item's details and selling one
 // ("sellitems" answers the coins).
 public class BagTests
 {

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 24: the battlefield building of the main city loads the hub (scene DaTing); its stage mode
+// The battlefield building of the main city loads the hub (scene DaTing); its stage mode
 // (from level 18) takes the state from fightgetdata and loads the stage map with its resets; a tap
 // on a won stage opens its chest (fightopenbox), and the stages are reset (fightreset); the next
 // stage is fought through the formation and won (fightresult).

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 10: the campaign map from the main city: the newest level through the formation into its
+// The campaign map from the main city: the newest level through the formation into its
 // battle, won, with the result's stars (pk), then a sweep of a level cleared at three stars
 // (cleancopy); a chapter's star chest (getstarbox); an elite level's tries bought (buything).
 public class CampaignTests

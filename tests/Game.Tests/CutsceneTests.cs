@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// Job 3: a new install plays the opening cutscene; skipping it starts the scripted first battle,
+// A new install plays the opening cutscene; skipping it starts the scripted first battle,
 // which runs to its result, and the result's button leads to the login screen.
 public class CutsceneTests
 {

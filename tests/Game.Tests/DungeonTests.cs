@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Job 11: the dungeon building of the main city (from level 8) loads the dungeon map; a tap on a
+// The dungeon building of the main city (from level 8) loads the dungeon map; a tap on a
 // dungeon's model opens its window, and a passed level is swept once (cleanbosscopy). The portal
 // activities: the armoury's difficulty picker.
 public class DungeonTests

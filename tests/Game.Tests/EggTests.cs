@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 19: the egg pen from the main city's building (its own scene, NfShoulanLogic): an egg hatched
+// The egg pen from the main city's building (its own scene, NfShoulanLogic): an egg hatched
 // (openpetegg, the countdown, eggfinish's new pet) and a raid (getotherplayers, the rival's details,
 // the formation, openlootegg, the fight, looteggpk's result).
 public class EggTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 6: from the hero window, a tap on the weapon slot opens the equipment panel, whose level-up
+// From the hero window, a tap on the weapon slot opens the equipment panel, whose level-up
 // button levels the weapon (heroequiplvup) and pays the coins the reply gives, the one-click button
 // every piece (heroequipablelvup); the ring slot opens the rings, and a ring picked from the list is
 // put on the hero (ornamentchange).

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Job 18: the seven-day event from the main city (sevendayinfo) shows day 1's rewards and closing
+// The seven-day event from the main city (sevendayinfo) shows day 1's rewards and closing
 // times; the first top-up (firstbuyinfo) leads to the VIP window's recharge (payinfo, createbillno),
 // which the billing stand-in answers unpaid and which gives nothing.
 public class EventTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 8: the formation window from the campaign map: a hero placed in a chosen place, auto place
+// The formation window from the campaign map: a hero placed in a chosen place, auto place
 // for the rest (from level 3 passed), and the lineup saved with the fight (updatelayout).
 public class FormationTests
 {

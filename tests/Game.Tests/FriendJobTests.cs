@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 22: the friends window from the main city (open at level 8): the list, a stamina gift to a
+// The friends window from the main city (open at level 8): the list, a stamina gift to a
 // friend and a friend request to a recommended player, a friend deleted and a friend PK fought,
 // against the server stand-in's replies.
 public class FriendJobTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 21: the gallery from the main city's HUD: the combo-skill list over it, then a hero's page
+// The gallery from the main city's HUD: the combo-skill list over it, then a hero's page
 // with its level-1 stats and skills (a skill's description while its icon is held), and stepping
 // to the next hero in the gallery's race order (elf, undead).
 public class GalleryTests

@@ -4,7 +4,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 13: from the main city into the guild scene; a player without a guild taps the hall (openguild
+// From the main city into the guild scene; a player without a guild taps the hall (openguild
 // answers with the guilds to join), joins one (joinguild), signs in (guildsignput) and donates
 // (guildpresent), or creates a guild (createguild); the master of a guild looks at a member
 // (showguildpoint), the log (showguildnote), changes a rank and kicks (guildsetpermissions), accepts an

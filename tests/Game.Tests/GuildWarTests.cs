@@ -4,7 +4,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 14: from the guild scene as a guild member: the guild war's line-up and a base supported
+// From the guild scene as a guild member: the guild war's line-up and a base supported
 // (guildfightsearch, getguildfightinfo, showplayerinfor, guildfightsupport), the squad battle's
 // players (smallguildshow), a tower floor fought to its result (towerfightstate, towerfightstart,
 // towerfightresult), the mine war (enterworldguild), the guild rankings (smallguildrank) and, before

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 5: from the main city's menu, the hero list, the first hero's details and a level up paid
+// From the main city's menu, the hero list, the first hero's details and a level up paid
 // from the shared experience pool, sent on closing ("herolvup").
 public class HeroJobTests
 {

@@ -4,7 +4,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 2: log in with an account, pick the server and enter the game, up to the main city's HUD,
+// Log in with an account, pick the server and enter the game, up to the main city's HUD,
 // against the server stand-in's replies, as the host starts it.
 public class LoginTests
 {

@@ -57,7 +57,7 @@ public class LuaTests
 		Assert.Equal(8, LuaMgr.CallInt(LuaMgr.GetFunc(t, "Raise"), hero));
 	}
 
-	// Job 28: the hero window from the main city runs its script (NewShowRoles in the lua.bytes
+	// The hero window from the main city runs its script (NewShowRoles in the lua.bytes
 	// bundle): Awake gets the window, and each hero picked in the list reaches SetSelectHero.
 	[Fact]
 	public void TheHeroWindowRunsItsScriptWithThePickedHero()

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 16: the mail building of the main city opens the list (getnewmail); a mail with a reward is
+// The mail building of the main city opens the list (getnewmail); a mail with a reward is
 // claimed from its popup (getrewardmail), a text mail is read and closed (readmail).
 public class MailTests
 {

@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// Job 27: a request the server takes and never answers shows the waiting window, then the timeout
+// A request the server takes and never answers shows the waiting window, then the timeout
 // window; its retry sends the request again and goes on when the server answers.
 public class NetworkTests
 {

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 23: the player's profile from the main city's head button: a new head icon (updateroleheadid)
+// The player's profile from the main city's head button: a new head icon (updateroleheadid)
 // shows on the profile and the HUD, the settings window turns the music off, and the player logs out;
 // the player renames.
 public class ProfileTests

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Job 15: the shop from the main city, buying one of its goods and refreshing them, the coin
+// The shop from the main city, buying one of its goods and refreshing them, the coin
 // exchange from the coin counter and a stamina purchase from the stamina counter, against the
 // server stand-in's replies.
 public class ShopTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 25: the main city's smithy opens the smelter (changeopen) at the smithy level; a soul staged
+// The main city's smithy opens the smelter (changeopen) at the smithy level; a soul staged
 // from the list is smelted (changechip): the bag keeps what the reply leaves, the coins are paid and
 // the smelting coins earned; a hero is smelted and two heroes' levels are swapped.
 public class SmelterTests

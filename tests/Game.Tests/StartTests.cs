@@ -7,7 +7,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Job 1: the start, from the logo scene through the install and update checks to the login
+// The start, from the logo scene through the install and update checks to the login
 // screen's server notice, against the game-server stand-in, as the host starts it.
 public class StartTests
 {

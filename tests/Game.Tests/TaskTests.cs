@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 17: the task window from the main menu (gettask) claims a finished task (task), and the
+// The task window from the main menu (gettask) claims a finished task (task), and the
 // daily activity window (getdaytask, from level 10) claims a finished daily task (getdaytaskreward)
 // and the activity box it opens (getdaytaskboxreward).
 public class TaskTests

@@ -3,7 +3,7 @@ using System.Net;
 using UnityEngine;
 using Xunit;
 
-// Job 26: a new player (entergame's teachid 0) starts the tutorial; its first step in the main city
+// A new player (entergame's teachid 0) starts the tutorial; its first step in the main city
 // shows until the player taps the button it points at, then the step is done and saved (saveteachid).
 public class TutorialTests
 {
