@@ -134,15 +134,14 @@ public class GalleryHeroView : MonoBehaviour
         this.selectHero.CalcAtti();
         this.nameLabel.text = this.selectHero.NAME;
         this.hpLabel.text = DataMgr.GetString(28) + ": " + this.selectHero.MaxHp;
-        int ss = this.selectHero.ATKSHOW;
-        this.atkLabel.text = DataMgr.GetString(26) + ": " + ss;
+        this.atkLabel.text = DataMgr.GetString(26) + ": " + this.selectHero.ATKSHOW;
         this.asLabel.text = DataMgr.GetString(27) + ": " + this.selectHero.AS;
         this.defLabel.text = DataMgr.GetString(29) + ": " + this.selectHero.DEF;
         this.type.spriteName = string.Format("mask_{0}", selectHero.PROTYPE);
         this.attri.spriteName = DataMgr.GetHeroRaceIconName(selectHero);
-        for (int i = 0; i < (int)attriVals.Length; i++)
+        for (int i = 0; i < attriVals.Length; i++)
         {
-            this.attriVals[(int)i].SetActive(i < this.selectHero.ShowAttriValue);
+            this.attriVals[i].SetActive(i < this.selectHero.ShowAttriValue);
         }
         List<Transform> child = skillGrid.GetChildList();
 
