@@ -96,15 +96,15 @@ public class TalsaRiaEggWarDetail : MonoBehaviour
     {
         OpenUi(true);
     }
-    void OpenUi(bool tmep)
+    void OpenUi(bool show)
     {
         if (mainIcon != null)
         {
-            mainIcon.SetActive(tmep);
+            mainIcon.SetActive(show);
         }
         if (closeObj != null)
         {
-            closeObj.SetActive(tmep);
+            closeObj.SetActive(show);
         }
     }
     void OnDisable()
