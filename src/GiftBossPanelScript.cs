@@ -372,19 +372,18 @@ public class GiftBossPanelScript : MonoBehaviour
 		JsonData jsonData = Helper.GetNewJsonWithPlayerId();
 		Message.Send("boss_buytimes_ask", jsonData, delegate(JsonData jsd)
 		{
-			int num = (int)jsd["error"];
-			if (num == 0)
+			int error = (int)jsd["error"];
+			if (error == 0)
 			{
-				int num2 = (int)jsd["needcrystal"];
-				buyCountNeedCy = num2;
-				TalsaRiaShopRefeshScript talsaRiaShopRefeshScript = TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.UseCystalRefreshBossFighCount, num2.ToString());
+				buyCountNeedCy = (int)jsd["needcrystal"];
+				TalsaRiaShopRefeshScript talsaRiaShopRefeshScript = TalsaRiaShopRefeshScript.Create(TalsaRiaShopRefeshScript.ShowType.UseCystalRefreshBossFighCount, buyCountNeedCy.ToString());
 				talsaRiaShopRefeshScript.OnClickSureDelegateEvent -= HandlerUseCystalRefreshBossFighCount;
 				talsaRiaShopRefeshScript.OnClickSureDelegateEvent += HandlerUseCystalRefreshBossFighCount;
 				TalsaRiaMainIconscripts.UpdateMainIconsDatas(jsd);
 			}
 			else
 			{
-				Dialog.ShowBox(DataMgr.GetString(num));
+				Dialog.ShowBox(DataMgr.GetString(error));
 			}
 		});
 	}
