@@ -50,16 +50,15 @@ public class TalsaRiaMgr
 
     static public GameObject LoadControl(GameObject target, string path)
     {
-        GameObject temp = LoadRes(path);
+        GameObject prefab = LoadRes(path);
       
-        return NGUITools.AddChild(target, temp);
+        return NGUITools.AddChild(target, prefab);
     }
 
     static public T LoadControl<T>(GameObject target, string path) where  T : MonoBehaviour
     {
-        GameObject temp = LoadRes(path);      
-        GameObject temp2 = NGUITools.AddChild(target, temp);
-        return temp2.GetComponent<T>();
+        GameObject prefab = LoadRes(path);
+        return NGUITools.AddChild(target, prefab).GetComponent<T>();
     }
 
     /// <summary>
