@@ -507,13 +507,10 @@ public class TalsaRiaSingleInfoUIPanel : MonoBehaviour
                 //小公会战的的时候要用一个不一样的判断；
                 if (GameMgr.isSmallBattle && GuildManager.GetInstance().smallFightState == GuildManager.SmallFightStateEnum.battle)
                 {
-                    if (GameMgr.isSmallBattle && GuildManager.GetInstance().smallFightState == GuildManager.SmallFightStateEnum.battle)
+                    if (GuildManager.GetInstance().smallfighttimes == 0)
                     {
-                        if (GuildManager.GetInstance().smallfighttimes == 0)
-                        {
-                            Dialog.ShowBox(DataMgr.GetString(155));
-                            return;
-                        }
+                        Dialog.ShowBox(DataMgr.GetString(155));
+                        return;
                     }
                 }
                 else
