@@ -41,7 +41,7 @@ public class TalsaRiaLoginAreaSelectPanelScript : MonoBehaviour
         ins = null;
     }
 
-    public static void Create(string sid, string uid, Action createSucc)
+    public static void Create(string sid, string uid, Action createSucc, Action createFail = null)
     {
         Message.platformAccountUID = uid;
         StatisticsScript.Init();
@@ -89,6 +89,8 @@ public class TalsaRiaLoginAreaSelectPanelScript : MonoBehaviour
             }
             else
             {
+                if (createFail != null)
+                    createFail();
                 Dialog.ShowBox(DataMgr.GetString(error));
                 Debug.Log(Message.Url);
             }

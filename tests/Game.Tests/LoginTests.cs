@@ -44,6 +44,28 @@ public class LoginTests
 		finally { server.Stop(); }
 	}
 
+	// An account whose server check fails can be tried again: the next login goes on to the servers.
+	[Fact]
+	public void AFailedServerCheckLetsTheLoginBeTriedAgain()
+	{
+		HttpListener server = StartTests.Launch(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"))
+			.Replace("\"ownnerlogin\":", "\"ownnerlogin user=old\": {\"error\": 0, \"sid\": \"old\"}, \"checklogin sid=old\": {\"error\": 1}, \"ownnerlogin\":"));
+		try
+		{
+			Click("PublicInfoPanel(Clone)/goBtnGroup/goBtnRow/goBtn");
+			StartTests.RunUntil(l => GameObject.Find("LoginUserPanel(Clone)/userGroup/userRow/user") != null);
+			PlayerLoop.Step(); // the panel's Start fills in the saved account first
+			GameObject.Find("LoginUserPanel(Clone)/userGroup/userRow/user").GetComponent<UIInput>().value = "old";
+			Click("LoginUserPanel(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
+			Assert.Contains("The request failed.", StartTests.RunUntil(l => l.Contains("The request failed.")));
+			GameObject.Find("LoginUserPanel(Clone)/userGroup/userRow/user").GetComponent<UIInput>().value = "tester";
+			Click("LoginUserPanel(Clone)/enterBtnGroup/enterBtnRow/enterBtn");
+			StartTests.RunUntil(l => GameObject.Find("LoginAreaSelectPanel(Clone)") != null);
+			Assert.NotNull(GameObject.Find("LoginAreaSelectPanel(Clone)"));
+		}
+		finally { server.Stop(); }
+	}
+
 	// A request answered in game with a stale-login error (20021) opens the relogin window with its
 	// text.
 	[Fact]
