@@ -116,25 +116,23 @@ public class TalsaRiaEggCell : MonoBehaviour
         param["uid"] = GameMgr.GamePlayer.UID;
         param["otheruid"] = m_player.UID;
         param["type"] = 2;
-        // The reply comes later. On success the filled Player opens the match screen, otherwise
-        // the error text is shown.
+        // The reply comes later. On success the list window is hidden and the filled Player opens
+        // the match screen, otherwise the error text is shown and the list stays.
         Message.Send("showplayerinfor", param, delegate(JsonData jsd)
         {
             int err = (int)jsd["error"];
             if (err == 0)
             {
                 m_player.InitPlayerData(jsd);
+                if (openUpperUiEvent != null)
+                {
+                    openUpperUiEvent();
+                }
                 SeePlayerFormation(m_player);
                 return;
             }
             Dialog.ShowBox(DataMgr.GetString(err));
         });
-        // This fires right after sending, before any reply, so the list window is hidden even when
-        // the reply holds an error.
-        if (openUpperUiEvent != null)
-        {
-            openUpperUiEvent();
-        }
     }
 
     public void SeePlayerFormation(Player p)

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Net;
 using UnityEngine;
@@ -28,15 +29,19 @@ public class EggTests
 		finally { server.Stop(); }
 	}
 
-	// Closing the raid window gives the pen back its close button, its only way out.
+	// A challenge the server refuses leaves the raid window shown; closing it gives the pen back its
+	// close button, its only way out.
 	[Fact]
-	public void ClosingTheRaidWindowShowsThePensCloseButton()
+	public void ARefusedChallengeKeepsTheRaidWindowAndClosingItShowsThePensCloseButton()
 	{
-		HttpListener server = LoginTests.EnterGame();
+		HttpListener server = LoginTests.EnterGame(File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json")).Replace("\"showplayerinfor type=2\": {\"error\": 0,", "\"showplayerinfor type=2\": {\"error\": 1,"));
 		try
 		{
 			LoginTests.Click("Main Camera/shoulanGroup/shoulanRow/shoulan");
 			Assert.Contains("Far Guild", StartTests.RunUntil(l => l.Contains("Far Guild")));
+			LoginTests.Click("EggWarDetail(Clone)/parentGroup/parentRow/parent/EggPlayerList(Clone)/gridGroup/gridRow/grid/EggWarCell(Clone)/challengeBtnGroup/challengeBtnRow/challengeBtn");
+			Assert.Contains("The request failed.", StartTests.RunUntil(l => l.Contains("The request failed.")));
+			Assert.NotNull(GameObject.Find("EggWarDetail(Clone)"));
 			LoginTests.Click("EggWarDetail(Clone)/closeBtnGroup/closeBtnRow/closeBtn");
 			StartTests.RunUntil(l => GameObject.Find("EggWarDetail(Clone)") == null);
 			PlayerLoop.Step();
