@@ -14,8 +14,8 @@ public class TalsaRiaGongHuiDonateScript : MonoBehaviour
     public UIScrollView scrollview;
 
     /// <summary>
-    /// _id stays 0 until a cell reports a selection, while selectIndex 0 already matches the
-    /// preselected first cell.
+    /// _id and selectIndex start at the preselected first cell, and each selection a cell reports
+    /// replaces them.
     /// </summary>
     private int _id;
     private int selectIndex;
@@ -52,6 +52,7 @@ public class TalsaRiaGongHuiDonateScript : MonoBehaviour
             if (i == 0)
             {
                 cell.toggle.startsActive = true;
+                _id = (int)_json["showpresentinfor"][i]["presentid"];
             }
             else
             {

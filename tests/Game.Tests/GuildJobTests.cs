@@ -15,13 +15,13 @@ using Xunit;
 public class GuildJobTests
 {
 	// Enters the game as a player without a guild (entergame without the shipped guildid; openguild
-	// answers as a guild search does: error 92, the list), goes to the guild scene from the main city
-	// and taps the hall.
+	// answers as a guild search does: error 92, the list; guildpresent refuses the present id 0, which
+	// no option has), goes to the guild scene from the main city and taps the hall.
 	static HttpListener EnterHall()
 	{
 		string replies = File.ReadAllText(Path.Combine(StartTests.Root(), "stubs/GameServer/replies.json"));
 		HttpListener server = LoginTests.EnterGame(replies.Replace("\"entergame\": {\"error\": 0, \"guildid\": 101,", "\"entergame\": {\"error\": 0,")
-			.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\""));
+			.Replace("\"openguild\"", "\"_openguild\"").Replace("\"guildsearch\"", "\"openguild\"").Replace("\"guildpresent\":", "\"guildpresent presentid=0\": {\"error\": 1}, \"guildpresent\":"));
 		GameMgr.GamePlayer.LV = 20;
 		LoginTests.Click("Main Camera/gongHuiGroup/gongHuiRow/gongHui");
 		StartTests.RunUntil(l => Application.loadedLevelName == "gonghui");
