@@ -469,9 +469,8 @@ public class TalsaRiaGongHuiScenceScript : MonoBehaviour
 		else
 		{
 			Dialog.ShowBox(DataMgr.GetString(92));
+			isClick = false;
 		}
-
-		isClick = false;
 	}
 	//公会雇佣兵界面
 	public void EnterGongHuiMercenary()
