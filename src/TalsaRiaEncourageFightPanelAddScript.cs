@@ -164,8 +164,8 @@ public class TalsaRiaEncourageFightPanelAddScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// The gold and power cases compare GamePlayer.COIN, and the shuijin case GamePlayer.CRYSTAL,
-    /// with the count times the matching Config price. A
+    /// The gold case compares GamePlayer.COIN, the power case GamePlayer.POWER and the shuijin case
+    /// GamePlayer.CRYSTAL with the count times the matching Config price. A
     /// shortfall on gold opens the coin exchange; the other two show a message.
     /// </summary>
     void EncourageEvent()
@@ -180,7 +180,7 @@ public class TalsaRiaEncourageFightPanelAddScript : MonoBehaviour
                 }
                 break;
             case showTypeEnum.power:
-                if (GameMgr.GamePlayer.COIN < countNum * (int)DataMgr.Config["ghwar_HP"])
+                if (GameMgr.GamePlayer.POWER < countNum * (int)DataMgr.Config["ghwar_HP"])
                 {
                     Dialog.ShowBox(DataMgr.GetString(20));
                     return;

@@ -44,6 +44,13 @@ public class GuildWarTests
 			StartTests.RunUntil(l => l.Contains("Cheered 1 times (max 3)"));
 			Assert.Equal("1", Label("UI Root/EncourageFightPanel(Clone)/addHpCountGroup/addHpCountRow/addHpCount"));
 			Assert.Equal(4000, GameMgr.GamePlayer.COIN);
+
+			// A stamina cheer is priced in stamina: with less than its price, it is refused whatever the gold.
+			GameMgr.GamePlayer.POWER = 5;
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/powerGuWUBtnGroup/powerGuWUBtnRow/powerGuWUBtn");
+			LoginTests.Click("UI Root/EncourageFightPanel(Clone)/EncourageFightPanelAdd(Clone)/encourageBtnGroup/encourageBtnRow/encourageBtn");
+			Assert.Contains(DataMgr.GetString(20), StartTests.RunUntil(l => l.Contains(DataMgr.GetString(20))));
+			Assert.Equal(5, GameMgr.GamePlayer.POWER);
 		}
 		finally { server.Stop(); }
 	}
