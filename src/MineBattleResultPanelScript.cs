@@ -54,14 +54,14 @@ public class MineBattleResultPanelScript : MonoBehaviour
 
 	void InitSelfInfo( string name, string scorce )
 	{
-		tagName.text = name;
-		tagScore.text = scorce;
+		selfName.text = name;
+		selfScore.text = scorce;
 	}
 
 	void InitTagInfo( string name, string scorce )
 	{
-		selfName.text = name;
-		selfScore.text = scorce;
+		tagName.text = name;
+		tagScore.text = scorce;
 	}
 
 	/// <summary>
