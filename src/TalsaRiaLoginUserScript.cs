@@ -58,7 +58,10 @@ public class TalsaRiaLoginUserScript : MonoBehaviour
                 TalsaRiaLoginAreaSelectPanelScript.Create((string)jsd["sid"], "0", () =>
                 {
                     Destroy(this.gameObject);
-                }, () => enterGame = false);
+                }, () =>
+                {
+                    enterGame = false;
+                });
                 Dictionary<string, string> dic = new Dictionary<string, string>();
           
                 AppsFlyer.trackRichEvent("af_login ", dic);
